@@ -1,0 +1,152 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Evvelin.Firma.Fva.Cliente.UI.Comun;
+using Evvelin.Firma.Fva.Cliente.UI.DesbloqueoPinMovil;
+
+namespace Evvelin.Firma.Fva.Cliente.UI
+{
+    [global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
+    public partial class FormularioDeDesbloqMovilCargaDeDocumento : FormularioBase, Comun.IFormulario
+    {
+        public FormularioDeDesbloqMovilCargaDeDocumento(int elIdDispositivoMovil)
+        {
+            Load += FormularioDeDesbloqMovilCargaDeDocumento_Load;
+            Closing += (a0, a1) => Formulario_Closing(a0, (FormClosingEventArgs)a1);
+            // Assigned before InitializeComponent so the setter hooks DoWork and
+            // RunWorkerCompleted before Load can start the worker.
+            elProcesoDelListar = new BackgroundWorker();
+
+
+            InitializeComponent();
+
+            elCoordinador = new Coordinador();
+            this.elIdDispositivoMovil = elIdDispositivoMovil;
+            debeHabilitarElBoton = true;
+        }
+
+        public void Cierrese()
+        {
+            // Close and Dispose must run on the UI thread, so calls from other threads are
+            // marshalled with Invoke.
+            if (InvokeRequired)
+            {
+                Invoke((Action)(() =>
+                {
+                    Close();
+                    Dispose();
+                }));
+            }
+            else
+            {
+                Close();
+                Dispose();
+            }
+        }
+
+        private void FormularioDeDesbloqMovilCargaDeDocumento_Load(object sender, EventArgs e)
+        {
+            CargueLaInstruccion();
+
+            elProcesoDelListar.RunWorkerAsync();
+        }
+
+        private RespuestaDesbloqueoPinMovil.DatosParaMostrar ObtengaLaInformacion()
+        {
+            return elCoordinador.ObtengaLaInformacion(elIdDispositivoMovil);
+        }
+
+        private void CargueLaInstruccion()
+        {
+            Font font = new Font("Arial", 16, FontStyle.Regular, GraphicsUnit.Pixel, Convert.ToByte(0));
+            rtbInstruccion.Text = "";
+            rtbInstruccion.SelectionFont = font;
+            rtbInstruccion.SelectionAlignment = HorizontalAlignment.Center;
+            rtbInstruccion.AppendText("Cargando la información del documento");
+            rtbInstruccion.ForeColor = Sesion.Instancia.ColorPrimerPlano;
+        }
+
+        private void MuestreElResultadoObtenido(RespuestaDesbloqueoPinMovil.DatosParaMostrar losDatosParaMostrar)
+        {
+            // Cleared before Close so Formulario_Closing leaves the console button alone, because
+            // the next screen takes over. The waiting screen is gone before the modal step opens.
+            debeHabilitarElBoton = false;
+            Close();
+            Dispose();
+
+            FormularioDeDesbloqMovilAcuerdo elFormulario = new FormularioDeDesbloqMovilAcuerdo(losDatosParaMostrar);
+            elFormulario.ShowDialog();
+        }
+
+        protected virtual BackgroundWorker elProcesoDelListar
+        {
+            get
+            {
+                return _elProcesoDelListar;
+            }
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            set
+            {
+                // Reassigning the worker moves both handlers: they are removed from the old
+                // instance and attached to the new one, so a worker is never wired twice.
+                DoWorkEventHandler null_ElProcesoDelListar_DoWork = InicieElListar;
+                RunWorkerCompletedEventHandler null_ElProcesoDelListar_RunWorkerCompleted = FinaliceElListar;
+
+                if (_elProcesoDelListar != null)
+                {
+                    _elProcesoDelListar.DoWork -= null_ElProcesoDelListar_DoWork;
+                    _elProcesoDelListar.RunWorkerCompleted -= null_ElProcesoDelListar_RunWorkerCompleted;
+                }
+
+                _elProcesoDelListar = value;
+
+                if (_elProcesoDelListar != null)
+                {
+                    _elProcesoDelListar.DoWork += null_ElProcesoDelListar_DoWork;
+                    _elProcesoDelListar.RunWorkerCompleted += null_ElProcesoDelListar_RunWorkerCompleted;
+                }
+            }
+        }
+        private BackgroundWorker _elProcesoDelListar;
+
+        private void InicieElListar(object sender, DoWorkEventArgs e)
+        {
+            // Runs on a worker thread, so it must not touch the form's controls.
+            RespuestaDesbloqueoPinMovil.DatosParaMostrar resultado = ObtengaLaInformacion();
+            e.Result = resultado;
+        }
+
+        private void FinaliceElListar(object sender, RunWorkerCompletedEventArgs e)
+        {
+            // Runs on the UI thread. If the background call threw, reading e.Result rethrows it
+            // wrapped in a TargetInvocationException, and no next screen opens.
+            object resultado = e.Result;
+            MuestreElResultadoObtenido((RespuestaDesbloqueoPinMovil.DatosParaMostrar)resultado);
+        }
+
+        private void Formulario_Closing(object sender, FormClosingEventArgs e)
+        {
+            // Still true only when the form closes before a result arrives. The button is
+            // re-enabled only while the session is connected.
+            if (debeHabilitarElBoton)
+            {
+                if (Sesion.Instancia.Estado != EstadoDeConexion.Conectado)
+                {
+                    FormularioConsola.laInstancia.DeshabiliteElBotonDesbloqueoPinMovil();
+                }
+                else
+                {
+                    FormularioConsola.laInstancia.HabiliteElBotonDesbloqueoPinMovil();
+                }
+            }
+        }
+
+        private bool debeHabilitarElBoton;
+
+        private Coordinador elCoordinador;
+
+        private int elIdDispositivoMovil;
+    }
+}
