@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Security.Cryptography.X509Certificates;
 using Evvelin.Firma.Fva.Cliente.UI.ConsultasGaudi;
+using RespuestaConsultasGaudi = Evvelin.Firma.Fva.Cliente.UI.ConsultasGaudi.RespuestaConsultasGaudi;
 using Evvelin.Firma.Fva.Cliente.UI.Configuracion;
 
 namespace Evvelin.Firma.Fva.Cliente.UI {

@@ -4,6 +4,7 @@ using System.Runtime.Serialization.Json;
 using Microsoft.VisualBasic.CompilerServices;
 using Evvelin.Firma.Fva.Cliente.UI.Configuracion;
 using Evvelin.Firma.Fva.Cliente.UI.ConsultasGaudi;
+using RespuestaConsultasGaudi = Evvelin.Firma.Fva.Cliente.UI.ConsultasGaudi.RespuestaConsultasGaudi;
 
 namespace Evvelin.Firma.Fva.Cliente.UI.Infraestructura.Servicio.ConsultasGaudi
 {

@@ -1,5 +1,6 @@
 using Evvelin.Firma.Fva.Cliente.UI.Configuracion;
 using Evvelin.Firma.Fva.Cliente.UI.DesbloqueoPinMovil;
+using RespuestaDesbloqueoPinMovil = Evvelin.Firma.Fva.Cliente.UI.DesbloqueoPinMovil.RespuestaDesbloqueoPinMovil;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Net;

@@ -6,6 +6,7 @@ using System.Net;
 using System.Runtime.Serialization.Json;
 using Microsoft.VisualBasic.CompilerServices;
 using Evvelin.Firma.Fva.Cliente.UI.RegistrarMovil;
+using RespuestaRegistroMovil = Evvelin.Firma.Fva.Cliente.UI.RegistrarMovil.RespuestaRegistroMovil;
 
 namespace Evvelin.Firma.Fva.Cliente.UI.Infraestructura.Servicio.RegistrarMovil
 {

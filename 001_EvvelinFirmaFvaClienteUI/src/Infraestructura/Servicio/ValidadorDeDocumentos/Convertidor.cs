@@ -30,18 +30,18 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Infraestructura.Servicio.ValidadorDeDocum
             return elResultado;
         }
 
-        public static System.IO.Stream ConvertirLosDatosAStream(ValidadorDeDocumentos.DatosParaObtenerParametroConApiKey losDatosParaObtenerElParametro)
+        public static System.IO.Stream ConvertirLosDatosAStream(DatosParaObtenerParametroConApiKey losDatosParaObtenerElParametro)
         {
             System.IO.Stream elResultado = new System.IO.MemoryStream();
-            var elSerializador = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(ValidadorDeDocumentos.DatosParaObtenerParametroConApiKey));
+            var elSerializador = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(DatosParaObtenerParametroConApiKey));
             elSerializador.WriteObject(elResultado, losDatosParaObtenerElParametro);
             return elResultado;
         }
 
-        public static System.IO.Stream ConvertirLosDatosAStream(ValidadorDeDocumentos.DatosParaObtenerParametroConApiKeyYToken losDatosParaObtenerElParametro)
+        public static System.IO.Stream ConvertirLosDatosAStream(DatosParaObtenerParametroConApiKeyYToken losDatosParaObtenerElParametro)
         {
             System.IO.Stream elResultado = new System.IO.MemoryStream();
-            var elSerializador = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(ValidadorDeDocumentos.DatosParaObtenerParametroConApiKeyYToken));
+            var elSerializador = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(DatosParaObtenerParametroConApiKeyYToken));
             elSerializador.WriteObject(elResultado, losDatosParaObtenerElParametro);
             return elResultado;
         }
