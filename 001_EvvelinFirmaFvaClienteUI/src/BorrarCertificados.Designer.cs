@@ -7,7 +7,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 {
     
     [global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
-    public partial class BorrarCertificados : Comun.FormularioBase, Evvelin.Firma.Fva.Cliente.UI.Comun.IFormulario
+    public partial class BorrarCertificados : FormularioBase, Evvelin.Firma.Fva.Cliente.UI.Comun.IFormulario
     {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         protected override void Dispose(bool disposing)

@@ -10,7 +10,7 @@ using Evvelin.Firma.Fva.Cliente.UI.Sesiones.Inicio;
 
 namespace Evvelin.Firma.Fva.Cliente.UI
 {
-    public partial class BorrarCertificados : Comun.FormularioBase, Comun.IFormulario
+    public partial class BorrarCertificados : FormularioBase, Comun.IFormulario
     {
 
         public BorrarCertificados(IVista laVista)

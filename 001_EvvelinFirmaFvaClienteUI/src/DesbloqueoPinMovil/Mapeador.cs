@@ -1,6 +1,6 @@
 using Evvelin.Firma.Fva.Cliente.UI.Comun.Opciones;
 using static System.Convert;
-using static Evvelin.Firma.Fva.Cliente.UI.Comun.Opciones.Sesion;
+using static Evvelin.Firma.Fva.Cliente.UI.Sesion;
 
 namespace Evvelin.Firma.Fva.Cliente.UI.DesbloqueoPinMovil
 {

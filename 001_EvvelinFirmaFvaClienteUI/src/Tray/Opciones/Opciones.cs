@@ -310,9 +310,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Tray.Opciones
 			}
 		}
 
-		private Configuracion.Seguimiento.Coordinador elAdministradorDeConfiguracion;
+		private UI.Configuracion.Seguimiento.Coordinador elAdministradorDeConfiguracion;
 
-		private Configuracion.Repositorio elRepositorio;
+		private UI.Configuracion.Repositorio elRepositorio;
 
 		private Evvelin.Firma.Fva.Cliente.UI.AplicacionSesiones.IVista laVista;
 
@@ -328,8 +328,8 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Tray.Opciones
 				Enabled = false
 			};
 
-			elAdministradorDeConfiguracion = new Configuracion.Seguimiento.Coordinador();
-			elRepositorio = new Configuracion.Repositorio();
+			elAdministradorDeConfiguracion = new UI.Configuracion.Seguimiento.Coordinador();
+			elRepositorio = new UI.Configuracion.Repositorio();
 		}
 
 		private void OpcionConfigurar_Click(object sender, EventArgs e)
