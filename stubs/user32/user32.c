@@ -1,0 +1,348 @@
+/*
+ * Stand-in for Windows' user32.dll under Mono on X11 (Mono has no user32). Mapped by a <dllmap>
+ * in "Firmador EVVELIN.exe.config". Only the calls the agent makes:
+ *  - FindWindowA: a top-level X window whose title (_NET_WM_NAME or WM_NAME) equals the name.
+ *  - ShowWindow / SetForegroundWindow: map and raise that window, and ask the window manager to
+ *    activate it.
+ *  - RegisterHotKey / UnregisterHotKey: grab the key on the root window; a press is posted to
+ *    the registering window as WM_HOTKEY through Mono's own post-message ClientMessage
+ *    (_SWF_PostMessageAtom), so the form's WndProc receives it as on Windows.
+ *  - GetWindowDC / ReleaseDC: a libgdiplus graphics on the X window, which Graphics.FromHdc takes.
+ *  - ReleaseCapture / SendMessage(WM_NCLBUTTONDOWN, HTCAPTION): ungrab the pointer and let the
+ *    window manager move the window (_NET_WM_MOVERESIZE).
+ * Window handles are X window ids (Mono's Control.Handle is one too).
+ */
+#include <X11/Xlib.h>
+#include <X11/Xatom.h>
+#include <X11/Xutil.h>
+#include <X11/keysym.h>
+#include <dlfcn.h>
+#include <poll.h>
+#include <pthread.h>
+#include <stdint.h>
+#include <stdlib.h>
+#include <string.h>
+
+static Display *la_pantalla;          /* calls made from the program's threads */
+static pthread_mutex_t el_candado = PTHREAD_MUTEX_INITIALIZER;
+
+static Display *pantalla(void)
+{
+    if (!la_pantalla)
+        la_pantalla = XOpenDisplay(NULL);
+    return la_pantalla;
+}
+
+/* ---- FindWindowA ------------------------------------------------------------------------ */
+
+static int titulo_igual(Display *d, Window w, const char *nombre)
+{
+    int igual = 0;
+    Atom utf8 = XInternAtom(d, "UTF8_STRING", False);
+    Atom net_name = XInternAtom(d, "_NET_WM_NAME", False);
+    Atom tipo; int formato; unsigned long n, resto; unsigned char *datos = NULL;
+    if (XGetWindowProperty(d, w, net_name, 0, 1024, False, utf8, &tipo, &formato, &n, &resto, &datos) == Success && datos) {
+        igual = strcmp((char *)datos, nombre) == 0;
+        XFree(datos);
+        if (igual) return 1;
+    }
+    char *viejo = NULL;
+    if (XFetchName(d, w, &viejo) && viejo) {
+        igual = strcmp(viejo, nombre) == 0;
+        XFree(viejo);
+    }
+    return igual;
+}
+
+/* Children of root and, under a reparenting window manager, their children. */
+static Window busque(Display *d, Window padre, const char *nombre, int profundidad)
+{
+    Window raiz, p, *hijos = NULL; unsigned int n = 0; Window hallada = 0;
+    if (!XQueryTree(d, padre, &raiz, &p, &hijos, &n)) return 0;
+    for (unsigned int i = 0; i < n && !hallada; i++)
+        if (titulo_igual(d, hijos[i], nombre)) hallada = hijos[i];
+    for (unsigned int i = 0; i < n && !hallada && profundidad > 0; i++)
+        hallada = busque(d, hijos[i], nombre, profundidad - 1);
+    if (hijos) XFree(hijos);
+    return hallada;
+}
+
+int FindWindowA(const char *clase, const char *nombre)
+{
+    (void)clase;
+    if (!nombre) return 0;
+    pthread_mutex_lock(&el_candado);
+    Window w = 0;
+    Display *d = pantalla();
+    if (d) w = busque(d, DefaultRootWindow(d), nombre, 1);
+    pthread_mutex_unlock(&el_candado);
+    return (int)w;
+}
+
+/* ---- ShowWindow / SetForegroundWindow --------------------------------------------------- */
+
+static void active(Display *d, Window w)
+{
+    XEvent ev; memset(&ev, 0, sizeof ev);
+    ev.xclient.type = ClientMessage;
+    ev.xclient.window = w;
+    ev.xclient.message_type = XInternAtom(d, "_NET_ACTIVE_WINDOW", False);
+    ev.xclient.format = 32;
+    ev.xclient.data.l[0] = 2; /* from a pager: the request is honoured */
+    ev.xclient.data.l[1] = CurrentTime;
+    XSendEvent(d, DefaultRootWindow(d), False, SubstructureRedirectMask | SubstructureNotifyMask, &ev);
+}
+
+int ShowWindow(intptr_t hwnd, int comando)
+{
+    pthread_mutex_lock(&el_candado);
+    Display *d = pantalla();
+    int ok = 0;
+    if (d && hwnd) {
+        if (comando == 0) XUnmapWindow(d, (Window)hwnd);         /* SW_HIDE */
+        else if (comando == 6 || comando == 2) XIconifyWindow(d, (Window)hwnd, DefaultScreen(d));
+        else XMapRaised(d, (Window)hwnd);
+        XFlush(d);
+        ok = 1;
+    }
+    pthread_mutex_unlock(&el_candado);
+    return ok;
+}
+
+int SetForegroundWindow(intptr_t hwnd)
+{
+    pthread_mutex_lock(&el_candado);
+    Display *d = pantalla();
+    int ok = 0;
+    if (d && hwnd) {
+        XRaiseWindow(d, (Window)hwnd);
+        active(d, (Window)hwnd);
+        XWindowAttributes a;
+        if (XGetWindowAttributes(d, (Window)hwnd, &a) && a.map_state == IsViewable)
+            XSetInputFocus(d, (Window)hwnd, RevertToParent, CurrentTime);
+        XFlush(d);
+        ok = 1;
+    }
+    pthread_mutex_unlock(&el_candado);
+    return ok;
+}
+
+/* ---- RegisterHotKey / UnregisterHotKey -------------------------------------------------- */
+
+#define MOD_ALT 1
+#define MOD_CONTROL 2
+#define MOD_SHIFT 4
+#define MOD_WIN 8
+#define WM_HOTKEY 0x0312
+#define MAX_TECLAS 64
+
+struct tecla { intptr_t hwnd; int id; int modificadores; int vk; KeyCode codigo; unsigned int mascara; int usada; };
+
+static struct tecla las_teclas[MAX_TECLAS];
+static Display *la_pantalla_de_teclas;  /* owned by the hotkey thread's loop, under el_candado */
+static pthread_t el_hilo;
+static int hay_hilo;
+
+static unsigned int mascara_x(int m)
+{
+    unsigned int x = 0;
+    if (m & MOD_ALT) x |= Mod1Mask;
+    if (m & MOD_CONTROL) x |= ControlMask;
+    if (m & MOD_SHIFT) x |= ShiftMask;
+    if (m & MOD_WIN) x |= Mod4Mask;
+    return x;
+}
+
+static KeySym simbolo(int vk)
+{
+    if (vk >= 'A' && vk <= 'Z') return XK_a + (vk - 'A');
+    if (vk >= '0' && vk <= '9') return XK_0 + (vk - '0');
+    if (vk >= 0x70 && vk <= 0x7B) return XK_F1 + (vk - 0x70);
+    return NoSymbol;
+}
+
+/* NumLock and CapsLock must not stop a hotkey, so each is grabbed with and without them. */
+static const unsigned int los_bloqueos[] = { 0, LockMask, Mod2Mask, LockMask | Mod2Mask };
+
+static int atrape(Display *d, KeyCode k, unsigned int m, int atrapar)
+{
+    Window raiz = DefaultRootWindow(d);
+    for (unsigned i = 0; i < sizeof los_bloqueos / sizeof *los_bloqueos; i++) {
+        if (atrapar) XGrabKey(d, k, m | los_bloqueos[i], raiz, False, GrabModeAsync, GrabModeAsync);
+        else XUngrabKey(d, k, m | los_bloqueos[i], raiz);
+    }
+    XSync(d, False);
+    return 1;
+}
+
+static void publique(Display *d, struct tecla *t)
+{
+    XEvent ev; memset(&ev, 0, sizeof ev);
+    ev.xclient.type = ClientMessage;
+    ev.xclient.window = (Window)t->hwnd;
+    ev.xclient.message_type = XInternAtom(d, "_SWF_PostMessageAtom", False);
+    ev.xclient.format = 32;
+    ev.xclient.data.l[0] = (long)t->hwnd;
+    ev.xclient.data.l[1] = WM_HOTKEY;
+    ev.xclient.data.l[2] = t->id;
+    ev.xclient.data.l[3] = (long)((t->vk << 16) | t->modificadores);
+    XSendEvent(d, (Window)t->hwnd, False, NoEventMask, &ev);
+    XFlush(d);
+}
+
+static void *escuche(void *arg)
+{
+    (void)arg;
+    for (;;) {
+        pthread_mutex_lock(&el_candado);
+        Display *d = la_pantalla_de_teclas;
+        while (XPending(d)) {
+            XEvent ev;
+            XNextEvent(d, &ev);
+            if (ev.type != KeyPress) continue;
+            unsigned int m = ev.xkey.state & (ShiftMask | ControlMask | Mod1Mask | Mod4Mask);
+            for (int i = 0; i < MAX_TECLAS; i++)
+                if (las_teclas[i].usada && las_teclas[i].codigo == ev.xkey.keycode && las_teclas[i].mascara == m)
+                    publique(d, &las_teclas[i]);
+        }
+        int fd = ConnectionNumber(d);
+        pthread_mutex_unlock(&el_candado);
+        struct pollfd p = { fd, POLLIN, 0 };
+        poll(&p, 1, 200);
+    }
+    return NULL;
+}
+
+int RegisterHotKey(intptr_t hwnd, int id, int modificadores, int vk)
+{
+    int ok = 0;
+    pthread_mutex_lock(&el_candado);
+    if (!la_pantalla_de_teclas) la_pantalla_de_teclas = XOpenDisplay(NULL);
+    Display *d = la_pantalla_de_teclas;
+    KeySym s = simbolo(vk);
+    if (d && s != NoSymbol) {
+        KeyCode k = XKeysymToKeycode(d, s);
+        for (int i = 0; i < MAX_TECLAS && k; i++) {
+            if (las_teclas[i].usada) continue;
+            las_teclas[i] = (struct tecla){ hwnd, id, modificadores & 0xF, vk, k, mascara_x(modificadores), 1 };
+            atrape(d, k, las_teclas[i].mascara, 1);
+            ok = 1;
+            break;
+        }
+    }
+    if (ok && !hay_hilo) {
+        hay_hilo = pthread_create(&el_hilo, NULL, escuche, NULL) == 0;
+        if (hay_hilo) pthread_detach(el_hilo);
+    }
+    pthread_mutex_unlock(&el_candado);
+    return ok;
+}
+
+int UnregisterHotKey(intptr_t hwnd, int id)
+{
+    int ok = 0;
+    pthread_mutex_lock(&el_candado);
+    for (int i = 0; i < MAX_TECLAS && la_pantalla_de_teclas; i++) {
+        struct tecla *t = &las_teclas[i];
+        if (t->usada && t->hwnd == hwnd && t->id == id) {
+            t->usada = 0;
+            int otra = 0;
+            for (int j = 0; j < MAX_TECLAS; j++)
+                if (las_teclas[j].usada && las_teclas[j].codigo == t->codigo && las_teclas[j].mascara == t->mascara) otra = 1;
+            if (!otra) atrape(la_pantalla_de_teclas, t->codigo, t->mascara, 0);
+            ok = 1;
+        }
+    }
+    pthread_mutex_unlock(&el_candado);
+    return ok;
+}
+
+/* ---- GetWindowDC / ReleaseDC ------------------------------------------------------------ */
+
+typedef int (*CreeDesdeDrawable)(Drawable, Display *, void **);
+typedef int (*BorreGraphics)(void *);
+
+static void *gdiplus(void)
+{
+    static void *la_libreria;
+    if (!la_libreria) la_libreria = dlopen("libgdiplus.so.0", RTLD_NOW | RTLD_GLOBAL);
+    if (!la_libreria) la_libreria = dlopen("libgdiplus.so", RTLD_NOW | RTLD_GLOBAL);
+    return la_libreria;
+}
+
+intptr_t GetWindowDC(intptr_t hwnd)
+{
+    void *g = NULL;
+    pthread_mutex_lock(&el_candado);
+    Display *d = pantalla();
+    void *lib = gdiplus();
+    CreeDesdeDrawable cree = lib ? (CreeDesdeDrawable)dlsym(lib, "GdipCreateFromXDrawable_linux") : NULL;
+    if (d && cree && hwnd && cree((Drawable)hwnd, d, &g) != 0) g = NULL;
+    pthread_mutex_unlock(&el_candado);
+    return (intptr_t)g;
+}
+
+int ReleaseDC(intptr_t hwnd, intptr_t hdc)
+{
+    (void)hwnd;
+    void *lib = gdiplus();
+    BorreGraphics borre = lib ? (BorreGraphics)dlsym(lib, "GdipDeleteGraphics") : NULL;
+    if (borre && hdc) borre((void *)hdc);
+    pthread_mutex_lock(&el_candado);
+    if (la_pantalla) XFlush(la_pantalla);
+    pthread_mutex_unlock(&el_candado);
+    return hdc ? 1 : 0;
+}
+
+/* ---- ReleaseCapture / SendMessage ------------------------------------------------------- */
+
+int ReleaseCapture(void)
+{
+    pthread_mutex_lock(&el_candado);
+    Display *d = pantalla();
+    if (d) { XUngrabPointer(d, CurrentTime); XFlush(d); }
+    pthread_mutex_unlock(&el_candado);
+    return d != NULL;
+}
+
+#define WM_NCLBUTTONDOWN 0xA1
+#define HTCAPTION 2
+
+/* The ancestor just below the root: the top-level window the window manager moves. */
+static Window superior(Display *d, Window w)
+{
+    for (;;) {
+        Window raiz, padre, *hijos = NULL; unsigned int n;
+        if (!XQueryTree(d, w, &raiz, &padre, &hijos, &n)) return w;
+        if (hijos) XFree(hijos);
+        if (padre == raiz || padre == 0) return w;
+        w = padre;
+    }
+}
+
+int SendMessage(intptr_t hwnd, int mensaje, intptr_t wparam, intptr_t lparam)
+{
+    (void)lparam;
+    if (mensaje != WM_NCLBUTTONDOWN || wparam != HTCAPTION || !hwnd) return 0;
+    pthread_mutex_lock(&el_candado);
+    Display *d = pantalla();
+    if (d) {
+        Window raiz, hijo; int x, y, wx, wy; unsigned int m;
+        XQueryPointer(d, DefaultRootWindow(d), &raiz, &hijo, &x, &y, &wx, &wy, &m);
+        XEvent ev; memset(&ev, 0, sizeof ev);
+        ev.xclient.type = ClientMessage;
+        ev.xclient.window = superior(d, (Window)hwnd);
+        ev.xclient.message_type = XInternAtom(d, "_NET_WM_MOVERESIZE", False);
+        ev.xclient.format = 32;
+        ev.xclient.data.l[0] = x;
+        ev.xclient.data.l[1] = y;
+        ev.xclient.data.l[2] = 8; /* _NET_WM_MOVERESIZE_MOVE */
+        ev.xclient.data.l[3] = Button1;
+        ev.xclient.data.l[4] = 1;
+        XUngrabPointer(d, CurrentTime);
+        XSendEvent(d, DefaultRootWindow(d), False, SubstructureRedirectMask | SubstructureNotifyMask, &ev);
+        XFlush(d);
+    }
+    pthread_mutex_unlock(&el_candado);
+    return 0;
+}
