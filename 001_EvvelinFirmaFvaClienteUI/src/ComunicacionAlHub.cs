@@ -252,14 +252,14 @@ namespace Evvelin.Firma.Fva.Cliente.UI
     {
       string elMensaje = ConstructorDeMensajes.ObtengaElMensajeDeDesconexionPorNuevoInicio();
       this.tipoDeDesconexion.mensajeDesconexion = elMensaje;
-      this.tipoDeDesconexion.tipoDeDesconexion = TipoDeDesconexionEnum.DesconexionPorOtroDispositivo;
+      this.tipoDeDesconexion.tipoDeDesconexion = TipoDeDesconexionEnum.desconexionPorNuevoInicio;
       this.Desconecte();
     }
     private void DesconecteLaSesionPorInactividad()
     {
       var elMensaje = ConstructorDeMensajes.ObtengaElMensajeDeDesconexionPorInactividad();
       this.tipoDeDesconexion.mensajeDesconexion = elMensaje;
-      this.tipoDeDesconexion.tipoDeDesconexion = TipoDeDesconexionEnum.DesconexionPorInactividad;
+      this.tipoDeDesconexion.tipoDeDesconexion = TipoDeDesconexionEnum.desconexionPorInactividad;
       this.Desconecte();
     }
  
@@ -269,7 +269,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
       {
         Task.Run(() =>
         {
-          if (laSolicitudDeFirma.TipoDeFirma == TipoDeFirma.Autenticacion)
+          if (laSolicitudDeFirma.TipoDeFirma == TipoDeFirma.XadesAutenticacion)
           {
             this.laVista.SoliciteLaAutenticacion(laSolicitudDeFirma);
           }
