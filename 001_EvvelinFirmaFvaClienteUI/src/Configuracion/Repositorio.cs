@@ -29,11 +29,13 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Configuracion
 
         /// <summary>
         /// The first address of UrlsDelDmzFirmador (separated by ';') where the given service
-        /// answers that it is available.
+        /// answers that it is available; when none answers, the first one, so the service's own
+        /// availability check before each request gives the unavailable reply.
         /// </summary>
         public string ObtengaElUrlDelDmzFirmador(ConsultanteBase elConsultante)
         {
             string lasUrls = ConfigurationManager.AppSettings["UrlsDelDmzFirmador"] ?? string.Empty;
+            string laPrimera = null;
             foreach (string unaUrl in lasUrls.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string laUrl = unaUrl.Trim();
@@ -41,8 +43,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Configuracion
                 {
                     return laUrl;
                 }
+                laPrimera = laPrimera ?? (laUrl.Length > 0 ? laUrl : null);
             }
-            throw new UrlNoEncontradaException("Ninguna dirección de UrlsDelDmzFirmador tiene el servicio disponible.");
+            return laPrimera ?? throw new UrlNoEncontradaException("No se encontró ninguna dirección en UrlsDelDmzFirmador en la configuración del agente.");
         }
 
         public TipoDeInicio ObtengaLaConfiguracionDelTipoInicio()
