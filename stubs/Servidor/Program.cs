@@ -9,7 +9,7 @@
 //   POST /wcfv2/<service>/<method>                         -> the service's JSON reply (Servicios/*.cs)
 //   GET  /Evvelin.Firma.Fva.Cliente.Consultas.SI/configuracion.properties   (Servicios/ConsultasSI.cs)
 //   .../signalr/{negotiate,connect,reconnect,start,send,poll,ping,abort}     SignalR 2 hub (Hub/Concentrador.cs)
-//   GET  /signalr (or any hub address)                     -> 403, as the real hub answers a plain GET (requirement check)
+//   GET  / or any address with a signalr segment          -> 403, as the real hub answers a plain GET (requirement check)
 // Control endpoint: a tester plays the phone and the other side of the hub (GET or POST; JSON body or query string)
 //   GET  /control                                          this list
 //   GET  /control/estado                                   hub connections, hub requests, FirmaRealizada results (signed
@@ -68,7 +68,7 @@ app.Run(async ctx =>
             await Concentrador.Atienda(ctx, partes[^1].ToLowerInvariant());
         else if (partes.Length > 0 && partes[0].Equals("control", StringComparison.OrdinalIgnoreCase))
             await AtiendaElControl(ctx, partes);
-        else if (partes.Length == 0 || partes[^1].Equals("signalr", StringComparison.OrdinalIgnoreCase))
+        else if (partes.Length == 0 || partes.Any(x => x.Equals("signalr", StringComparison.OrdinalIgnoreCase)))
         {
             ctx.Response.StatusCode = 403;
             await ctx.Response.WriteAsync("403 - Forbidden: stand-in hub (suplente).");
