@@ -91,7 +91,7 @@ public static class Concentrador
                 if (c != null) Cierre(c);
                 ctx.Response.StatusCode = 200;
                 break;
-            default: ctx.Response.StatusCode = 400; break;
+            default: ctx.Response.StatusCode = HttpMethods.IsGet(ctx.Request.Method) ? 403 : 400; break;
         }
     }
 
