@@ -14,14 +14,20 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 		
 				/// <summary>
 				/// Prefers the middleware driver at its fixed install path. When that file is
-				/// absent, it falls back to the bare DLL name, which Windows resolves through its
-				/// normal DLL search order.
+				/// absent, the module named by the RutaDelModuloPkcs11 setting is used if that file
+				/// exists (a machine without the Windows middleware); otherwise it falls back to the
+				/// bare DLL name, which Windows resolves through its normal DLL search order.
 				/// </summary>
 				public CargadorDePkcs11Dll()
 				{
+						string laRutaDelModulo = System.Configuration.ConfigurationManager.AppSettings["RutaDelModuloPkcs11"];
 						if (System.IO.File.Exists("C:\\Program Files\\Smart Card Middleware\\bin\\idoPKCS.dll"))
 						{
 								this.RutaDelDriver = "C:\\Program Files\\Smart Card Middleware\\bin\\idoPKCS.dll";
+						}
+						else if (!string.IsNullOrEmpty(laRutaDelModulo) && System.IO.File.Exists(laRutaDelModulo))
+						{
+								this.RutaDelDriver = laRutaDelModulo;
 						}
 						else
                   this.RutaDelDriver = "asepkcs.dll";

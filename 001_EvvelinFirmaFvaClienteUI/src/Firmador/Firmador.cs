@@ -37,16 +37,18 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Firmador
         private Firmador()
         {
             string laRutaDelDriver = CargadorDePkcs11Dll.Instancia.ObtengaLaRutaDelDriver();
-            // The second argument asks Pkcs11Interop to let the library use OS locking so it can
+            // MultiThreaded asks Pkcs11Interop to let the library use OS locking so it can
             // be called from several threads.
-            elInteropPKCS11 = new Pkcs11(laRutaDelDriver, true, false);
+            elInteropPKCS11 = lasFabricas.Pkcs11LibraryFactory.LoadPkcs11Library(lasFabricas, laRutaDelDriver, AppType.MultiThreaded, InitType.WithoutFunctionList);
         }
         #endregion
 
 
         #region "Propiedades y atributos"
 
-        private Pkcs11 elInteropPKCS11;
+        private readonly Pkcs11InteropFactories lasFabricas = new Pkcs11InteropFactories();
+
+        private IPkcs11Library elInteropPKCS11;
         #endregion
 
         /// <summary>
@@ -56,7 +58,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Firmador
         /// <param name="elPinDeUsuario"></param>
         public ResultadoDeFirma FirmeSinSolicitarElPin(DatosParaFirmar losDatosParaFirmar, string elPinDeUsuario)
         {
-            Slot elLectorConTarjeta = null;
+            ISlot elLectorConTarjeta = null;
             try
             {
                 // Any non-empty message means something is missing. The checks run in order:
@@ -81,7 +83,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Firmador
 
                 // Opens a read-only session. The using block closes it on every path, including
                 // when Login or Sign throws.
-                using (var laSesion = elLectorConTarjeta.OpenSession(true))
+                using (var laSesion = elLectorConTarjeta.OpenSession(SessionType.ReadOnly))
                 {
                     laSesion.Login(CKU.CKU_USER, elPinDeUsuario);
 
@@ -91,11 +93,11 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Firmador
 
                     ObtenedorDeLLaves obtenedorDeLLaves = new ObtenedorDeLLaves();
 
-                    Session laSesionPorReferencia = laSesion;
+                    ISession laSesionPorReferencia = laSesion;
                     // The key is found by the label of the signing certificate on the card, which
                     // must hold exactly two certificates.
                     string laLabelDeLaLlavePrivada = obtenedorDeLLaves.ObtengaLabelDeLaLlavePrivada(ref laSesionPorReferencia);
-                    ObjectHandle laLlavePrivada = obtenedorDeLLaves.ObtenerLlavePrivadaXLabel(laLabelDeLaLlavePrivada, laSesion);
+                    IObjectHandle laLlavePrivada = obtenedorDeLLaves.ObtenerLlavePrivadaXLabel(laLabelDeLaLlavePrivada, laSesion);
                     byte[] elHashFirmado = laSesion.Sign(elMecanismo, laLlavePrivada, losDatosParaFirmar.HashAFirmar);
 
                     // Logout runs only on success. On an exception, disposing the session is the
@@ -138,7 +140,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Firmador
         /// Logs the locked PIN and tries to read the remaining attempts. Any error while doing so
         /// is only logged and never reaches the caller.
         /// </summary>
-        public void RegistreBloqueoDePin(Exception laExcepcion, Slot elLectorConTarjeta)
+        public void RegistreBloqueoDePin(Exception laExcepcion, ISlot elLectorConTarjeta)
         {
             SeguimientoDelCliente.Escriba("Se registra un error de pin bloqueado excepción: ", laExcepcion.ToString());
             try
@@ -155,30 +157,30 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Firmador
         /// <summary>
         /// Según el tipo de algoritmo que se indique, retorna el mecanismo de firma correspondiente
         /// </summary>
-        private Mechanism ObtengaElMecanismoDeFirma(AlgoritmosDeHash elAlgoritmo)
+        private IMechanism ObtengaElMecanismoDeFirma(AlgoritmosDeHash elAlgoritmo)
         {
-            Mechanism resultado = null;
+            IMechanism resultado = null;
             switch (elAlgoritmo)
             {
                 case AlgoritmosDeHash.SHA1:
                     {
-                        resultado = new Mechanism(CKM.CKM_SHA1_RSA_PKCS);
+                        resultado = lasFabricas.MechanismFactory.Create(CKM.CKM_SHA1_RSA_PKCS);
                         break;
                     }
                 case AlgoritmosDeHash.SHA256:
                     {
-                        resultado = new Mechanism(CKM.CKM_SHA256_RSA_PKCS);
+                        resultado = lasFabricas.MechanismFactory.Create(CKM.CKM_SHA256_RSA_PKCS);
                         break;
                     }
                 case AlgoritmosDeHash.SHA384:
                     {
-                        resultado = new Mechanism(CKM.CKM_SHA384_RSA_PKCS);
+                        resultado = lasFabricas.MechanismFactory.Create(CKM.CKM_SHA384_RSA_PKCS);
                         break;
                     }
 
                 case AlgoritmosDeHash.SHA512:
                     {
-                        resultado = new Mechanism(CKM.CKM_SHA512_RSA_PKCS);
+                        resultado = lasFabricas.MechanismFactory.Create(CKM.CKM_SHA512_RSA_PKCS);
                         break;
                     }
             }
@@ -189,12 +191,12 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Firmador
         /// <summary>
         /// Busca el lector que tiene el certificado indicado
         /// </summary>
-        private Slot ObtenerElLectorPor(X509Certificate elCertificado)
+        private ISlot ObtenerElLectorPor(X509Certificate elCertificado)
         {
             var certificadosEnLaTarjeta = new List<X509Certificate2>();
 
             // The true argument lists only slots that have a token present.
-            var elListadoDeLectores = elInteropPKCS11.GetSlotList(true);
+            var elListadoDeLectores = elInteropPKCS11.GetSlotList(SlotsType.WithTokenPresent);
 
             foreach (var lector in elListadoDeLectores)
             {
@@ -235,7 +237,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Firmador
         /// <summary>
         /// Lee los certificados de la tarjeta inteligente que está en el lector indicado
         /// </summary>        
-        private List<X509Certificate2> LeerCertificadosDeTarjeta(Slot elLector)
+        private List<X509Certificate2> LeerCertificadosDeTarjeta(ISlot elLector)
         {
             var laListaDeCertificados = new List<X509Certificate2>();
 
@@ -244,12 +246,12 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Firmador
                 throw new Exception("El slot seleccionado fue extraído");
             }
 
-            using (var elLectorX509Store = elLector.OpenSession(false))
+            using (var elLectorX509Store = elLector.OpenSession(SessionType.ReadWrite))
             {
-                var laLlavesDeBusqueda = new List<ObjectAttribute>();
+                var laLlavesDeBusqueda = new List<IObjectAttribute>();
                 var losAtributosDeBusqueda = new List<CKA>();                            
 
-                laLlavesDeBusqueda.Add(new ObjectAttribute(CKA.CKA_CLASS, CKO.CKO_CERTIFICATE));
+                laLlavesDeBusqueda.Add(elLectorX509Store.Factories.ObjectAttributeFactory.Create(CKA.CKA_CLASS, CKO.CKO_CERTIFICATE));
                 elLectorX509Store.FindObjectsInit(laLlavesDeBusqueda);
                 // Reads at most 2 certificate objects, so any further certificates on the card are
                 // never compared.

@@ -38,16 +38,16 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Firmador
         /// <summary>
         /// Dado un label y la sesión, devuelve la llave privada
         /// </summary>
-        public ObjectHandle ObtenerLlavePrivadaXLabel(string label, Session laSesion)
+        public IObjectHandle ObtenerLlavePrivadaXLabel(string label, ISession laSesion)
         {
-            var elFiltro = new List<ObjectAttribute>();
+            var elFiltro = new List<IObjectAttribute>();
 
-            elFiltro.Add(new ObjectAttribute(CKA.CKA_CLASS, CKO.CKO_PRIVATE_KEY));
-            elFiltro.Add(new ObjectAttribute(CKA.CKA_LABEL, label));
+            elFiltro.Add(laSesion.Factories.ObjectAttributeFactory.Create(CKA.CKA_CLASS, CKO.CKO_PRIVATE_KEY));
+            elFiltro.Add(laSesion.Factories.ObjectAttributeFactory.Create(CKA.CKA_LABEL, label));
 
             bool init = false;
 
-            var laRespuesta = new List<ObjectHandle>();
+            var laRespuesta = new List<IObjectHandle>();
 
             int i = 0;
 
@@ -81,13 +81,13 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Firmador
         /// Obtiene todos los certificados que se encuentran en la tarjeta.
         /// </summary>
         /// <param name="laSesion"></param>
-        private List<ObjectHandle> BuscarCertificadosEnLaTarjeta(ref Session laSesion)
+        private List<IObjectHandle> BuscarCertificadosEnLaTarjeta(ref ISession laSesion)
         {
-            var elFiltro = new List<ObjectAttribute>();
+            var elFiltro = new List<IObjectAttribute>();
 
-            elFiltro.Add(new ObjectAttribute(CKA.CKA_CLASS, CKO.CKO_CERTIFICATE));
+            elFiltro.Add(laSesion.Factories.ObjectAttributeFactory.Create(CKA.CKA_CLASS, CKO.CKO_CERTIFICATE));
 
-            var laRespuesta = new List<ObjectHandle>();
+            var laRespuesta = new List<IObjectHandle>();
 
 
             bool init = false;
@@ -119,7 +119,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Firmador
         /// <summary>
         /// Según el certificado obtiene el label del mismo
         /// </summary>
-        public string ObtengaLabelDeLaLlavePrivada(ref Session laSesion)
+        public string ObtengaLabelDeLaLlavePrivada(ref ISession laSesion)
         {
             var lResult = BuscarCertificadosEnLaTarjeta(ref laSesion);
 
@@ -201,10 +201,12 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Firmador
             {
                 var asnData = new AsnEncodedData(laExtension.Oid, laExtension.RawData);
 
-                // Compares against the formatted text of the extension, not against the decoded
-                // ASN.1, so a match depends on how Windows formats the OID or its friendly name.
+                // Compares against the formatted text of the extension (Windows gives the OID or its
+                // friendly name). Mono formats this extension as hex, so the OID's DER encoding is
+                // also looked for in the extension's bytes.
                 string s = asnData.Format(false);
-                if (s.Contains(elOidDeFirma) || s.Contains(elNombreDelOidDeFirma))
+                if (s.Contains(elOidDeFirma) || s.Contains(elNombreDelOidDeFirma)
+                    || BitConverter.ToString(laExtension.RawData).Contains(BitConverter.ToString(CryptoConfig.EncodeOID(elOidDeFirma))))
                     encuentraElOid = true;
             }
 

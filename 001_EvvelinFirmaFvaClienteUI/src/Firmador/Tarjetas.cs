@@ -12,7 +12,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Firmador
         /// <summary>
         /// Returns null when the count is unknown or the lookup fails.
         /// </summary>
-        public int? ObtengaLosIntentosRestantesDePin(Slot elLectorConTarjeta, Pkcs11 elInteropPKCS11)
+        public int? ObtengaLosIntentosRestantesDePin(ISlot elLectorConTarjeta, IPkcs11Library elInteropPKCS11)
         {
             int? losIntentosRestantes = null;
 

@@ -11,7 +11,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
 {
     public class Invocador : IDisposable
     {
-        Pkcs11 elInterop;
+        IPkcs11Library elInterop;
+
+        readonly Pkcs11InteropFactories lasFabricas = new Pkcs11InteropFactories();
 
         public static Invocador Instancia { get { return laInstancia.Value; } }
 
@@ -26,7 +28,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
             try
             {
                 string laRutaAlPkcs11 = CargadorDePkcs11Dll.Instancia.ObtengaLaRutaDelDriver();
-                this.elInterop = new Pkcs11(laRutaAlPkcs11, true, false);
+                this.elInterop = lasFabricas.Pkcs11LibraryFactory.LoadPkcs11Library(lasFabricas, laRutaAlPkcs11, AppType.MultiThreaded, InitType.WithoutFunctionList);
             }
             catch (Exception e)
             {
@@ -92,7 +94,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
                 // finding the driver leaves the current instance untouched.
                 string laRutaAlPkcs11 = CargadorDePkcs11Dll.Instancia.ObtengaLaRutaDelDriver();
                 this.elInterop.Dispose();
-                this.elInterop = new Pkcs11(laRutaAlPkcs11, true, false);
+                this.elInterop = lasFabricas.Pkcs11LibraryFactory.LoadPkcs11Library(lasFabricas, laRutaAlPkcs11, AppType.MultiThreaded, InitType.WithoutFunctionList);
             }
             catch (Exception e)
             {
@@ -110,8 +112,8 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
             List<IdentificadorUnicoLector> loLectoresConectados = new List<IdentificadorUnicoLector>();
             try
             {
-                List<Slot> laListaDeLosSlots = this.ObtengaLosSlots(false, this.elInterop);
-                foreach (Slot elSlot in laListaDeLosSlots)
+                List<ISlot> laListaDeLosSlots = this.ObtengaLosSlots(false, this.elInterop);
+                foreach (ISlot elSlot in laListaDeLosSlots)
                 {
                     //por ahora descripcion e id son tomadas solamente del idDelLector
                     string idDelLector = elSlot.GetSlotInfo().SlotDescription;
@@ -153,9 +155,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
         /// Método que permite obtener una lista de los lectores que están conectados que pueden leer tarjeta y con tarjeta a leer
         /// </summary>
         /// <returns></returns>
-        public List<Slot> ListeLosLectoresConTarjeta()
+        public List<ISlot> ListeLosLectoresConTarjeta()
         {
-            List<Slot> loLectoresConectados;
+            List<ISlot> loLectoresConectados;
             try
             {
                 loLectoresConectados = this.ObtengaLosSlots(true, this.elInterop);
@@ -176,10 +178,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
             List<string> loLectoresConectados = new List<string>();
             // Listing errors propagate. An error reading one slot's info ends the loop and returns
             // the readers collected so far.
-            List<Slot> laListaDeLosSlots = this.ObtengaLosSlots(false, this.elInterop);
+            List<ISlot> laListaDeLosSlots = this.ObtengaLosSlots(false, this.elInterop);
             try
             {
-                foreach (Slot elSlot in laListaDeLosSlots)
+                foreach (ISlot elSlot in laListaDeLosSlots)
                 {
                     if (!elSlot.GetSlotInfo().SlotFlags.TokenPresent)
                     {
@@ -200,21 +202,21 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
         /// </summary>
         /// <param name="elSlot"></param>
         /// <returns></returns>
-        public List<Certificado> ObtengaLosCertificados(Slot elSlot)
+        public List<Certificado> ObtengaLosCertificados(ISlot elSlot)
         {
             List<Certificado> loCertificados = new List<Certificado>();
             try
             {
                 // This is a read-only session without login, so only objects readable without a
                 // PIN are found.
-                using (Session elSesion = elSlot.OpenSession(true))
+                using (ISession elSesion = elSlot.OpenSession(SessionType.ReadOnly))
                 {
-                    List<ObjectHandle> laListaDeLoscertificados = this.BusqueTodosLosCertificadosEnLaTarjeta(elSesion);
+                    List<IObjectHandle> laListaDeLoscertificados = this.BusqueTodosLosCertificadosEnLaTarjeta(elSesion);
                     // The first certificate that cannot be read ends the collection. The
                     // certificates read before it are still returned.
                     try
                     {
-                        foreach (ObjectHandle laReferenciaAlcertificado in laListaDeLoscertificados)
+                        foreach (IObjectHandle laReferenciaAlcertificado in laListaDeLoscertificados)
                         {
                             Certificado elCertificado = this.ObtengaElCertificado(laReferenciaAlcertificado, elSesion);
                             loCertificados.Add(elCertificado);
@@ -238,14 +240,14 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
         /// <param name="laReferencia"></param>
         /// <param name="laSesion"></param>
         /// <returns></returns>
-        private Certificado ObtengaElCertificado(ObjectHandle laReferencia, Session laSesion)
+        private Certificado ObtengaElCertificado(IObjectHandle laReferencia, ISession laSesion)
         {
             List<CKA> lolistaDeAtributosAConsultar = new List<CKA>()
             {
                 CKA.CKA_VALUE
             };
             //Se procede a consultar el atributo del certificado
-            List<ObjectAttribute> lolistaDeAtributosDelCertificado = laSesion.GetAttributeValue(laReferencia, lolistaDeAtributosAConsultar);
+            List<IObjectAttribute> lolistaDeAtributosDelCertificado = laSesion.GetAttributeValue(laReferencia, lolistaDeAtributosAConsultar);
 
             int cantidadDeAtributosEncontrados = lolistaDeAtributosDelCertificado.Count;
             // Only CKA_VALUE was asked for, so exactly one attribute is expected. Any other count
@@ -270,15 +272,15 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
         /// </summary>
         /// <param name="idDelLector"></param>
         /// <returns></returns>
-        public Slot ObtengaElSlotPorId(string idDelLector, bool conTarjeta)
+        public ISlot ObtengaElSlotPorId(string idDelLector, bool conTarjeta)
         {
             // The slot list is read outside the try, so an error listing slots reaches the caller
             // as is rather than as a null result.
-            List<Slot> loLectoresConectados = this.ObtengaLosSlots(conTarjeta, this.elInterop);
-            Slot slotEncontrado = null;
+            List<ISlot> loLectoresConectados = this.ObtengaLosSlots(conTarjeta, this.elInterop);
+            ISlot slotEncontrado = null;
             try
             {
-                foreach (Slot elSlot in loLectoresConectados)
+                foreach (ISlot elSlot in loLectoresConectados)
                 {
                     // Readers are matched by their SlotDescription text. The loop does not stop at
                     // a match, so with duplicated descriptions the last slot wins. The result is
@@ -297,9 +299,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
         /// Método que retorna una lista de los slots disponibles
         /// </summary>
         /// <param name="SoloConTarjeta">si es verdadero sólo obtiene los que tengan tarjeta</param>
-        private List<Slot> ObtengaLosSlots(bool SoloConTarjeta, Pkcs11 elInterop)
+        private List<ISlot> ObtengaLosSlots(bool SoloConTarjeta, IPkcs11Library elInterop)
         {
-            return elInterop.GetSlotList(SoloConTarjeta);
+            return elInterop.GetSlotList(SoloConTarjeta ? SlotsType.WithTokenPresent : SlotsType.WithOrWithoutTokenPresent);
         }
 
         /// <summary>
@@ -307,11 +309,11 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
         /// </summary>
         /// <param name="laSesion"></param>
         /// <returns></returns>
-        private List<ObjectHandle> BusqueTodosLosCertificadosEnLaTarjeta(Session laSesion)
+        private List<IObjectHandle> BusqueTodosLosCertificadosEnLaTarjeta(ISession laSesion)
         {
-            List<ObjectAttribute> lolistaDeAtributosAConsultar = new List<ObjectAttribute>()
+            List<IObjectAttribute> lolistaDeAtributosAConsultar = new List<IObjectAttribute>()
             {
-                new ObjectAttribute(CKA.CKA_CLASS, CKO.CKO_CERTIFICATE)
+                laSesion.Factories.ObjectAttributeFactory.Create(CKA.CKA_CLASS, CKO.CKO_CERTIFICATE)
             };
             // The template holds only CKA_CLASS = CKO_CERTIFICATE, so keys and data objects are
             // left out.
@@ -323,9 +325,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
         /// </summary>
         /// <param name="laSesion"></param>
         /// <returns></returns>
-        public List<ObjectHandle> BusqueTodosLosObjetosDeLaTarjeta(Session laSesion)
+        public List<IObjectHandle> BusqueTodosLosObjetosDeLaTarjeta(ISession laSesion)
         {
-            List<ObjectAttribute> lolistaDeAtributosAConsultar = new List<ObjectAttribute>()
+            List<IObjectAttribute> lolistaDeAtributosAConsultar = new List<IObjectAttribute>()
             {
                 //NO se pone parametros en el GetAttr con el motivo de obtener todos los objetos de la tarjeta
             };
@@ -350,7 +352,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
         /// <param name="elPinDeUsuario"></param>
         public ResultadoAlBorrarLosCertificados BorreLosCertificadosNoValidosDeLaTarjeta(String elPinDeUsuario)
         {
-            Slot elLectorConTarjeta = null;
+            ISlot elLectorConTarjeta = null;
             ResultadoAlBorrarLosCertificados resultado;
             try
             {
@@ -362,7 +364,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
 
                 // This is a read-write session because DestroyObject needs one. The other methods
                 // open read-only sessions because they only read.
-                using (Session laSesion = elLectorConTarjeta.OpenSession(false))
+                using (ISession laSesion = elLectorConTarjeta.OpenSession(SessionType.ReadWrite))
                 {
                     // Logging in as the user makes private objects, such as private keys, visible
                     // to FindAllObjects, so they can be matched or destroyed.
@@ -424,7 +426,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
         /// <param name="laExcepcion"></param>
         /// <param name="elLectorConTarjeta"></param>
         /// <param name="elInteropPKCS11"></param>
-        public void RegistreBloqueoDePin(Exception laExcepcion, Slot elLectorConTarjeta, Pkcs11 elInteropPKCS11)
+        public void RegistreBloqueoDePin(Exception laExcepcion, ISlot elLectorConTarjeta, IPkcs11Library elInteropPKCS11)
         {
             SeguimientoDelCliente.Escriba("Se registra un error de pin bloqueado excepción: ", laExcepcion.ToString());
             // This has its own try so that failing to read the attempt count is logged instead of
@@ -444,16 +446,16 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
         /// Método que busca y obtiene todos los binarios de los objetos de la llave privada y pública de un certificado
         /// </summary>
         /// <param name="elCertificado"></param>
-        private List<ObjectHandle> ObtengaLosObjectHandleDeLasLlavesDelCertificado(X509Certificate2 elCertificado, Session laSesion)
+        private List<IObjectHandle> ObtengaLosObjectHandleDeLasLlavesDelCertificado(X509Certificate2 elCertificado, ISession laSesion)
         {
             // The key objects are found by RSA modulus and public exponent, so the search returns
             // every object on the card that carries the same pair. A certificate without an RSA
             // key throws here, and the caller's catch then ends its certificate loop.
             System.Security.Cryptography.RSAParameters miKey = ((System.Security.Cryptography.RSACryptoServiceProvider)elCertificado.PublicKey.Key).ExportParameters(false);
-            List<ObjectAttribute> lolistaDeAtributosAConsultar = new List<ObjectAttribute>()
+            List<IObjectAttribute> lolistaDeAtributosAConsultar = new List<IObjectAttribute>()
             {
-                new ObjectAttribute(CKA.CKA_MODULUS, miKey.Modulus),
-                new ObjectAttribute(CKA.CKA_PUBLIC_EXPONENT, miKey.Exponent)
+                laSesion.Factories.ObjectAttributeFactory.Create(CKA.CKA_MODULUS, miKey.Modulus),
+                laSesion.Factories.ObjectAttributeFactory.Create(CKA.CKA_PUBLIC_EXPONENT, miKey.Exponent)
             };
             return laSesion.FindAllObjects(lolistaDeAtributosAConsultar);
         }
@@ -463,27 +465,27 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
         /// </summary>
         /// <param name="elSlot">slot del token que se quiere verificar</param>
         /// <returns></returns>
-        public bool HayObjetosNoValidosEnLaTarjeta(Slot elSlot)
+        public bool HayObjetosNoValidosEnLaTarjeta(ISlot elSlot)
         {
             // This runs read-only and without login. It returns true as soon as one visible object
             // is neither a trusted certificate nor a key found for one. Nothing is deleted here.
             bool hayObjetosNoValidosEnLaTarjeta = false;
-            List<ObjectHandle> losObjetosValidos = new List<ObjectHandle>();
-            List<ObjectHandle> losObjetosDeLaTarjeta;
-            using (Session laSesion = elSlot.OpenSession(true))
+            List<IObjectHandle> losObjetosValidos = new List<IObjectHandle>();
+            List<IObjectHandle> losObjetosDeLaTarjeta;
+            using (ISession laSesion = elSlot.OpenSession(SessionType.ReadOnly))
             {
-                List<ObjectHandle> laListaDeLoscertificados = this.BusqueTodosLosCertificadosEnLaTarjeta(laSesion);
+                List<IObjectHandle> laListaDeLoscertificados = this.BusqueTodosLosCertificadosEnLaTarjeta(laSesion);
                 Controladores.Tarjetas controladorDeTarjetas = new Controladores.Tarjetas();
                 // An exception while reading a certificate or its keys ends this loop. Objects of
                 // the certificates handled before it stay in losObjetosValidos.
                 try
                 {
-                    foreach (ObjectHandle referenciaAlcertificado in laListaDeLoscertificados)
+                    foreach (IObjectHandle referenciaAlcertificado in laListaDeLoscertificados)
                     {
                         Certificado elcertificado = this.ObtengaElCertificado(referenciaAlcertificado, laSesion);
                         if (controladorDeTarjetas.ElCertificadoEsDeConfianza(elcertificado.X509Certificado))
                         {
-                            List<ObjectHandle> lasReferenciasALasLlaves = this.ObtengaLosObjectHandleDeLasLlavesDelCertificado(elcertificado.X509Certificado, laSesion);
+                            List<IObjectHandle> lasReferenciasALasLlaves = this.ObtengaLosObjectHandleDeLasLlavesDelCertificado(elcertificado.X509Certificado, laSesion);
                             losObjetosValidos.AddRange(lasReferenciasALasLlaves);
                             losObjetosValidos.Add(referenciaAlcertificado);
                         }
@@ -498,7 +500,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
             }
             try
             {
-                foreach (ObjectHandle objetoDeLaTarjeta in losObjetosDeLaTarjeta)
+                foreach (IObjectHandle objetoDeLaTarjeta in losObjetosDeLaTarjeta)
                 {
                     if (!this.EstaContenidoElObjetoEnLosObjetosValidos(losObjetosValidos, objetoDeLaTarjeta))
                     {
@@ -517,24 +519,24 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
         /// Método que busca los objetos no válidos de la tarjeta y de proceda a eliminarlos
         /// </summary>
         /// <param name="laSesion"></param>
-        public List<byte[]> BusqueLosObjetosNoValidosYProcedaABorrarlos(Session laSesion)
+        public List<byte[]> BusqueLosObjetosNoValidosYProcedaABorrarlos(ISession laSesion)
         {
             /* este método borra los certificados inválidos (y las llaves asociadas) de la tarjeta */
 
             List<byte[]> elBinarioDelCertificadoEliminado = new List<byte[]>();
-            List<ObjectHandle> laListaDeLoscertificados = this.BusqueTodosLosCertificadosEnLaTarjeta(laSesion);
+            List<IObjectHandle> laListaDeLoscertificados = this.BusqueTodosLosCertificadosEnLaTarjeta(laSesion);
             Controladores.Tarjetas controladorDeTarjetas = new Controladores.Tarjetas();
-            List<ObjectHandle> losObjetosValidos = new List<ObjectHandle>();
+            List<IObjectHandle> losObjetosValidos = new List<IObjectHandle>();
             // An exception while reading a certificate or its keys ends this loop. What was added
             // to losObjetosValidos and elBinarioDelCertificadoEliminado before it is kept.
             try
             {
-                foreach (ObjectHandle referenciaAlcertificado in laListaDeLoscertificados)
+                foreach (IObjectHandle referenciaAlcertificado in laListaDeLoscertificados)
                 {
                     Certificado elcertificado = this.ObtengaElCertificado(referenciaAlcertificado, laSesion);
                     if (controladorDeTarjetas.ElCertificadoEsDeConfianza(elcertificado.X509Certificado))
                     {
-                        List<ObjectHandle> lasReferenciasALasLlaves = this.ObtengaLosObjectHandleDeLasLlavesDelCertificado(elcertificado.X509Certificado, laSesion);
+                        List<IObjectHandle> lasReferenciasALasLlaves = this.ObtengaLosObjectHandleDeLasLlavesDelCertificado(elcertificado.X509Certificado, laSesion);
                         losObjetosValidos.AddRange(lasReferenciasALasLlaves);
                         losObjetosValidos.Add(referenciaAlcertificado);
                     }
@@ -555,12 +557,12 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
             // losObjetosValidos is destroyed, whether it is an untrusted certificate, one of its
             // keys or an unrelated object. The valid set therefore has to be filled before this
             // pass runs.
-            List<ObjectHandle> losObjetosDeLaTarjeta = this.BusqueTodosLosObjetosDeLaTarjeta(laSesion);
+            List<IObjectHandle> losObjetosDeLaTarjeta = this.BusqueTodosLosObjetosDeLaTarjeta(laSesion);
             // A failing DestroyObject ends the pass, and the objects after it in the listing stay
             // on the card.
             try
             {
-                foreach (ObjectHandle objetoDeLaTarjeta in losObjetosDeLaTarjeta)
+                foreach (IObjectHandle objetoDeLaTarjeta in losObjetosDeLaTarjeta)
                 {
                     if (!this.EstaContenidoElObjetoEnLosObjetosValidos(losObjetosValidos, objetoDeLaTarjeta))
                     {
@@ -581,12 +583,12 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
         /// <param name="elListadoDeObjetos"></param>
         /// <param name="elObjetoAComparar"></param>
         /// <returns></returns>
-        private bool EstaContenidoElObjetoEnLosObjetosValidos(List<ObjectHandle> elListadoDeObjetos, ObjectHandle elObjetoAComparar)
+        private bool EstaContenidoElObjetoEnLosObjetosValidos(List<IObjectHandle> elListadoDeObjetos, IObjectHandle elObjetoAComparar)
         {
             bool objetoACompararEstaContenidoEnObjetosDeConfianza = false;
             try
             {
-                foreach (ObjectHandle objeto in elListadoDeObjetos)
+                foreach (IObjectHandle objeto in elListadoDeObjetos)
                 {
                     // Handles from separate FindAllObjects calls are matched by their ObjectId
                     // number.
@@ -610,11 +612,11 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
         {
             // Listing errors propagate. A GetSlotInfo failure ends the loop and returns false
             // unless an unrecognized card was already found.
-            List<Slot> loLectoresConectados = this.ObtengaLosSlots(false, this.elInterop);
+            List<ISlot> loLectoresConectados = this.ObtengaLosSlots(false, this.elInterop);
             bool existeUnaTarjetaNoReconocida = false;
             try
             {
-                foreach (Slot elSlot in loLectoresConectados)
+                foreach (ISlot elSlot in loLectoresConectados)
                 {
                     // Only slots with a card are probed. A card counts as unrecognized when
                     // GetTokenInfo throws for it, and the first such card ends the search.

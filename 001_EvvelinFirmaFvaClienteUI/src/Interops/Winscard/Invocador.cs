@@ -98,7 +98,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.Winscard
                 {
                     // When the 250 ms wait ends without success, the loop just retries, so the
                     // stop flag is seen within about 350 ms counting the sleep.
-                    if (CardNative.SCardGetStatusChange(hContext, WAIT_TIME, readerStates, (int)nAttributesCount) == ErrorCodes.SCARD_S_SUCCESS)
+                    if (CardNative.SCardGetStatusChange(hContext, (int)WAIT_TIME, readerStates, (int)nAttributesCount) == ErrorCodes.SCARD_S_SUCCESS)
                     {
                         uint dwEventState = (uint)readerStates[0].m_dwEventState;
                         dwCurrState = (uint)readerStates[0].m_dwCurrentState;
