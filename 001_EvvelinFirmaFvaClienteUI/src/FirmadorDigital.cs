@@ -1,5 +1,6 @@
 using Evvelin.Firma.Fva.Cliente.UI.Comun;
 using Evvelin.Firma.Fva.Cliente.UI.Firmador;
+using ResultadoDeFirma = Evvelin.Firma.Fva.Cliente.UI.Firmador.ResultadoDeFirma;
 
 namespace Evvelin.Firma.Fva.Cliente.UI
 {

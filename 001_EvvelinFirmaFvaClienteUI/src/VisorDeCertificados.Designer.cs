@@ -115,7 +115,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         void btnCancelar_Click(object sender, EventArgs e)
         {
             ElCertificadoSeleccionado = null;
-            Sesion.Instancia.OpcionSeleccionadaAutenticacion = Opciones.Opcion.Ninguna;
+            Sesion.Instancia.OpcionSeleccionadaAutenticacion = Comun.Opciones.Opcion.Ninguna;
             Close();
         }
 

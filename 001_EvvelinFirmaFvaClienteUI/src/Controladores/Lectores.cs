@@ -134,7 +134,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Controladores
         private Comun.Tarjeta CreeLaTarjeta(ISlot elSlot, string idDelLector)
         {
             List<Certificado> losCertificados = Invocador.Instancia.ObtengaLosCertificados(elSlot);
-            return new Comun.Tarjeta()
+            Comun.Tarjeta laTarjeta = new Comun.Tarjeta()
             {
                 Lector = idDelLector,
                 CertificadoDeFirma = losCertificados.FirstOrDefault(c => EsDeFirma(c.X509Certificado)),
@@ -142,6 +142,14 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Controladores
                 NumeroDeSerieDeLaTarjeta = ObtengaElNumeroDeSerie(elSlot),
                 TieneObjetosDeMas = HayObjetosNoValidos(elSlot)
             };
+            // Una tarjeta con objetos de más no es válida todavía: primero se limpia
+            // (BorrarCertificados), y los certificados de confianza se quedan.
+            Tarjetas elControlador = new Tarjetas();
+            laTarjeta.TieneCertificadosValidos = laTarjeta.TieneElCertificadoDeFirmaYAutenticacion
+                && !laTarjeta.TieneObjetosDeMas
+                && elControlador.ElCertificadoEsDeConfianza(laTarjeta.CertificadoDeAutenticacion.X509Certificado)
+                && elControlador.ElCertificadoEsDeConfianza(laTarjeta.CertificadoDeFirma.X509Certificado);
+            return laTarjeta;
         }
 
         private static bool HayObjetosNoValidos(ISlot elSlot)

@@ -264,8 +264,8 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Firmador
                 {
                     var elCertificado = elLectorX509Store.GetAttributeValue(nuestrosCertificados[i], losAtributosDeBusqueda);
 
-                    var elCertificadoX509 = new X509Certificate2();
-                    elCertificadoX509.Import(elCertificado[0].GetValueAsByteArray());
+                    // Mono's X509Certificate2 can't Import into an existing instance; the bytes go to the constructor.
+                    var elCertificadoX509 = new X509Certificate2(elCertificado[0].GetValueAsByteArray());
 
                     laListaDeCertificados.Add(elCertificadoX509);
                 }
