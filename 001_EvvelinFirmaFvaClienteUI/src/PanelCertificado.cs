@@ -44,6 +44,7 @@ public partial class PanelCertificado
 
    private void PanelCertificado_Click(object sender, EventArgs e)
    {
+      ClickPanelCertificado?.Invoke(this);
    }
 
    private void PanelCertificado_KeyDown(object sender, KeyEventArgs e)
