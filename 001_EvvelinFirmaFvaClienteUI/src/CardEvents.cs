@@ -1,4 +1,4 @@
-namespace Evvelin.Firma.Fva.Cliente.UI
+namespace Evvelin.Firma.Fva.Cliente.UI.Interops.Winscard
 {
     /// <summary>
     /// Delegate shapes for card insertion and removal notifications. Each receives the reader's
