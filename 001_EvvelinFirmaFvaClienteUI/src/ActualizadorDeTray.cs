@@ -113,11 +113,11 @@ namespace Evvelin.Firma.Fva.Cliente.UI
                     // The state is set to Desconectado only when the notice is shown; on the
                     // silent branch Estado stays Conectado.
                     Sesion.Instancia.Estado = EstadoDeConexion.Desconectado;
-                    if (tipoDeDesconexion.tipoDeDesconexion == Evvelin.Firma.Fva.Cliente.UI.Sesiones.SignalR.ITipoDeDesconexion.DesconexionPorPerdidaDeConexionInterna)
+                    if (tipoDeDesconexion.tipoDeDesconexion == TipoDeDesconexionEnum.desconexionPorPerdidaDeConexion)
                     {
                         MuestreLaNotificacionToastConBotonReconectar(tipoDeDesconexion.mensajeDesconexion);
                     }
-                    else if (tipoDeDesconexion.tipoDeDesconexion == Evvelin.Firma.Fva.Cliente.UI.Sesiones.SignalR.ITipoDeDesconexion.DesconexionVoluntariaPorHub)
+                    else if (tipoDeDesconexion.tipoDeDesconexion == TipoDeDesconexionEnum.desconexionPorUsuario)
                     {
                         MuestreLaNotificacionToast("Se ha cerrado sesión, recuerde retirar su tarjeta.");
                     }

@@ -239,6 +239,13 @@ namespace Evvelin.Firma.Fva.Cliente.UI
       }
 
 
+      // A connection that gives up reconnecting was lost, not closed by anyone: the tray offers
+      // to reconnect.
+      if (elEstado.OldState == ConnectionState.Reconnecting && elEstado.NewState == ConnectionState.Disconnected)
+      {
+        this.tipoDeDesconexion.tipoDeDesconexion = TipoDeDesconexionEnum.desconexionPorPerdidaDeConexion;
+      }
+
       // The new state is stored before the view is told, so FirmaRealizada already sees it.
       this.elEstadoDeLaConexion = elNuevoEstado;
       this.laVista.NotifiqueCambioDeEstado(elAnteriorEstado, elNuevoEstado, this.tipoDeDesconexion);
@@ -252,14 +259,14 @@ namespace Evvelin.Firma.Fva.Cliente.UI
     {
       string elMensaje = ConstructorDeMensajes.ObtengaElMensajeDeDesconexionPorNuevoInicio();
       this.tipoDeDesconexion.mensajeDesconexion = elMensaje;
-      this.tipoDeDesconexion.tipoDeDesconexion = TipoDeDesconexionEnum.DesconexionPorOtroDispositivo;
+      this.tipoDeDesconexion.tipoDeDesconexion = TipoDeDesconexionEnum.desconexionPorNuevoInicio;
       this.Desconecte();
     }
     private void DesconecteLaSesionPorInactividad()
     {
       var elMensaje = ConstructorDeMensajes.ObtengaElMensajeDeDesconexionPorInactividad();
       this.tipoDeDesconexion.mensajeDesconexion = elMensaje;
-      this.tipoDeDesconexion.tipoDeDesconexion = TipoDeDesconexionEnum.DesconexionPorInactividad;
+      this.tipoDeDesconexion.tipoDeDesconexion = TipoDeDesconexionEnum.desconexionPorInactividad;
       this.Desconecte();
     }
  
@@ -269,7 +276,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
       {
         Task.Run(() =>
         {
-          if (laSolicitudDeFirma.TipoDeFirma == TipoDeFirma.Autenticacion)
+          if (laSolicitudDeFirma.TipoDeFirma == TipoDeFirma.XadesAutenticacion)
           {
             this.laVista.SoliciteLaAutenticacion(laSolicitudDeFirma);
           }

@@ -1,5 +1,5 @@
 using Evvelin.Firma.Fva.Cliente.UI.ConsultasGaudi;
-using static Evvelin.Firma.Fva.Cliente.UI.ConsultasGaudi.RespuestaConsultasGaudi;
+using Evvelin.Firma.Fva.Cliente.UI.ConsultasGaudi.RespuestaConsultasGaudi;
 using Microsoft.VisualBasic.CompilerServices;
 
 namespace Evvelin.Firma.Fva.Cliente.UI

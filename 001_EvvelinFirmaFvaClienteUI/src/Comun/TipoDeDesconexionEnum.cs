@@ -7,6 +7,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Comun
     {
         desconexionPorUsuario = 0,
         desconexionPorNuevoInicio = 1,
-        desconexionPorInactividad = 2
+        desconexionPorInactividad = 2,
+        desconexionPorPerdidaDeConexion = 3
     }
 }

@@ -22,6 +22,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using Evvelin.Firma.Fva.Cliente.UI.Actualizaciones.MonitorDeActualizacion;
 using Evvelin.Firma.Fva.Cliente.UI.ComunicacionHub;
 using Evvelin.Firma.Fva.Cliente.UI.ConsoleHub;
+using RespuestaConsultasGaudi = Evvelin.Firma.Fva.Cliente.UI.ConsultasGaudi.RespuestaConsultasGaudi;
 
 namespace Evvelin.Firma.Fva.Cliente.UI.Sesiones.Inicio
 {
@@ -517,7 +518,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Sesiones.Inicio
 			{
 				TipoDeDesconexion tipo = new TipoDeDesconexion()
 				{
-					tipoDeDesconexion = TipoDeDesconexion.TipoDesconexion.cambiandoTarjeta
+					tipoDeDesconexion = TipoDeDesconexionEnum.desconexionPorUsuario
 				};
 				ActualizadorDeTray.Instancia().NotifiqueEstadoDesconectado(tipo);
 			}

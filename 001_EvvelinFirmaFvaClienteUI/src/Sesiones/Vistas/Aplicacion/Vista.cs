@@ -6,6 +6,7 @@ using Evvelin.Firma.Fva.Cliente.UI.Comun;
 using Evvelin.Firma.Fva.Cliente.UI.ConsultasGaudi;
 using Evvelin.Firma.Fva.Cliente.UI.Infraestructura;
 using Microsoft.VisualBasic.CompilerServices;
+using RespuestaConsultasGaudi = Evvelin.Firma.Fva.Cliente.UI.ConsultasGaudi.RespuestaConsultasGaudi;
 
 
 namespace Evvelin.Firma.Fva.Cliente.UI.Sesiones.Vistas.Aplicacion

@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using System.Threading;
+using Evvelin.Firma.Fva.Cliente.UI.Comun;
+using Evvelin.Firma.Fva.Cliente.UI.Configuracion;
+
+namespace Evvelin.Firma.Fva.Cliente.UI.Notificaciones.Firma
+{
+    /// <summary>
+    /// Shows the signature requests the hub pushes, one SolicitanteDeFirma per request,
+    /// and closes the one whose request was already signed on the phone.
+    /// </summary>
+    public class Coordinador
+    {
+        private static Coordinador laInstancia;
+        private readonly Dictionary<int, SolicitanteDeFirma> lasVentanas = new Dictionary<int, SolicitanteDeFirma>();
+
+        public static Coordinador Instancia()
+        {
+            if (laInstancia == null)
+            {
+                laInstancia = new Coordinador();
+            }
+            return laInstancia;
+        }
+
+        /// <summary>
+        /// The window runs its own modal loop on a new single-threaded apartment thread, so the hub
+        /// callback returns at once.
+        /// </summary>
+        public void SoliciteLaFirma(SolicitudDeFirma laSolicitud)
+        {
+            var elHilo = new Thread(() => MuestreLaVentana(laSolicitud));
+            elHilo.SetApartmentState(ApartmentState.STA);
+            elHilo.Start();
+        }
+
+        private void MuestreLaVentana(SolicitudDeFirma laSolicitud)
+        {
+            var laVentana = new SolicitanteDeFirma(laSolicitud);
+            lock (lasVentanas)
+            {
+                lasVentanas[laSolicitud.IdDeLaSolicitud] = laVentana;
+            }
+            try
+            {
+                laVentana.ShowDialog();
+            }
+            finally
+            {
+                lock (lasVentanas)
+                {
+                    lasVentanas.Remove(laSolicitud.IdDeLaSolicitud);
+                }
+            }
+        }
+
+        public void CierreLaVentanaSiEsNecesarioPorqueSeFirmoEnElMovil(int elIdSolicitud)
+        {
+            SolicitanteDeFirma laVentana;
+            lock (lasVentanas)
+            {
+                lasVentanas.TryGetValue(elIdSolicitud, out laVentana);
+            }
+            if (laVentana != null && !laVentana.IsDisposed)
+            {
+                SeguimientoDelCliente.Escriba(string.Format("Se cierra la firma {0} porque se firmó en el móvil", elIdSolicitud), string.Empty);
+                laVentana.Cierrese();
+            }
+        }
+    }
+}
