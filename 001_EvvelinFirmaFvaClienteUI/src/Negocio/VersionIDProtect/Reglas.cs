@@ -14,7 +14,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Negocio.VersionIDProtect
         /// </summary>
         public static bool LaVersionEsMenor(string laVersion, string laVersionMinima)
         {
-            return Version.Parse(laVersion.Trim()) < Version.Parse(laVersionMinima.Trim());
+            return System.Version.Parse(laVersion.Trim()) < System.Version.Parse(laVersionMinima.Trim());
         }
     }
 }

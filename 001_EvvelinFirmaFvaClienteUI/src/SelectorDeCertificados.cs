@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+using Evvelin.Firma.Fva.Cliente.UI.Comun;
+
+namespace Evvelin.Firma.Fva.Cliente.UI
+{
+    /// <summary>
+    /// Lets the subscriber choose among several valid cards: VisorDeCertificados lists each card's
+    /// authentication certificate, and the card holding the chosen one is returned (null when the
+    /// user cancels).
+    /// </summary>
+    public class SelectorDeCertificados
+    {
+        public Tarjeta SoliciteLaTarjetaDelSuscriptor(List<Tarjeta> lasTarjetas)
+        {
+            var losCertificados = new X509Certificate2Collection();
+            foreach (var laTarjeta in lasTarjetas)
+            {
+                losCertificados.Add(laTarjeta.CertificadoDeAutenticacion.X509Certificado);
+            }
+
+            X509Certificate2 elSeleccionado;
+            using (var elVisor = new VisorDeCertificados(losCertificados))
+            {
+                elVisor.ShowDialog();
+                elSeleccionado = elVisor.ElCertificadoSeleccionado;
+            }
+
+            return elSeleccionado == null
+                ? null
+                : lasTarjetas.FirstOrDefault(t => t.CertificadoDeAutenticacion.X509Certificado.Thumbprint == elSeleccionado.Thumbprint);
+        }
+    }
+}
