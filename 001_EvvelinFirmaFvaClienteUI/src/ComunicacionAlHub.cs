@@ -239,6 +239,13 @@ namespace Evvelin.Firma.Fva.Cliente.UI
       }
 
 
+      // A connection that gives up reconnecting was lost, not closed by anyone: the tray offers
+      // to reconnect.
+      if (elEstado.OldState == ConnectionState.Reconnecting && elEstado.NewState == ConnectionState.Disconnected)
+      {
+        this.tipoDeDesconexion.tipoDeDesconexion = TipoDeDesconexionEnum.desconexionPorPerdidaDeConexion;
+      }
+
       // The new state is stored before the view is told, so FirmaRealizada already sees it.
       this.elEstadoDeLaConexion = elNuevoEstado;
       this.laVista.NotifiqueCambioDeEstado(elAnteriorEstado, elNuevoEstado, this.tipoDeDesconexion);
