@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Evvelin.Firma.Fva.Cliente.UI.Comun;
 using Evvelin.Firma.Fva.Cliente.UI.Tray.Opciones.ValidadorDeDocumentos;
-using Evvelin.Firma.Fva.Cliente.UI.ValidadorDeDocumentos.RespuestaValidacion;
+using static Evvelin.Firma.Fva.Cliente.UI.ValidadorDeDocumentos.RespuestaValidacion;
 using Microsoft.VisualBasic.CompilerServices;
 
 namespace Evvelin.Firma.Fva.Cliente.UI

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Evvelin.Firma.Fva.Cliente.UI.Comun;
-using Evvelin.Firma.Fva.Cliente.UI.ValidadorDeDocumentos.RespuestaValidacion;
+using static Evvelin.Firma.Fva.Cliente.UI.ValidadorDeDocumentos.RespuestaValidacion;
 using Evvelin.Firma.Fva.Cliente.UI.My.Resources;
 
 namespace Evvelin.Firma.Fva.Cliente.UI.Tray.Opciones.ValidadorDeDocumentos
