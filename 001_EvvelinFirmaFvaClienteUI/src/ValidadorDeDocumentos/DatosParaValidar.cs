@@ -1,8 +1,7 @@
 namespace Evvelin.Firma.Fva.Cliente.UI.ValidadorDeDocumentos
 {
     /// <summary>
-    /// Datos que se envían para validar las firmas de un documento: el documento en Base 64 y los
-    /// datos de quien consulta.
+    /// The document to check, base64-encoded, with the identity of who asks.
     /// </summary>
     public class DatosParaValidar
     {

@@ -1,5 +1,4 @@
 using System;
-using Servicio = Evvelin.Firma.Fva.Cliente.UI.Infraestructura.Servicio.ValidadorDeDocumentos;
 
 namespace Evvelin.Firma.Fva.Cliente.UI.ValidadorDeDocumentos
 {
@@ -11,9 +10,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI.ValidadorDeDocumentos
     {
         private static readonly string elApiKey = "YOUR_API_KEY";
 
-        public static Servicio.DatosParaObtenerParametroConApiKey MapeeLosDatosParaObtenerElParametro()
+        public static DatosParaObtenerParametroConApiKey MapeeLosDatosParaObtenerElParametro()
         {
-            return new Servicio.DatosParaObtenerParametroConApiKey
+            return new DatosParaObtenerParametroConApiKey
             {
                 ApiKey = elApiKey,
                 DatosParaObtenerParametro = new DatosParaObtenerParametro
@@ -24,9 +23,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI.ValidadorDeDocumentos
             };
         }
 
-        public static Servicio.DatosParaObtenerParametroConApiKeyYToken MapeeLosDatosParaObtenerElParametroConToken()
+        public static DatosParaObtenerParametroConApiKeyYToken MapeeLosDatosParaObtenerElParametroConToken()
         {
-            return new Servicio.DatosParaObtenerParametroConApiKeyYToken
+            return new DatosParaObtenerParametroConApiKeyYToken
             {
                 ApiKey = elApiKey,
                 DatosParaObtenerParametroConToken = new DatosParaObtenerParametroConToken
