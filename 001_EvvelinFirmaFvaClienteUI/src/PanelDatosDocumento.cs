@@ -44,9 +44,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         private void InitializeComponent()
         {
             lblTituloFormato = new TextBox();
-            lblFormato = new Label();
+            lblFormato = new TextBox();
             lblTituloTamano = new TextBox();
-            lblTamano = new Label();
+            lblTamano = new TextBox();
             rtbNombreDocumento = new RichTextBox();
             SuspendLayout();
             // 
@@ -55,6 +55,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             rtbNombreDocumento.AccessibleRole = AccessibleRole.StaticText;
             rtbNombreDocumento.BackColor = Color.White;
             rtbNombreDocumento.BorderStyle = BorderStyle.None;
+            rtbNombreDocumento.Font = new Font("Arial", 15F, FontStyle.Bold, GraphicsUnit.Point, 0);
             rtbNombreDocumento.ForeColor = Color.FromArgb(39, 64, 99);
             rtbNombreDocumento.Location = new Point(12, 11);
             rtbNombreDocumento.Margin = new Padding(2);
@@ -81,7 +82,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             // 
             // lblFormato
             // 
+            lblFormato.AccessibleRole = AccessibleRole.None;
             lblFormato.BackColor = Color.White;
+            lblFormato.BorderStyle = BorderStyle.None;
+            lblFormato.ReadOnly = true;
             lblFormato.Font = new Font("Arial", 13F, FontStyle.Regular, GraphicsUnit.Point, 0);
             lblFormato.ForeColor = Color.FromArgb(39, 64, 99);
             lblFormato.Location = new Point(100, 50);
@@ -106,7 +110,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             // 
             // lblTamano
             // 
+            lblTamano.AccessibleRole = AccessibleRole.None;
             lblTamano.BackColor = Color.White;
+            lblTamano.BorderStyle = BorderStyle.None;
+            lblTamano.ReadOnly = true;
             lblTamano.Font = new Font("Arial", 13F, FontStyle.Regular, GraphicsUnit.Point, 0);
             lblTamano.ForeColor = Color.FromArgb(39, 64, 99);
             lblTamano.Location = new Point(445, 50);
@@ -136,9 +143,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         }
 
         internal virtual TextBox lblTituloFormato { get; set; }
-        internal virtual Label lblFormato { get; set; }
+        internal virtual TextBox lblFormato { get; set; }
         internal virtual TextBox lblTituloTamano { get; set; }
-        internal virtual Label lblTamano { get; set; }
+        internal virtual TextBox lblTamano { get; set; }
         internal virtual RichTextBox rtbNombreDocumento { get; set; }
     }
 }

@@ -44,12 +44,12 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         private void InitializeComponent()
         {
             lblTituloFormato = new TextBox();
-            lblFormato = new Label();
+            lblFormato = new TextBox();
             lblTituloTamano = new TextBox();
-            lblTamano = new Label();
+            lblTamano = new TextBox();
             rtbNombreDocumento = new RichTextBox();
             pbxAdvertencia = new PictureBox();
-            lblAdvertencia = new Label();
+            lblAdvertencia = new TextBox();
             ((System.ComponentModel.ISupportInitialize)pbxAdvertencia).BeginInit();
             SuspendLayout();
             // 
@@ -58,6 +58,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             rtbNombreDocumento.AccessibleRole = AccessibleRole.StaticText;
             rtbNombreDocumento.BackColor = Color.White;
             rtbNombreDocumento.BorderStyle = BorderStyle.None;
+            rtbNombreDocumento.Font = new Font("Arial", 15F, FontStyle.Bold, GraphicsUnit.Point, 0);
             rtbNombreDocumento.ForeColor = Color.FromArgb(39, 64, 99);
             rtbNombreDocumento.Location = new Point(12, 11);
             rtbNombreDocumento.Margin = new Padding(2);
@@ -84,7 +85,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             // 
             // lblFormato
             // 
+            lblFormato.AccessibleRole = AccessibleRole.None;
             lblFormato.BackColor = Color.White;
+            lblFormato.BorderStyle = BorderStyle.None;
+            lblFormato.ReadOnly = true;
             lblFormato.Font = new Font("Arial", 13F, FontStyle.Regular, GraphicsUnit.Point, 0);
             lblFormato.ForeColor = Color.FromArgb(39, 64, 99);
             lblFormato.Location = new Point(100, 50);
@@ -109,7 +113,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             // 
             // lblTamano
             // 
+            lblTamano.AccessibleRole = AccessibleRole.None;
             lblTamano.BackColor = Color.White;
+            lblTamano.BorderStyle = BorderStyle.None;
+            lblTamano.ReadOnly = true;
             lblTamano.Font = new Font("Arial", 13F, FontStyle.Regular, GraphicsUnit.Point, 0);
             lblTamano.ForeColor = Color.FromArgb(39, 64, 99);
             lblTamano.Location = new Point(445, 50);
@@ -130,7 +137,11 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             // 
             // lblAdvertencia
             // 
+            lblAdvertencia.AccessibleRole = AccessibleRole.None;
             lblAdvertencia.BackColor = Color.White;
+            lblAdvertencia.BorderStyle = BorderStyle.None;
+            lblAdvertencia.Multiline = true;
+            lblAdvertencia.ReadOnly = true;
             lblAdvertencia.Font = new Font("Arial", 13F, FontStyle.Regular, GraphicsUnit.Point, 0);
             lblAdvertencia.ForeColor = Color.FromArgb(39, 64, 99);
             lblAdvertencia.Location = new Point(70, 84);
@@ -163,12 +174,12 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         }
 
         internal virtual TextBox lblTituloFormato { get; set; }
-        internal virtual Label lblFormato { get; set; }
+        internal virtual TextBox lblFormato { get; set; }
         internal virtual TextBox lblTituloTamano { get; set; }
-        internal virtual Label lblTamano { get; set; }
+        internal virtual TextBox lblTamano { get; set; }
         internal virtual RichTextBox rtbNombreDocumento { get; set; }
         internal virtual PictureBox pbxAdvertencia { get; set; }
-        internal virtual Label lblAdvertencia { get; set; }
+        internal virtual TextBox lblAdvertencia { get; set; }
     }
 }
 #pragma warning restore CS1591

@@ -108,6 +108,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             ListaDeFirmantes.Name = "ListaDeFirmantes";
             ListaDeFirmantes.ReadOnly = true;
             ListaDeFirmantes.RowHeadersVisible = false;
+            ListaDeFirmantes.RowTemplate.Height = 44;
             ListaDeFirmantes.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             ListaDeFirmantes.Size = new Size(650, 100);
             ListaDeFirmantes.TabIndex = 0;

@@ -45,9 +45,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         {
             lblTitulo = new TextBox();
             pbxGarantiaIntegridad = new PictureBox();
-            lblIntegridad = new Label();
+            lblIntegridad = new TextBox();
             pbxGarantiaValidezEnElTiempo = new PictureBox();
-            lblValidezEnElTiempo = new Label();
+            lblValidezEnElTiempo = new TextBox();
             ((System.ComponentModel.ISupportInitialize)pbxGarantiaIntegridad).BeginInit();
             ((System.ComponentModel.ISupportInitialize)pbxGarantiaValidezEnElTiempo).BeginInit();
             SuspendLayout();
@@ -78,7 +78,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             // 
             // lblIntegridad
             // 
+            lblIntegridad.AccessibleRole = AccessibleRole.None;
             lblIntegridad.BackColor = Color.White;
+            lblIntegridad.BorderStyle = BorderStyle.None;
+            lblIntegridad.ReadOnly = true;
             lblIntegridad.Font = new Font("Arial", 13F, FontStyle.Bold, GraphicsUnit.Point, 0);
             lblIntegridad.ForeColor = Color.FromArgb(39, 64, 99);
             lblIntegridad.Location = new Point(82, 54);
@@ -99,7 +102,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             // 
             // lblValidezEnElTiempo
             // 
+            lblValidezEnElTiempo.AccessibleRole = AccessibleRole.None;
             lblValidezEnElTiempo.BackColor = Color.White;
+            lblValidezEnElTiempo.BorderStyle = BorderStyle.None;
+            lblValidezEnElTiempo.ReadOnly = true;
             lblValidezEnElTiempo.Font = new Font("Arial", 13F, FontStyle.Bold, GraphicsUnit.Point, 0);
             lblValidezEnElTiempo.ForeColor = Color.FromArgb(39, 64, 99);
             lblValidezEnElTiempo.Location = new Point(82, 110);
@@ -132,9 +138,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         internal virtual TextBox lblTitulo { get; set; }
         internal virtual PictureBox pbxGarantiaIntegridad { get; set; }
-        internal virtual Label lblIntegridad { get; set; }
+        internal virtual TextBox lblIntegridad { get; set; }
         internal virtual PictureBox pbxGarantiaValidezEnElTiempo { get; set; }
-        internal virtual Label lblValidezEnElTiempo { get; set; }
+        internal virtual TextBox lblValidezEnElTiempo { get; set; }
     }
 }
 #pragma warning restore CS1591
