@@ -45,7 +45,8 @@ public static class ValidarDocumento
         var elTipo = Documentos.TipoDeFirma(elDocumento, out var elFormato, out _);
         var laRespuesta = new JsonObject
         {
-            ["FueExitosa"] = elDocumento != null,
+            // The service answered: a document it cannot check is reported as a failed validation with its message.
+            ["FueExitosa"] = true,
             ["NombreDelDocumento"] = Json.Cadena(d, "NombreDocumento", "NombreDelDocumento"),
             ["Formato"] = elFormato ?? "Desconocido",
             ["Tamano"] = Documentos.Tamano(elDocumento?.Length ?? 0),
