@@ -806,7 +806,7 @@ namespace MonitorSUGEF
 
             using (var package = new ExcelPackage(new FileInfo(filePath)))
             {
-                var worksheet = package.Workbook.Worksheets[0]; // Assuming the data is in the first worksheet
+                var worksheet = package.Workbook.Worksheets[1]; // The first worksheet (EPPlus 4 counts from 1)
                 int rowCount = worksheet.Dimension.Rows;
                 // The bar's maximum is the number of data rows, and row - 1 reaches exactly that
                 // on the last row. For example, 101 used rows give a maximum of 100, and row 101
@@ -1482,7 +1482,7 @@ namespace MonitorSUGEF
                     }
                     else
                     {
-                        worksheet = package.Workbook.Worksheets[sheetIndex - 1];
+                        worksheet = package.Workbook.Worksheets[sheetIndex];
                     }
                     // Establecer coordenadas iniciales
                     int _row = 2;

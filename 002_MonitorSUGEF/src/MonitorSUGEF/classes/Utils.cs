@@ -215,6 +215,7 @@ namespace MonitorSUGEF.classes
 			chromeOptions.AddArgument("--user-agent=MyApp");
 			chromeOptions.AddArgument($"scriptpid-{Process.GetCurrentProcess().Id}");
 			chromeOptions.SetLoggingPreference(LogType.Browser, OpenQA.Selenium.LogLevel.All);
+			chromeOptions.BinaryLocation = clientConfiguration.RutaChromium;
 
 
 			if (!clientConfiguration.Debug)
@@ -231,7 +232,7 @@ namespace MonitorSUGEF.classes
 			try
 			{
 				// --- LA MAGIA: Configuración del Servicio ---
-				var chromeService = ChromeDriverService.CreateDefaultService();
+				var chromeService = ChromeDriverService.CreateDefaultService(clientConfiguration.RutaChromeDriver);
 
 				// Esta línea elimina la "ventana base" (consola negra)
 				chromeService.HideCommandPromptWindow = !clientConfiguration.Debug; // Solo mostramos la cmd window si estamos DEBUGUEANDO				
