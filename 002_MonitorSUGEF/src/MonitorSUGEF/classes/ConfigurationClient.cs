@@ -31,6 +31,7 @@ namespace MonitorSUGEF.classes
         public string NombreAutorizado { get; set; }
         public string TipoAutorizado { get; set; }
         public string URLEnlaceCICOC { get; set; }
+        public string URLConsultaCedulas { get; set; }
         public string MM_MicrocreditoColones { get; set; }
         public string MM_MicrocreditoDolares { get; set; }
         public string TM_MicrocreditoColones { get; set; }
@@ -73,6 +74,7 @@ namespace MonitorSUGEF.classes
             NombreAutorizado = s["NombreAutorizado"];
             TipoAutorizado = s["TipoAutorizado"];
             URLEnlaceCICOC = s["URLEnlaceCICOC"];
+            URLConsultaCedulas = s["URLConsultaCedulas"];
             MM_MicrocreditoColones = s["MM_MicrocreditoColones"];
             MM_MicrocreditoDolares = s["MM_MicrocreditoDolares"];
             TM_MicrocreditoColones = s["TM_MicrocreditoColones"];

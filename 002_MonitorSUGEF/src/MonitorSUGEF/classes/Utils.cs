@@ -2176,7 +2176,7 @@ namespace MonitorSUGEF.classes
 		{
 			try
 			{
-				string url = $"https://apis.gometa.org/cedulas/{numeroIdentificacion}";
+				string url = $"{ConfigurationClient.Instance.URLConsultaCedulas}{numeroIdentificacion}";
 
 				HttpResponseMessage response = await client.GetAsync(url);
 				response.EnsureSuccessStatusCode();
