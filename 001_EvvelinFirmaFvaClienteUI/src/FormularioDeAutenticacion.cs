@@ -28,7 +28,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         // Descripción: Formulario que permite iniciar el proceso de autenticación en Gaudi
 
-        public FormularioDeAutenticacion(RespuestaAutenticacion.ResultadoAlSolicitarAutenticacionAgenteGaudi laRespuestaDeLaSolicitud, string laIdentificacion)
+        public FormularioDeAutenticacion(Autenticacion.RespuestaAutenticacion.ResultadoAlSolicitarAutenticacionAgenteGaudi laRespuestaDeLaSolicitud, string laIdentificacion)
         {
             // Handlers are wired before InitializeComponent. The worker assignments below go
             // through property setters that attach DoWork and RunWorkerCompleted.

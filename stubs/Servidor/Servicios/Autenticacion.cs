@@ -5,7 +5,7 @@
 //       {FueExitosaLaSolicitud, DebeMostrarElError, DescripcionDelError, CodigoDeVerificacion, ResumenDelDocumento,
 //        TiempoMaximoDeFirmaEnSegundos, TiempoDeEsperaParaConsultarLaFirmaEnSegundos, Token, FechaExpiracionDelToken, IdSolicitud}
 //       (the token is issued now and becomes usable when the phone approves)
-//   ConsulteElEstadoDeLaSolicitudDeAutenticacion {ApiKey,{Identificacion}} ->
+//   ConsulteElEstadoDeLaSolicitudDeAutenticacion {ApiKey,{Identificacion,Token}} -> (the request holding that token, else the newest)
 //       {FueExitosa, SeRealizo, TokenDeAutenticacion, Identificacion, NombreCompleto, DebeMostrarElError, DescripcionDelError}
 //   CanceleLaSolicitudDeAutenticacionOFirmaDelSuscriptor {ApiKey,{Token|IdSolicitud}} -> true when a pending request was cancelled
 using System.Text.Json.Nodes;
@@ -48,7 +48,10 @@ public static class Autenticacion
 
         Rutas.Agregue(Servicio, "ConsulteElEstadoDeLaSolicitudDeAutenticacion", datos =>
         {
-            var laSolicitud = SolicitudesMoviles.LaUltimaDe(Json.Cadena(datos, "Identificacion"), "autenticacion");
+            // The request whose token the agent sends (several logins of one subscriber may be pending), else the newest.
+            var elToken = Json.Cadena(datos, "Token");
+            var laSolicitud = SolicitudesMoviles.Todas().LastOrDefault(s => s.Tipo == "autenticacion" && elToken != null && s.Token?.Valor == elToken)
+                ?? SolicitudesMoviles.LaUltimaDe(Json.Cadena(datos, "Identificacion"), "autenticacion");
             if (laSolicitud == null) return new JsonObject { ["FueExitosa"] = false, ["SeRealizo"] = false };
             var elSuscriptor = Parametros.BusqueElSuscriptor(laSolicitud.Identificacion);
             return laSolicitud.EstadoActual switch

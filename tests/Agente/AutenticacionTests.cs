@@ -1,0 +1,43 @@
+using System;
+using System.Configuration;
+using System.Net;
+using System.Text.RegularExpressions;
+using Evvelin.Firma.Fva.Cliente.UI;
+using Xunit;
+using Aut = Evvelin.Firma.Fva.Cliente.UI.Autenticacion;
+
+namespace Tests.Agente
+{
+    // Login with a mobile token through the coordinator, against the stand-in (stubs/Servidor, started by .ci/test);
+    // the phone is played through the stand-in's control endpoint.
+    public class AutenticacionTests
+    {
+        static string Control(string laRuta, string elMetodo = "POST")
+        {
+            using (var elCliente = new WebClient())
+            {
+                string laUrl = ConfigurationManager.AppSettings["UrlsDelDmzFirmador"].Split(';')[0] + "control/" + laRuta;
+                return elMetodo == "GET" ? elCliente.DownloadString(laUrl) : elCliente.UploadString(laUrl, "");
+            }
+        }
+
+        [Fact]
+        public void ElInicioConElMovilAprobadoDejaElTokenEnLaSesion()
+        {
+            var elCoordinador = new Aut.Coordinador();
+            var laSolicitud = elCoordinador.SoliciteLaAutenticacion("01-0101-0101");
+            Assert.True(laSolicitud.FueExitosaLaSolicitud);
+            // As FormularioDeAutenticacion does on loading: the session keeps the request's token and expiry.
+            Sesion.Instancia.TokenAutenticacion = laSolicitud.Token;
+            Sesion.Instancia.FechaExpiracionToken = laSolicitud.FechaExpiracionDelToken;
+            Assert.False(elCoordinador.ConsulteLaSolicitud("01-0101-0101").SeRealizo);
+
+            var elId = Regex.Match(Control("movil/solicitudes", "GET"), "\"Id\":(\\d+)[^}]*\"CodigoDeVerificacion\":\"" + laSolicitud.CodigoDeVerificacion + "\"");
+            Control("movil/" + elId.Groups[1].Value + "/aprobar");
+            var laRespuesta = elCoordinador.ConsulteLaSolicitud("01-0101-0101");
+            Assert.True(laRespuesta.SeRealizo && laRespuesta.FueExitosa);
+            Assert.Equal(Sesion.Instancia.TokenAutenticacion, laRespuesta.TokenDeAutenticacion);
+            Assert.True(Sesion.Instancia.FechaExpiracionToken > DateTime.Now);
+        }
+    }
+}
