@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using System.Security.Cryptography.X509Certificates;
+using Evvelin.Firma.Fva.Cliente.UI;
 using Evvelin.Firma.Fva.Cliente.UI.Comun;
 using Evvelin.Firma.Fva.Cliente.UI.Configuracion;
 using Xunit;
@@ -27,6 +31,32 @@ namespace Tests.Agente
                 antes.EstablezcaLaConfiguracionDeTipoDeInicio(elInicio);
                 antes.EstablezcaLaConfiguracionDeAtajosDelTeclado(losAtajos);
             }
+        }
+
+        // Configuración on the card: the service's hash signed with PIN 1234 gives the token that saves
+        // accessibility; without it nothing is saved (stand-in server and software card).
+        [Fact]
+        public void LaAccesibilidadSeGuardaConElTokenDeLaTarjetaYSeLeeDeNuevo()
+        {
+            string laCarpeta = Environment.GetEnvironmentVariable("TARJETA_DIR") ?? "/tmp/tarjeta-evvelin";
+            if (Environment.GetEnvironmentVariable("SOFTHSM2_CONF") == null)
+                Environment.SetEnvironmentVariable("SOFTHSM2_CONF", Path.Combine(laCarpeta, "softhsm2.conf"));
+            Sesion.Instancia.CertificadoDeFirma = new X509Certificate2(Path.Combine(laCarpeta, "firma.pem"));
+            Sesion.Instancia.IdentificacionDelSuscriptor = "CPF-01-0101-0101";
+            Sesion.Instancia.TokenAutenticacionConfiguracion = null;
+            var elCoordinador = new Evvelin.Firma.Fva.Cliente.UI.Configuracion.Accesibilidad.Coordinador();
+            bool laActual = elCoordinador.ObtengaLaConfiguracion();
+            Assert.False(elCoordinador.ActualiceLaConfiguracion(!laActual));
+
+            var laSolicitud = elCoordinador.SoliciteLaAutenticacion();
+            var laFirma = new FirmadorDigital().FirmeElHashSinSolicitarElPin(laSolicitud.HashAFirmar, "1234");
+            var laRespuesta = elCoordinador.CompleteLaAutenticacion(
+                Evvelin.Firma.Fva.Cliente.UI.Tray.Opciones.Configuracion.Mapeador.MapeeLosDatosParaCompletarLaSolicitudSinError(laFirma.HashFirmado, laSolicitud.IdSolicitud));
+            Assert.True(laRespuesta.FueExitosa);
+            Sesion.Instancia.TokenAutenticacionConfiguracion = laRespuesta.Token;
+
+            Assert.True(elCoordinador.ActualiceLaConfiguracion(!laActual));
+            Assert.Equal(!laActual, new Evvelin.Firma.Fva.Cliente.UI.Configuracion.Accesibilidad.Coordinador().ObtengaLaConfiguracion());
         }
     }
 }
