@@ -10,6 +10,18 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Tray.Opciones.DesbloqueoPinMovil
     public static class Mapeador
     {
         /// <summary>
+        /// Error codes sent when the request is completed without a signature; the same numbers
+        /// the mobile registration chain sends.
+        /// </summary>
+        public static class CausasDeError
+        {
+            public const int CanceloElUsuario = 2;
+            public const int NoPuedeDesbloquearPorBloqueoPIN = 3;
+            public const int TiempoExpiro = 4;
+            public const int ErrorEnElProcesoDeFirmade = 5;
+        }
+
+        /// <summary>
         /// Successful result for the mobile PIN unlock flow; code 1 accompanies success, and the
         /// hash is encoded as Base64.
         /// </summary>

@@ -1,0 +1,16 @@
+using System;
+
+namespace Evvelin.Firma.Fva.Cliente.UI.RegistrarMovil.RespuestaRegistroMovil
+{
+    /// <summary>
+    /// Outcome of completing authentication, with the derivation token and when it expires.
+    /// </summary>
+    public class RespuestaAlCompletar
+    {
+        public bool FueExitosa { get; set; }
+
+        public string Token { get; set; }
+
+        public DateTime FechaExpiracionDelToken { get; set; }
+    }
+}
