@@ -3,8 +3,8 @@ using System;
 namespace Evvelin.Firma.Fva.Cliente.UI.RegistrarMovil.RespuestaRegistroMovil
 {
     /// <summary>
-    /// One device waiting to be registered, with the date of its pre-registration and when that
-    /// pre-registration expires; IdDispositivoMovil is the value passed back to ObtengaLaInformacion.
+    /// One entry in the device list; IdDispositivoMovil is the value passed back to
+    /// ObtengaLaInformacion. The pre-registration date and its expiry are shown in the list.
     /// </summary>
     public class DispositivoMovil
     {

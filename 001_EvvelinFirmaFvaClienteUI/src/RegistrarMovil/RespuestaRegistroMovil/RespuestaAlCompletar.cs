@@ -3,7 +3,7 @@ using System;
 namespace Evvelin.Firma.Fva.Cliente.UI.RegistrarMovil.RespuestaRegistroMovil
 {
     /// <summary>
-    /// Outcome of completing authentication, with the derivation token and when it expires.
+    /// Outcome of completing authentication, with the token and when it expires.
     /// </summary>
     public class RespuestaAlCompletar
     {

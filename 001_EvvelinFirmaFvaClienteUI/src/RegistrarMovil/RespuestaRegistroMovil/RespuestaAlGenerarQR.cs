@@ -1,7 +1,7 @@
 namespace Evvelin.Firma.Fva.Cliente.UI.RegistrarMovil.RespuestaRegistroMovil
 {
     /// <summary>
-    /// The QR code as a Base64 image, and how many seconds to wait before it is refreshed.
+    /// Includes how many seconds to wait before the QR code should be refreshed.
     /// </summary>
     public class RespuestaAlGenerarQR
     {

@@ -1,7 +1,7 @@
 namespace Evvelin.Firma.Fva.Cliente.UI.RegistrarMovil.RespuestaRegistroMovil
 {
     /// <summary>
-    /// YaFueValidado reports whether the code has already been scanned on the phone.
+    /// YaFueValidado reports whether the code has already been used on the phone.
     /// </summary>
     public class RespuestaAlRenovarCodigoQR
     {

@@ -1,7 +1,7 @@
 namespace Evvelin.Firma.Fva.Cliente.UI.RegistrarMovil.RespuestaRegistroMovil
 {
     /// <summary>
-    /// The hash to sign and the time allowed, with a replacement derivation token.
+    /// Like RespuestaAlSolicitar, but also gives a replacement token.
     /// </summary>
     public class RespuestaAlSolicitarFirma
     {
