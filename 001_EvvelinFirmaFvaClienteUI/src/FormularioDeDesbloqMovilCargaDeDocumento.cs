@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Evvelin.Firma.Fva.Cliente.UI.Comun;
 using Evvelin.Firma.Fva.Cliente.UI.DesbloqueoPinMovil;
+using RespuestaDesbloqueoPinMovil = Evvelin.Firma.Fva.Cliente.UI.DesbloqueoPinMovil.RespuestaDesbloqueoPinMovil;
 
 namespace Evvelin.Firma.Fva.Cliente.UI
 {

@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Evvelin.Firma.Fva.Cliente.UI.DesbloqueoPinMovil;
+using RespuestaDesbloqueoPinMovil = Evvelin.Firma.Fva.Cliente.UI.DesbloqueoPinMovil.RespuestaDesbloqueoPinMovil;
 using Evvelin.Firma.Fva.Cliente.UI.Configuracion;
 using Evvelin.Firma.Fva.Cliente.UI.Comun;
 

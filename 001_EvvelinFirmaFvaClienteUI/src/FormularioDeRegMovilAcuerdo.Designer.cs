@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Evvelin.Firma.Fva.Cliente.UI.RegistrarMovil;
+using RespuestaRegistroMovil = Evvelin.Firma.Fva.Cliente.UI.RegistrarMovil.RespuestaRegistroMovil;
 
 namespace Evvelin.Firma.Fva.Cliente.UI
 {

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Evvelin.Firma.Fva.Cliente.UI.RegistrarMovil;
+using RespuestaRegistroMovil = Evvelin.Firma.Fva.Cliente.UI.RegistrarMovil.RespuestaRegistroMovil;
 
 namespace Evvelin.Firma.Fva.Cliente.UI
 {

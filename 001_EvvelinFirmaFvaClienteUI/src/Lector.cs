@@ -20,7 +20,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         {
             this.elId = elId;
             elInvocador = new Interops.Winscard.Invocador();      // Inicialización con el monitoreo de inserción de tarjetas
-            elInvocador.OnCardInserted += new CardEvents.CardInsertedEventHandler(ManejeLaInsercionDeTarjeta);
+            elInvocador.OnCardInserted += new Interops.Winscard.CardEvents.CardInsertedEventHandler(ManejeLaInsercionDeTarjeta);
         }
 
         ~Lector()

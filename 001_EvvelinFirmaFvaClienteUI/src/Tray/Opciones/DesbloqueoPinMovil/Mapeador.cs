@@ -2,6 +2,7 @@
 using System;
 using Evvelin.Firma.Fva.Cliente.UI.Comun.Opciones;
 using Evvelin.Firma.Fva.Cliente.UI.DesbloqueoPinMovil;
+using RespuestaDesbloqueoPinMovil = Evvelin.Firma.Fva.Cliente.UI.DesbloqueoPinMovil.RespuestaDesbloqueoPinMovil;
 using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.VisualBasic;
 

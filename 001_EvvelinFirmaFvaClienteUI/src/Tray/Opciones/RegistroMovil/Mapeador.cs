@@ -2,6 +2,7 @@
 using System;
 using Evvelin.Firma.Fva.Cliente.UI.Comun.Opciones;
 using Evvelin.Firma.Fva.Cliente.UI.RegistrarMovil;
+using RespuestaRegistroMovil = Evvelin.Firma.Fva.Cliente.UI.RegistrarMovil.RespuestaRegistroMovil;
 using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.VisualBasic;
 
