@@ -61,10 +61,20 @@ public static class CadenaMovil
         if (laSesion == null) return new JsonObject { ["FueExitosa"] = false };
         var laLista = new JsonArray();
         foreach (var x in Dispositivos(laSesion.Identificacion, elProposito))
-            laLista.Add(new JsonObject
+        {
+            var elDispositivo = new JsonObject
             {
                 ["IdDispositivoMovil"] = x.IdDispositivoMovil, ["Marca"] = x.Marca, ["Modelo"] = x.Modelo, ["Nombre"] = x.Nombre
-            });
+            };
+            // Registration lists each device with its pre-registration and when that expires.
+            if (elProposito == "registro")
+            {
+                elDispositivo["FechaDelPreregistro"] = Json.Fecha(x.FechaDelPreregistro);
+                elDispositivo["FechaDelPreregistroVencimiento"] =
+                    Json.Fecha(x.FechaDelPreregistro.AddDays(Parametros.Actuales.DiasDeVigenciaDelPreregistro));
+            }
+            laLista.Add(elDispositivo);
+        }
         return new JsonObject { ["FueExitosa"] = true, ["Dispositivos"] = laLista };
     }
 

@@ -12,6 +12,7 @@ public class Parametros
     public int TiempoMaximoDeFirmaEnSegundos { get; set; } = 120;
     public int TiempoDeEsperaParaConsultarLaFirmaEnSegundos { get; set; } = 3;
     public int MinutosDeVigenciaDelToken { get; set; } = 30;
+    public int DiasDeVigenciaDelPreregistro { get; set; } = 30;
     public int TiempoDeRefrescamientoDelQrEnSegundos { get; set; } = 30;
     public int DiasParaInformarElVencimiento { get; set; } = 30;
     public int TimeoutDeLaSolicitudDelHubEnSegundos { get; set; } = 120;
@@ -62,6 +63,8 @@ public class Dispositivo
     public string Nombre { get; set; }
     public bool Registrado { get; set; }
     public bool PinBloqueado { get; set; }
+    /// <summary>When the phone was pre-registered (a device waiting to be registered); it stays valid DiasDeVigenciaDelPreregistro days.</summary>
+    public DateTime FechaDelPreregistro { get; set; }
 }
 
 public static class Identificaciones
