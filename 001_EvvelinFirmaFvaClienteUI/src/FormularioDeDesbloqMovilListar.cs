@@ -191,7 +191,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 			Dispose();
 			// An active token leads to the document step with the chosen ID. Otherwise the
 			// authentication step opens, and it gets no ID.
-			if (DesbloqueoPinMovil.ValidacionToken.ObtengaSiElTokenDeDesbloqueoEstaActivo())
+			if (ValidacionToken.ObtengaSiElTokenDeDesbloqueoEstaActivo())
 			{
 				var elFormularioCargaDeDocumento = new FormularioDeDesbloqMovilCargaDeDocumento(elIdDispositivoMovil);
 				elFormularioCargaDeDocumento.ShowDialog();
