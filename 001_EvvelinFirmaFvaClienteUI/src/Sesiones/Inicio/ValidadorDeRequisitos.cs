@@ -100,14 +100,16 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Sesiones.Inicio
 		}
 
 		/// <summary>
-		/// Either of the two PKCS#11 libraries is enough; only the second path is written to the
-		/// log when both are missing.
+		/// Either of the two PKCS#11 libraries is enough, or, where neither exists, the module that
+		/// the RutaDelModuloPkcs11 setting names (as CargadorDePkcs11Dll loads it); only the second
+		/// path is written to the log when all are missing.
 		/// </summary>
 		public static void ValideQueTengaInstaladoAlMenosUnDriver()
 		{
 			if (
 				File.Exists(Environment.SystemDirectory + "\\asepkcs.dll") ||
-			File.Exists("C:\\Program Files\\Smart Card Middleware\\bin\\idoPKCS.dll"))
+			File.Exists("C:\\Program Files\\Smart Card Middleware\\bin\\idoPKCS.dll") ||
+			File.Exists(System.Configuration.ConfigurationManager.AppSettings["RutaDelModuloPkcs11"]))
 			{
 				Sesion.Instancia.TieneInstaladoAlMenosUnDriver = true;
 			}
