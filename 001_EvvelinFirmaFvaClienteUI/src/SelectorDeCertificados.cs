@@ -16,6 +16,13 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         {
             var losCertificados = new X509Certificate2Collection();
             foreach (var laTarjeta in lasTarjetas)
+    /// Con varias tarjetas válidas, el suscriptor escoge una en VisorDeCertificados por su
+    /// certificado de autenticación.
+        /// <summary>
+        /// Devuelve la tarjeta del certificado escogido, o null si el suscriptor cancela.
+        /// </summary>
+            X509Certificate2Collection losCertificados = new X509Certificate2Collection();
+            foreach (Tarjeta laTarjeta in lasTarjetas)
             {
                 losCertificados.Add(laTarjeta.CertificadoDeAutenticacion.X509Certificado);
             }
@@ -30,6 +37,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             return elSeleccionado == null
                 ? null
                 : lasTarjetas.FirstOrDefault(t => t.CertificadoDeAutenticacion.X509Certificado.Thumbprint == elSeleccionado.Thumbprint);
+            X509Certificate2 elEscogido;
+            using (VisorDeCertificados elVisor = new VisorDeCertificados(losCertificados))
+                elEscogido = elVisor.ElCertificadoSeleccionado;
+            return elEscogido == null ? null : lasTarjetas.Find(t => t.CertificadoDeAutenticacion.X509Certificado.Equals(elEscogido));
         }
     }
 }
