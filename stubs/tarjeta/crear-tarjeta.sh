@@ -50,7 +50,7 @@ if [ ! -s ca.key ] || [ ! -s ca.pem ]; then
     -addext "basicConstraints=critical,CA:TRUE" -addext "keyUsage=critical,keyCertSign,cRLSign" 2>/dev/null
 fi
 
-SUJETO="/C=CR/O=PERSONA FISICA/OU=CIUDADANO/serialNumber=CPF-01-0101-0101/SN=PEREZ MORA/GN=ANA"
+SUJETO="/serialNumber=CPF-01-0101-0101/SN=PEREZ MORA/GN=ANA/C=CR/O=PERSONA FISICA/OU=CIUDADANO"
 serie=$(( $(date +%s) ))
 
 # emita <nombre> <CN> <extensiones>
