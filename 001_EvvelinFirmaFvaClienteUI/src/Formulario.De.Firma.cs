@@ -268,7 +268,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
                 // Only PDFs carry a reason; other formats pass an empty string.
                 laRazon = cmbRazon.SelectedItem.ToString();
             }
-            new FormularioDeFirmaCargaDeFirma((TipoDeFirma)(int)elTipoDeFirma, laRutaDelArchivo, (int)laExtensionDelArchivo, laRazon, elNombreDelDocumento).ShowDialog();
+            new FormularioDeFirmaCargaDeFirma((Comun.Opciones.TipoDeFirma)(int)elTipoDeFirma, laRutaDelArchivo, (int)laExtensionDelArchivo, laRazon, elNombreDelDocumento).ShowDialog();
         }
         private void btnCerrar_Click(object sender, EventArgs e)
         {

@@ -69,6 +69,15 @@ public class FormularioBase : Form
 		}
 	}
 
+	// .NET raises Closing with a FormClosingEventArgs, which the forms' Closing handlers cast to;
+	// Mono raises it with a plain CancelEventArgs, so it is handed on as the type they expect.
+	protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
+	{
+		var losArgumentos = e as FormClosingEventArgs ?? new FormClosingEventArgs(CloseReason.None, e.Cancel);
+		base.OnClosing(losArgumentos);
+		e.Cancel = losArgumentos.Cancel;
+	}
+
 	protected override void WndProc(ref Message elMensajeDeTeclaRapida)
 	{
 		if (elMensajeDeTeclaRapida.Msg == 133)
@@ -100,8 +109,30 @@ public class FormularioBase : Form
 		NativeMethods.ReleaseDC(m.HWnd, windowDC);
 	}
 
+	private bool laLiberacionSeDifirio;
+
 	protected override void Dispose(bool disposing)
 	{
+		// The forms close and dispose themselves inside their own ShowDialog and then open the next
+		// step's dialog. On Mono, destroying the window before that dialog shows closes the dialog at
+		// once, so a form still in its modal loop is let go once that loop has ended (a pass of the
+		// message loop inside the next dialog would be too early: the outer ShowDialog would then wait
+		// for a window that no longer exists and never return).
+		if (disposing && base.Modal && base.IsHandleCreated && !laLiberacionSeDifirio)
+		{
+			laLiberacionSeDifirio = true;
+			var elReloj = new Timer { Interval = 100 };
+			elReloj.Tick += (o, e) =>
+			{
+				if (!base.Modal)
+				{
+					elReloj.Dispose();
+					Dispose();
+				}
+			};
+			elReloj.Start();
+			return;
+		}
 		try
 		{
 			if (disposing && components != null)

@@ -195,7 +195,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 		/// </summary>
 		private void InicieElProceso(object sender, DoWorkEventArgs e)
 		{
-			DatosParaCompletarFirma losDatos = Mapeador.MapeeLosDatosParaCompletarLaSolicitudSinError(elHashFirmado, elIdSolicitud);
+			DatosParaCompletarFirma losDatos = Tray.Opciones.FirmarDocumentos.Mapeador.MapeeLosDatosParaCompletarLaSolicitudSinError(elHashFirmado, elIdSolicitud);
 			RespuestaAlCompletarSinGuardar laRespuesta = CompleteLaFirma(elTipoDeFirma, losDatos);
 			e.Result = laRespuesta;
 		}

@@ -3,7 +3,7 @@
 //   ObtengaElTamanoMaximoParaFirmarDocumentos[ConToken] {ApiKey,{CertificadoDeFirma,Identificacion[,Token]}} -> int (MB, datos/parametros.json)
 //   MuestreLosDatosDelDocumento[ConToken] {ApiKey,DatosParaValidar:{CertificadoDeFirma,Identificacion,Documento(Base64)[,Token]}}
 //       -> {FueExitosa, Formato, Tamano, SiEsPdf, TipoDeFirma(1 PAdES,2 OOXML,3 ODF), TipoDeFormato(extension code:
-//           1 pdf,2 docx,3 xlsx,4 pptx,5 odt,6 ods,7 odp), ExisteUnValidacionFallida, MensajeValidacionFallida}
+//           1 pdf,2 docx,3 xlsx,4 pptx,5 odt,6 ods,7 odp), ExisteUnValidacionFallida, MensajeValidacionFallida ("" when none: the agent shows the data only then)}
 //   SoliciteLaFirmaPDF|OOXML|ODF {ApiKey,DatosParaSolicitar[PDF]:{CertificadoDeFirma,Identificacion,Documento,ExtensionArchivo,NombreDocumento[,Razon]}}
 //       -> {FueExitosa, IdSolicitud, HashAFirmar (SHA-256 over the document sent and the request), TiempoMaximoDeFirma,
 //           DebeInformarVencimiento, TextoVencimiento, TieneFirmaMovil, TiempoDeEsperaParaConsultarLaFirmaEnSegundos}
@@ -99,7 +99,7 @@ public static class FirmarDocumento
             ["TipoDeFirma"] = elTipo,
             ["TipoDeFormato"] = laExtension,
             ["ExisteUnValidacionFallida"] = elError != null,
-            ["MensajeValidacionFallida"] = elError
+            ["MensajeValidacionFallida"] = elError ?? string.Empty
         };
     }
 

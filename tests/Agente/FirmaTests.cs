@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using Evvelin.Firma.Fva.Cliente.UI;
+using Evvelin.Firma.Fva.Cliente.UI.FirmarDocumentos;
+using Xunit;
+
+namespace Tests.Agente
+{
+    /// <summary>
+    /// Signing a document through FirmarDocumentos.Coordinador with the software card (PIN 1234) and
+    /// the stand-in server, the way the signing forms join the steps.
+    /// </summary>
+    public class FirmaTests
+    {
+        static readonly string Carpeta = Environment.GetEnvironmentVariable("TARJETA_DIR") ?? "/tmp/tarjeta-evvelin";
+
+        public FirmaTests()
+        {
+            if (Environment.GetEnvironmentVariable("SOFTHSM2_CONF") == null)
+                Environment.SetEnvironmentVariable("SOFTHSM2_CONF", Path.Combine(Carpeta, "softhsm2.conf"));
+            Sesion.Instancia.CertificadoDeFirma = new X509Certificate2(Path.Combine(Carpeta, "firma.pem"));
+            Sesion.Instancia.IdentificacionDelSuscriptor = "01-0101-0101";
+        }
+
+        [Fact]
+        public void FirmaUnPdfConLaTarjeta()
+        {
+            string laRuta = Path.Combine(Path.GetTempPath(), "firma-prueba.pdf");
+            byte[] elOriginal = Encoding.ASCII.GetBytes("%PDF-1.4\n1 0 obj << /Type /Catalog >> endobj\ntrailer << /Root 1 0 R >>\n%%EOF\n");
+            File.WriteAllBytes(laRuta, elOriginal);
+            var elCoordinador = new Coordinador();
+
+            var losDatos = elCoordinador.ObtengaLaInformacionDelDocumento(laRuta);
+            Assert.True(losDatos.FueExitosa && losDatos.SiEsPdf);
+            Assert.Equal(string.Empty, losDatos.MensajeValidacionFallida);
+
+            var laSolicitud = elCoordinador.SoliciteLaFirma(losDatos.TipoDeFirma, laRuta, losDatos.TipoDeFormato, "Soy el autor de este documento", "firma-prueba.pdf");
+            Assert.True(laSolicitud.FueExitosa);
+
+            var laFirma = new FirmadorDigital().FirmeElHashSinSolicitarElPin(laSolicitud.HashAFirmar, "1234");
+            var losDatosParaCompletar = Evvelin.Firma.Fva.Cliente.UI.Tray.Opciones.FirmarDocumentos.Mapeador.MapeeLosDatosParaCompletarLaSolicitudSinError(laFirma.HashFirmado, laSolicitud.IdSolicitud);
+            var laRespuesta = elCoordinador.CompleteLaFirma(losDatos.TipoDeFirma, losDatosParaCompletar);
+
+            Assert.True(laRespuesta.FueExitosa);
+            byte[] elFirmado = Convert.FromBase64String(laRespuesta.DocumentoFirmado);
+            Assert.True(elFirmado.Length > elOriginal.Length);
+            Assert.Equal("%PDF-", Encoding.ASCII.GetString(elFirmado, 0, 5));
+        }
+    }
+}
