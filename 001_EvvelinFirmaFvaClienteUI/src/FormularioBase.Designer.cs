@@ -115,11 +115,22 @@ public class FormularioBase : Form
 	{
 		// The forms close and dispose themselves inside their own ShowDialog and then open the next
 		// step's dialog. On Mono, destroying the window before that dialog shows closes the dialog at
-		// once, so a form still in its modal loop is let go from the next pass of the message loop.
+		// once, so a form still in its modal loop is let go once that loop has ended (a pass of the
+		// message loop inside the next dialog would be too early: the outer ShowDialog would then wait
+		// for a window that no longer exists and never return).
 		if (disposing && base.Modal && base.IsHandleCreated && !laLiberacionSeDifirio)
 		{
 			laLiberacionSeDifirio = true;
-			BeginInvoke(new Action(Dispose));
+			var elReloj = new Timer { Interval = 100 };
+			elReloj.Tick += (o, e) =>
+			{
+				if (!base.Modal)
+				{
+					elReloj.Dispose();
+					Dispose();
+				}
+			};
+			elReloj.Start();
 			return;
 		}
 		try
