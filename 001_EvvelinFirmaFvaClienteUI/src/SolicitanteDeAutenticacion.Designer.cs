@@ -579,6 +579,7 @@ public class SolicitanteDeAutenticacion : FormularioBase, IFormulario
         }
         else
         {
+            CargueLaAdvertencia();
             DesactiveLosComponentesDeSolicitudDeFirma();
         }
 
