@@ -282,9 +282,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             {
                 FormularioConsola.laInstancia.HabiliteElBotonValidarDocumento();
                 FormularioConsola.laInstancia.HabiliteElBotonFirmaDocumento();
-                // States after Autenticando other than Conectado reset the chosen authentication
+                // States after Conectando other than Conectado reset the chosen authentication
                 // option. This relies on the declared order of EstadoDeConexion.
-                if (Sesion.Instancia.Estado != EstadoDeConexion.Conectado && Sesion.Instancia.Estado > EstadoDeConexion.Autenticando)
+                if (Sesion.Instancia.Estado != EstadoDeConexion.Conectado && Sesion.Instancia.Estado > EstadoDeConexion.Conectando)
                 {
                     Sesion.Instancia.OpcionSeleccionadaAutenticacion = Opcion.Ninguna;
                 }

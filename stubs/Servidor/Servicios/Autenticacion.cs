@@ -30,8 +30,10 @@ public static class Autenticacion
                 return new JsonObject { ["FueExitosaLaSolicitud"] = false, ["DebeMostrarElError"] = true, ["DescripcionDelError"] = elError };
 
             var p = Parametros.Actuales;
+            // The agent counts TiempoMaximoDeFirmaEnSegundos from when it gets this reply and ends the wait itself
+            // (its own timeout message); the request stays open a little longer so its countdown is what ends it.
             var laSolicitud = SolicitudesMoviles.Cree("autenticacion", elSuscriptor.Identificacion,
-                $"Autenticación de {elSuscriptor.NombreCompleto} en el agente EVVELIN", p.TiempoMaximoDeFirmaEnSegundos);
+                $"Autenticación de {elSuscriptor.NombreCompleto} en el agente EVVELIN", p.TiempoMaximoDeFirmaEnSegundos + 10);
             laSolicitud.Token = Sesiones.EmitaElToken(elSuscriptor.Identificacion, "movil", activo: false);
             return new JsonObject
             {
