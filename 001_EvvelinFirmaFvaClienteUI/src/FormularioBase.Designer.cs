@@ -13,6 +13,10 @@ public class FormularioBase : Form
 {
 	private bool creoElBorde;
 
+	private bool seCierraPorElUsuario;
+
+	private bool seDesechaAlTerminarElDialogo;
+
 	private IContainer components;
 
 	[Flags]
@@ -83,10 +87,39 @@ public class FormularioBase : Form
 				elMensajeDeTeclaRapida.Result = (IntPtr)2;
 			}
 		}
+		else if (elMensajeDeTeclaRapida.Msg == 16)
+		{
+			seCierraPorElUsuario = true;
+			try
+			{
+				base.WndProc(ref elMensajeDeTeclaRapida);
+			}
+			finally
+			{
+				seCierraPorElUsuario = false;
+			}
+		}
 		else
 		{
 			base.WndProc(ref elMensajeDeTeclaRapida);
 		}
+	}
+
+	/// <summary>
+	/// Windows hands the Closing handlers a FormClosingEventArgs, and the forms cast their argument
+	/// to it; Mono hands them a plain CancelEventArgs, so they get the one Windows gives: a user
+	/// close while WM_CLOSE (Close(), the title-bar X, Alt+F4) is handled.
+	/// </summary>
+	protected override void OnClosing(CancelEventArgs e)
+	{
+		if (e is FormClosingEventArgs)
+		{
+			base.OnClosing(e);
+			return;
+		}
+		var elCierre = new FormClosingEventArgs(seCierraPorElUsuario ? CloseReason.UserClosing : CloseReason.None, e.Cancel);
+		base.OnClosing(elCierre);
+		e.Cancel = elCierre.Cancel;
 	}
 
 	private void WmNcPaint(ref Message m)
@@ -100,8 +133,32 @@ public class FormularioBase : Form
 		NativeMethods.ReleaseDC(m.HWnd, windowDC);
 	}
 
+	/// <summary>
+	/// The forms close and dispose a dialog inside its own modal loop, then open the next one. Windows
+	/// allows it; Mono then ends the loop that runs (the next dialog's) and never ends the first. So
+	/// on Mono such a dialog is disposed once its loop is over (Mono destroys its handle then).
+	/// </summary>
 	protected override void Dispose(bool disposing)
 	{
+		if (disposing && base.Modal && base.IsHandleCreated && Type.GetType("Mono.Runtime") != null)
+		{
+			if (!seDesechaAlTerminarElDialogo)
+			{
+				seDesechaAlTerminarElDialogo = true;
+				base.HandleDestroyed += delegate
+				{
+					EventHandler alQuedarLibre = null;
+					alQuedarLibre = delegate
+					{
+						Application.Idle -= alQuedarLibre;
+						components?.Dispose();
+						base.Dispose(disposing: true);
+					};
+					Application.Idle += alQuedarLibre;
+				};
+			}
+			return;
+		}
 		try
 		{
 			if (disposing && components != null)
