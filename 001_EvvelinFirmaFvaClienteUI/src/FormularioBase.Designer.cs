@@ -13,10 +13,6 @@ public class FormularioBase : Form
 {
 	private bool creoElBorde;
 
-	private bool seCierraPorElUsuario;
-
-	private bool seDesechaAlTerminarElDialogo;
-
 	private IContainer components;
 
 	[Flags]
@@ -73,6 +69,15 @@ public class FormularioBase : Form
 		}
 	}
 
+	// .NET raises Closing with a FormClosingEventArgs, which the forms' Closing handlers cast to;
+	// Mono raises it with a plain CancelEventArgs, so it is handed on as the type they expect.
+	protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
+	{
+		var losArgumentos = e as FormClosingEventArgs ?? new FormClosingEventArgs(CloseReason.None, e.Cancel);
+		base.OnClosing(losArgumentos);
+		e.Cancel = losArgumentos.Cancel;
+	}
+
 	protected override void WndProc(ref Message elMensajeDeTeclaRapida)
 	{
 		if (elMensajeDeTeclaRapida.Msg == 133)
@@ -87,39 +92,10 @@ public class FormularioBase : Form
 				elMensajeDeTeclaRapida.Result = (IntPtr)2;
 			}
 		}
-		else if (elMensajeDeTeclaRapida.Msg == 16)
-		{
-			seCierraPorElUsuario = true;
-			try
-			{
-				base.WndProc(ref elMensajeDeTeclaRapida);
-			}
-			finally
-			{
-				seCierraPorElUsuario = false;
-			}
-		}
 		else
 		{
 			base.WndProc(ref elMensajeDeTeclaRapida);
 		}
-	}
-
-	/// <summary>
-	/// Windows hands the Closing handlers a FormClosingEventArgs, and the forms cast their argument
-	/// to it; Mono hands them a plain CancelEventArgs, so they get the one Windows gives: a user
-	/// close while WM_CLOSE (Close(), the title-bar X, Alt+F4) is handled.
-	/// </summary>
-	protected override void OnClosing(CancelEventArgs e)
-	{
-		if (e is FormClosingEventArgs)
-		{
-			base.OnClosing(e);
-			return;
-		}
-		var elCierre = new FormClosingEventArgs(seCierraPorElUsuario ? CloseReason.UserClosing : CloseReason.None, e.Cancel);
-		base.OnClosing(elCierre);
-		e.Cancel = elCierre.Cancel;
 	}
 
 	private void WmNcPaint(ref Message m)
@@ -133,30 +109,28 @@ public class FormularioBase : Form
 		NativeMethods.ReleaseDC(m.HWnd, windowDC);
 	}
 
-	/// <summary>
-	/// The forms close and dispose a dialog inside its own modal loop, then open the next one. Windows
-	/// allows it; Mono then ends the loop that runs (the next dialog's) and never ends the first. So
-	/// on Mono such a dialog is disposed once its loop is over (Mono destroys its handle then).
-	/// </summary>
+	private bool laLiberacionSeDifirio;
+
 	protected override void Dispose(bool disposing)
 	{
-		if (disposing && base.Modal && base.IsHandleCreated && Type.GetType("Mono.Runtime") != null)
+		// The forms close and dispose themselves inside their own ShowDialog and then open the next
+		// step's dialog. On Mono, destroying the window before that dialog shows closes the dialog at
+		// once, so a form still in its modal loop is let go once that loop has ended (a pass of the
+		// message loop inside the next dialog would be too early: the outer ShowDialog would then wait
+		// for a window that no longer exists and never return).
+		if (disposing && base.Modal && base.IsHandleCreated && !laLiberacionSeDifirio)
 		{
-			if (!seDesechaAlTerminarElDialogo)
+			laLiberacionSeDifirio = true;
+			var elReloj = new Timer { Interval = 100 };
+			elReloj.Tick += (o, e) =>
 			{
-				seDesechaAlTerminarElDialogo = true;
-				base.HandleDestroyed += delegate
+				if (!base.Modal)
 				{
-					EventHandler alQuedarLibre = null;
-					alQuedarLibre = delegate
-					{
-						Application.Idle -= alQuedarLibre;
-						components?.Dispose();
-						base.Dispose(disposing: true);
-					};
-					Application.Idle += alQuedarLibre;
-				};
-			}
+					elReloj.Dispose();
+					Dispose();
+				}
+			};
+			elReloj.Start();
 			return;
 		}
 		try
