@@ -7,10 +7,6 @@ using System.Security.Cryptography.X509Certificates;
 using Evvelin.Firma.Fva.Cliente.UI;
 using Xunit;
 
-// The software card is one token: a login or logout in one test acts on every session of it, so tests
-// that sign with it must not run side by side.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests.Agente
 {
     /// <summary>
