@@ -12,6 +12,7 @@ using Evvelin.Firma.Fva.Cliente.UI.Sesiones.Inicio;
 using Evvelin.Firma.Fva.Cliente.UI.Sesiones.Vistas.Aplicacion;
 using Evvelin.Firma.Fva.Cliente.UI.Sesiones.Vistas.Infraestructura;
 using Evvelin.Firma.Fva.Cliente.UI.Configuracion;
+using RespuestaConsultasGaudi = Evvelin.Firma.Fva.Cliente.UI.ConsultasGaudi.RespuestaConsultasGaudi;
 
 namespace Evvelin.Firma.Fva.Cliente.UI
 {

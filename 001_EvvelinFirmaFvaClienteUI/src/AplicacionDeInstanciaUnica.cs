@@ -67,7 +67,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             ActualizadorDeTray.Instancia().DesHabiliteLaOpcionConsola();
             string lpClassName = null;
             var lpWindowName = "Agente GAUDI";
-            IntPtr hWnd = LibreriaWin32.FindWindow(ref lpClassName, ref lpWindowName);
+            IntPtr hWnd = (IntPtr)LibreriaWin32.FindWindow(ref lpClassName, ref lpWindowName);
             // 1 shows the window normally, restoring it if minimized, before it is brought to the
             // front.
             LibreriaWin32.ShowWindow(hWnd, 1);
@@ -76,7 +76,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         public void AgregueElClienteAlRegistroParaCorrerAlIniciarWindows()
         {
-            RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+            // CreateSubKey opens the key writable, or creates it where it is missing (Mono's own
+            // registry starts without the Run key Windows always has).
+            RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
             string rutaDelAccesoInicialDelCliente = ObtengaLaRutaDelAcceso();
             // The fixed value name makes repeated startups overwrite one entry instead of adding
             // duplicates.

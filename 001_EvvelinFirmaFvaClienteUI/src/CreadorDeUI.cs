@@ -96,7 +96,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             
             string className = null;
             var windowName = "Agente GAUDI";
-            var windowHandle = LibreriaWin32.FindWindow(ref className, ref windowName);
+            var windowHandle = (System.IntPtr)LibreriaWin32.FindWindow(ref className, ref windowName);
             // 1 is passed as the show command, which restores the window before it is brought to
             // the front.
             LibreriaWin32.ShowWindow(windowHandle, 1);

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Evvelin.Firma.Fva.Cliente.UI.Comun;
 using Evvelin.Firma.Fva.Cliente.UI.ConsultaAccesibilidad;
 using Microsoft.VisualBasic.CompilerServices;
+using Opciones = Evvelin.Firma.Fva.Cliente.UI.Comun.Opciones;
 
 namespace Evvelin.Firma.Fva.Cliente.UI
 {

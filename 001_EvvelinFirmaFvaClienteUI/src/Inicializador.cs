@@ -12,7 +12,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         {
             try
             {
-                if (EsDesdeElMenuDeWindows(losArgumentos) || EstaCorriendoElAgente() == ConstantesWin32.FALSE)
+                // A start with no arguments while the agent runs also goes through the single
+                // instance, which hands it to the running agent to show its console
+                // (AplicacionDeInstanciaUnica.OnStartupNextInstance).
+                if (EsDesdeElMenuDeWindows(losArgumentos) || losArgumentos.Count() == 0 || EstaCorriendoElAgente() == ConstantesWin32.FALSE)
                 {
                     var laAplicacionDeInstanciaUnica = new AplicacionDeInstanciaUnica();
                     laAplicacionDeInstanciaUnica.Run(losArgumentos);

@@ -2,8 +2,9 @@
  * Stand-in for Windows' user32.dll under Mono on X11 (Mono has no user32). Mapped by a <dllmap>
  * in "Firmador EVVELIN.exe.config". Only the calls the agent makes:
  *  - FindWindowA: a top-level X window whose title (_NET_WM_NAME or WM_NAME) equals the name.
- *  - ShowWindow / SetForegroundWindow: map and raise that window, and ask the window manager to
- *    activate it.
+ *  - ShowWindow / SetForegroundWindow: a form of this program is shown/activated through Mono's
+ *    Windows Forms (so its Visible state follows); any other window is mapped and raised, and the
+ *    window manager asked to activate it.
  *  - RegisterHotKey / UnregisterHotKey: grab the key on the root window; a press is posted to
  *    the registering window as WM_HOTKEY through Mono's own post-message ClientMessage
  *    (_SWF_PostMessageAtom), so the form's WndProc receives it as on Windows.
@@ -93,8 +94,56 @@ static void active(Display *d, Window w)
     XSendEvent(d, DefaultRootWindow(d), False, SubstructureRedirectMask | SubstructureNotifyMask, &ev);
 }
 
+/* A window of this very program (a Mono form) is shown or activated through its own Windows Forms
+ * (Control.FromChildHandle(h).Show() / Form.Activate()), so the form's Visible state follows as it does on
+ * Windows, where the form hears of ShowWindow; mapping its X window alone leaves Mono's form hidden and
+ * unpainted. The callers run on the form's own thread. Answers 0 for a window Mono does not know
+ * (another program's), which is then mapped and raised in X. */
+static int por_mono(intptr_t hwnd, const char *clase, const char *metodo)
+{
+    void *(*raiz)(void) = dlsym(RTLD_DEFAULT, "mono_get_root_domain");
+    void *(*adjunte)(void *) = dlsym(RTLD_DEFAULT, "mono_thread_attach");
+    void *(*cargue)(const char *, void *) = dlsym(RTLD_DEFAULT, "mono_assembly_load_with_partial_name");
+    void *(*imagen)(void *) = dlsym(RTLD_DEFAULT, "mono_assembly_get_image");
+    void *(*tipo)(void *, const char *, const char *) = dlsym(RTLD_DEFAULT, "mono_class_from_name");
+    void *(*metodo_de)(void *, const char *, int) = dlsym(RTLD_DEFAULT, "mono_class_get_method_from_name");
+    void *(*invoque)(void *, void *, void **, void **) = dlsym(RTLD_DEFAULT, "mono_runtime_invoke");
+    if (!raiz || !adjunte || !cargue || !imagen || !tipo || !metodo_de || !invoque) return 0;
+    adjunte(raiz());
+    void *ensamblado = cargue("System.Windows.Forms", NULL);
+    if (!ensamblado) return 0;
+    void *img = imagen(ensamblado);
+    void *control = tipo(img, "System.Windows.Forms", "Control");
+    void *destino = tipo(img, "System.Windows.Forms", clase);
+    void *desde = control ? metodo_de(control, "FromChildHandle", 1) : NULL;
+    void *accion = destino ? metodo_de(destino, metodo, 0) : NULL;
+    if (!desde || !accion) return 0;
+    void *excepcion = NULL;
+    void *argumentos[1] = { &hwnd };
+    void *el_control = invoque(desde, NULL, argumentos, &excepcion);
+    /* FindWindow gives the titled top-level X window; Mono's form handle is its client window, a child. */
+    Display *d = pantalla();
+    Window r, p, *hijos = NULL; unsigned int n = 0;
+    if (!el_control && !excepcion && d) {
+        pthread_mutex_lock(&el_candado);
+        int hay = XQueryTree(d, (Window)hwnd, &r, &p, &hijos, &n);
+        pthread_mutex_unlock(&el_candado);
+        for (unsigned int i = 0; hay && i < n && !el_control && !excepcion; i++) {
+            intptr_t hijo = (intptr_t)hijos[i];
+            argumentos[0] = &hijo;
+            el_control = invoque(desde, NULL, argumentos, &excepcion);
+        }
+        if (hijos) XFree(hijos);
+    }
+    if (!el_control || excepcion) return 0;
+    invoque(accion, el_control, NULL, &excepcion);
+    return excepcion == NULL;
+}
+
 int ShowWindow(intptr_t hwnd, int comando)
 {
+    if (hwnd && comando != 0 && comando != 2 && comando != 6 && por_mono(hwnd, "Control", "Show"))
+        return 1;
     pthread_mutex_lock(&el_candado);
     Display *d = pantalla();
     int ok = 0;
@@ -111,6 +160,7 @@ int ShowWindow(intptr_t hwnd, int comando)
 
 int SetForegroundWindow(intptr_t hwnd)
 {
+    if (hwnd) por_mono(hwnd, "Form", "Activate");
     pthread_mutex_lock(&el_candado);
     Display *d = pantalla();
     int ok = 0;

@@ -8,8 +8,6 @@ using Evvelin.Firma.Fva.Cliente.UI.Comun;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
-// The agent's classes are singletons (Sesion, the card, the hub connection): its tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests.Agente
 {
