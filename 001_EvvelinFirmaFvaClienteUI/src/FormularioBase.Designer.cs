@@ -109,6 +109,23 @@ public class FormularioBase : Form
 		NativeMethods.ReleaseDC(m.HWnd, windowDC);
 	}
 
+	// Mono stacks a form's child windows in the order it creates them, the last on top, where Windows keeps
+	// the order of Controls, the first on top (forms such as the console lay decorations under their
+	// buttons): once the children exist they are restacked as Controls has them.
+	protected override void OnLoad(EventArgs e)
+	{
+		if (Type.GetType("Mono.Runtime") != null)
+		{
+			Control[] losHijos = new Control[base.Controls.Count];
+			base.Controls.CopyTo(losHijos, 0);
+			for (int i = losHijos.Length - 1; i >= 0; i--)
+			{
+				losHijos[i].BringToFront();
+			}
+		}
+		base.OnLoad(e);
+	}
+
 	private bool laLiberacionSeDifirio;
 
 	protected override void Dispose(bool disposing)
