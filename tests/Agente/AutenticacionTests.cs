@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Net;
 using System.Text.RegularExpressions;
 using Evvelin.Firma.Fva.Cliente.UI;
+using Evvelin.Firma.Fva.Cliente.UI.Tray.Opciones;
 using Xunit;
 using Aut = Evvelin.Firma.Fva.Cliente.UI.Autenticacion;
 
@@ -28,16 +29,20 @@ namespace Tests.Agente
             var laSolicitud = elCoordinador.SoliciteLaAutenticacion("01-0101-0101");
             Assert.True(laSolicitud.FueExitosaLaSolicitud);
             // As FormularioDeAutenticacion does on loading: the session keeps the request's token and expiry.
-            Sesion.Instancia.TokenAutenticacion = laSolicitud.Token;
-            Sesion.Instancia.FechaExpiracionToken = laSolicitud.FechaExpiracionDelToken;
+            Mapeador.MapeeLosDatosDelToken(laSolicitud.Token, laSolicitud.FechaExpiracionDelToken);
             Assert.False(elCoordinador.ConsulteLaSolicitud("01-0101-0101").SeRealizo);
 
             var elId = Regex.Match(Control("movil/solicitudes", "GET"), "\"Id\":(\\d+)[^}]*\"CodigoDeVerificacion\":\"" + laSolicitud.CodigoDeVerificacion + "\"");
             Control("movil/" + elId.Groups[1].Value + "/aprobar");
             var laRespuesta = elCoordinador.ConsulteLaSolicitud("01-0101-0101");
             Assert.True(laRespuesta.SeRealizo && laRespuesta.FueExitosa);
-            Assert.Equal(Sesion.Instancia.TokenAutenticacion, laRespuesta.TokenDeAutenticacion);
-            Assert.True(Sesion.Instancia.FechaExpiracionToken > DateTime.Now);
+            Mapeador.MapeeLosDatosDelToken(laRespuesta.TokenDeAutenticacion);
+            Assert.Equal(laSolicitud.Token, Sesion.Instancia.TokenAutenticacion);
+            Assert.True(ValidacionToken.ObtengaSiElTokenEstaActivo());
+            // Past its expiry the token no longer counts (ValidacionToken then logs out).
+            Sesion.Instancia.FechaExpiracionToken = DateTime.Now.AddSeconds(-1);
+            Assert.False(ValidacionToken.ObtengaSiElTokenEstaActivo());
+            Sesion.Instancia.TokenAutenticacion = null;
         }
     }
 }
