@@ -8,7 +8,6 @@ using Evvelin.Firma.Fva.Cliente.UI.Comun;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
-
 namespace Tests.Agente
 {
     /// <summary>
