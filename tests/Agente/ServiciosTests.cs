@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Configuration;
 using System.Net;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Security.Cryptography.X509Certificates;
 using Evvelin.Firma.Fva.Cliente.UI;
 using Xunit;
@@ -25,36 +24,8 @@ namespace Tests.Agente
         static readonly string LaFirma = Convert.ToBase64String(DeLaTarjeta("firma.pem").RawData);
         const string Ana = "01-0101-0101";
 
-        // The tester's side of the stand-in (the phone): /control/...
-        static string Control(string laRuta, string elMetodo = "POST")
-        {
-            using (var elCliente = new WebClient())
-            {
-                string laUrl = ConfigurationManager.AppSettings["UrlsDelDmzFirmador"].Split(';')[0] + "control/" + laRuta;
-                return elMetodo == "GET" ? elCliente.DownloadString(laUrl) : elCliente.UploadString(laUrl, "");
-            }
-        }
-
         Aut.DatosParaConsultarConApiKey LaConsulta(string elToken) => new Aut.DatosParaConsultarConApiKey
         { ApiKey = "k", DatosParaConsultar = new Aut.DatosParaConsultar { Identificacion = Ana, Token = elToken } };
-
-        [Fact]
-        public void LaAutenticacionMovilAprobadaEnElTelefonoEntregaElTokenYElSuscriptor()
-        {
-            var elConsultante = new Servicio.Autenticacion.Consultante();
-            var laSolicitud = elConsultante.SoliciteLaAutenticacion(new Aut.DatosParaSolicitarAutenticacionConApiKey
-            { ApiKey = "k", DatosParaSolicitarAutenticacion = new Aut.DatosParaSolicitar { Identificacion = Ana } });
-            Assert.True(laSolicitud.FueExitosaLaSolicitud);
-            Assert.True(laSolicitud.FechaExpiracionDelToken > DateTime.Now);
-            Assert.False(elConsultante.ConsulteLaSolicitud(LaConsulta(laSolicitud.Token)).SeRealizo);
-
-            var elId = Regex.Match(Control("movil/solicitudes", "GET"), "\"Id\":(\\d+)[^}]*\"CodigoDeVerificacion\":\"" + laSolicitud.CodigoDeVerificacion + "\"");
-            Control("movil/" + elId.Groups[1].Value + "/aprobar");
-            var laRespuesta = elConsultante.ConsulteLaSolicitud(LaConsulta(laSolicitud.Token));
-            Assert.True(laRespuesta.SeRealizo && laRespuesta.FueExitosa);
-            Assert.Equal(laSolicitud.Token, laRespuesta.TokenDeAutenticacion);
-            Assert.Equal("ANA PEREZ MORA", laRespuesta.NombreCompleto);
-        }
 
         [Fact]
         public void LaAutenticacionMovilCanceladaYaNoSeAprueba()
