@@ -270,7 +270,6 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             BackColor = Color.White;
             ClientSize = new Size(710, 530);
             Controls.AddRange(new Control[] { lblTitulo, lblTiempo, lblContador, lblLineaPrincipal, rtbInstruccion, pb_LogoEntidad, lblSeleccioneElCodigo, btnCodigo1, btnCodigo2, btnCodigo3, lblPin, txtPin, lblMensajeDeError, btnFirmar, btnRechazar, btnCerrar });
-            FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;
             MinimizeBox = false;
             Name = "SolicitanteDeFirma";
