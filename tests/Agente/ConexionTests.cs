@@ -32,6 +32,59 @@ namespace Tests.Agente
             public void ActiveLaSolicitudDeNotificacionPorAccesibilidad() { }
         }
 
+        /// <summary>The login's view (AplicacionSesiones.IVista): keeps what it was told instead of showing it.</summary>
+        class VistaDelInicio : Evvelin.Firma.Fva.Cliente.UI.AplicacionSesiones.IVista
+        {
+            public string Aviso;
+            public Tarjeta SoliciteLaTarjetaDelSuscriptor(System.Collections.Generic.List<Tarjeta> lasTarjetas) => lasTarjetas[0];
+            public void ComuniqueErrorDeTarjetaInvalida() => Aviso = "tarjeta inválida";
+            public void ComuniqueQueLaTarjetaEsRequerida() => Aviso = "tarjeta requerida";
+            public void ComuniqueQueLaTarjetaSeRetiroAlConectar() => Aviso = "tarjeta retirada";
+            public void ComuniqueRequisitosFaltantes(System.Collections.Generic.List<string> losRequisitos) => Aviso = string.Join("; ", losRequisitos);
+            public void ComuniqueUrlDelHubNoEncontrada() => Aviso = "url del hub";
+            public void SoliciteElPinAlUsuarioParaBorrarCertificadosNoValidos() => Aviso = "borrar certificados";
+            public void ComuniqueElMensajeSiElComponenteEstaDesactualizado() => Aviso = "componente desactualizado";
+            public void ComuniqueElEstadoDeLaTarjeta(Evvelin.Firma.Fva.Cliente.UI.ConsultasGaudi.RespuestaConsultasGaudi.ResultadoValidacionCertificado elResultado) => Aviso = "certificado " + elResultado.CodigoDeError;
+            public void ComuniqueQueDebeInstalarDriverNuevo() => Aviso = "driver nuevo";
+            public void ComuniqueQueNoTieneNingunDriverInstalado() => Aviso = "sin driver";
+        }
+
+        /// <summary>Runs a step on its own thread, as the program does, while this thread (the console's) pumps.</summary>
+        static void Corra(Action elPaso)
+        {
+            var elHilo = new Thread(() => elPaso());
+            elHilo.SetApartmentState(ApartmentState.STA);
+            elHilo.Start();
+            while (!elHilo.Join(50)) Application.DoEvents();
+        }
+
+        [Fact]
+        public void ElInicioConLaTarjetaConectaAlHubConElSuscriptorDeLaTarjeta()
+        {
+            // Joined as Aplicacion joins it: the console, the hub's view, the tray, then the login coordinator.
+            _ = FormularioConsola.laInstancia.Handle;
+            ComunicacionAlHub.Instancia.Vista = new Evvelin.Firma.Fva.Cliente.UI.Sesiones.Vistas.Infraestructura.Vista();
+            new CreadorDeUI().CreeElUI(new Evvelin.Firma.Fva.Cliente.UI.Sesiones.Vistas.Aplicacion.Vista());
+            // Aplicacion starts the reader watcher before any login; its card watchers never end (an aborted one
+            // shows an error box when xunit unloads the domain), so it is taken as started and not run here.
+            Sesion.Instancia.MonitoreoActivo = true;
+            var laVista = new VistaDelInicio();
+            try
+            {
+                Corra(() => new Evvelin.Firma.Fva.Cliente.UI.Sesiones.Inicio.Coordinador(laVista).InicieSesion(true));
+
+                Assert.Null(laVista.Aviso);
+                Assert.Equal(EstadoDeConexion.Conectado, Sesion.Instancia.Estado);
+                Assert.Equal("Ana Perez Mora", Sesion.Instancia.NombreDelSuscriptor);
+                // The stand-in hub took the connection with the card's certificates.
+                Assert.Contains(JObject.Parse(Control("estado"))["Hub"]["Conexiones"], c => (bool)c["Conectada"] && (string)c["Encabezados"]["NumeroDeSerieDeLaTarjeta"] == Sesion.Instancia.NumeroDeSerieDeLaTarjeta);
+            }
+            finally
+            {
+                Corra(() => new Evvelin.Firma.Fva.Cliente.UI.Sesiones.Cierre.Coordinador().CierreSesion(Sesion.Instancia.IdDelDelLector));
+            }
+        }
+
         static string Control(string laRuta, string elMetodo = "GET")
         {
             using (var elCliente = new WebClient())
