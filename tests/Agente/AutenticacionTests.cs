@@ -1,6 +1,4 @@
 using System;
-using System.Configuration;
-using System.Net;
 using System.Text.RegularExpressions;
 using Evvelin.Firma.Fva.Cliente.UI;
 using Evvelin.Firma.Fva.Cliente.UI.Tray.Opciones;
@@ -13,15 +11,6 @@ namespace Tests.Agente
     // the phone is played through the stand-in's control endpoint.
     public class AutenticacionTests
     {
-        static string Control(string laRuta, string elMetodo = "POST")
-        {
-            using (var elCliente = new WebClient())
-            {
-                string laUrl = ConfigurationManager.AppSettings["UrlsDelDmzFirmador"].Split(';')[0] + "control/" + laRuta;
-                return elMetodo == "GET" ? elCliente.DownloadString(laUrl) : elCliente.UploadString(laUrl, "");
-            }
-        }
-
         [Fact]
         public void ElInicioConElMovilAprobadoDejaElTokenEnLaSesion()
         {
@@ -32,8 +21,8 @@ namespace Tests.Agente
             Mapeador.MapeeLosDatosDelToken(laSolicitud.Token, laSolicitud.FechaExpiracionDelToken);
             Assert.False(elCoordinador.ConsulteLaSolicitud("01-0101-0101").SeRealizo);
 
-            var elId = Regex.Match(Control("movil/solicitudes", "GET"), "\"Id\":(\\d+)[^}]*\"CodigoDeVerificacion\":\"" + laSolicitud.CodigoDeVerificacion + "\"");
-            Control("movil/" + elId.Groups[1].Value + "/aprobar");
+            var elId = Regex.Match(Suplentes.Control("movil/solicitudes", "GET"), "\"Id\":(\\d+)[^}]*\"CodigoDeVerificacion\":\"" + laSolicitud.CodigoDeVerificacion + "\"");
+            Suplentes.Control("movil/" + elId.Groups[1].Value + "/aprobar", "POST");
             var laRespuesta = elCoordinador.ConsulteLaSolicitud("01-0101-0101");
             Assert.True(laRespuesta.SeRealizo && laRespuesta.FueExitosa);
             Mapeador.MapeeLosDatosDelToken(laRespuesta.TokenDeAutenticacion);

@@ -77,18 +77,12 @@ namespace Tests.Agente
                 Assert.Equal(EstadoDeConexion.Conectado, Sesion.Instancia.Estado);
                 Assert.Equal("Ana Perez Mora", Sesion.Instancia.NombreDelSuscriptor);
                 // The stand-in hub took the connection with the card's certificates.
-                Assert.Contains(JObject.Parse(Control("estado"))["Hub"]["Conexiones"], c => (bool)c["Conectada"] && (string)c["Encabezados"]["NumeroDeSerieDeLaTarjeta"] == Sesion.Instancia.NumeroDeSerieDeLaTarjeta);
+                Assert.Contains(JObject.Parse(Suplentes.Control("estado", "GET"))["Hub"]["Conexiones"], c => (bool)c["Conectada"] && (string)c["Encabezados"]["NumeroDeSerieDeLaTarjeta"] == Sesion.Instancia.NumeroDeSerieDeLaTarjeta);
             }
             finally
             {
                 Corra(() => new Evvelin.Firma.Fva.Cliente.UI.Sesiones.Cierre.Coordinador().CierreSesion(Sesion.Instancia.IdDelDelLector));
             }
-        }
-
-        static string Control(string laRuta, string elMetodo = "GET")
-        {
-            using (var elCliente = new WebClient())
-                return elMetodo == "GET" ? elCliente.DownloadString("http://127.0.0.1:5080/control/" + laRuta) : elCliente.UploadString("http://127.0.0.1:5080/control/" + laRuta, "");
         }
 
         static T Espere<T>(Func<T> laCondicion) where T : class
@@ -116,7 +110,7 @@ namespace Tests.Agente
             ComunicacionAlHub.Instancia.Conecte();
             Sesion.Instancia.Estado = EstadoDeConexion.Conectado;
 
-            JToken laSolicitud = JArray.Parse(Control("hub/firme?tipo=autenticacion&utilizaMotorDeRiesgos=true", "POST"))[0];
+            JToken laSolicitud = JArray.Parse(Suplentes.Control("hub/firme?tipo=autenticacion&utilizaMotorDeRiesgos=true", "POST"))[0];
             string elCodigo = (string)laSolicitud["CodigoCorrecto"];
             Form laVentana = Espere(() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f is SolicitanteDeAutenticacion && f.Visible));
             Assert.NotNull(laVentana);
@@ -128,7 +122,7 @@ namespace Tests.Agente
             }));
 
             // The stand-in checks the chosen code and both signed hashes against the card's signing certificate.
-            JToken elResultado = Espere(() => JArray.Parse(Control("hub/resultados")).FirstOrDefault(r => (int)r["IdDelaSolicitud"] == (int)laSolicitud["IdDeLaSolicitud"]));
+            JToken elResultado = Espere(() => JArray.Parse(Suplentes.Control("hub/resultados", "GET")).FirstOrDefault(r => (int)r["IdDelaSolicitud"] == (int)laSolicitud["IdDeLaSolicitud"]));
             Assert.Equal(0, (int)elResultado["CodigoDeError"]);
             Assert.True((bool)elResultado["CodigoCorrecto"] && (bool)elResultado["FirmaDelDocumentoValida"] && (bool)elResultado["FirmaDelResumenValida"]);
 

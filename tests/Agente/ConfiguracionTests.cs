@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Security.Cryptography.X509Certificates;
 using Evvelin.Firma.Fva.Cliente.UI;
 using Evvelin.Firma.Fva.Cliente.UI.Comun;
 using Evvelin.Firma.Fva.Cliente.UI.Configuracion;
@@ -38,10 +36,7 @@ namespace Tests.Agente
         [Fact]
         public void LaAccesibilidadSeGuardaConElTokenDeLaTarjetaYSeLeeDeNuevo()
         {
-            string laCarpeta = Environment.GetEnvironmentVariable("TARJETA_DIR") ?? "/tmp/tarjeta-evvelin";
-            if (Environment.GetEnvironmentVariable("SOFTHSM2_CONF") == null)
-                Environment.SetEnvironmentVariable("SOFTHSM2_CONF", Path.Combine(laCarpeta, "softhsm2.conf"));
-            Sesion.Instancia.CertificadoDeFirma = new X509Certificate2(Path.Combine(laCarpeta, "firma.pem"));
+            Sesion.Instancia.CertificadoDeFirma = Suplentes.Certificado("firma");
             Sesion.Instancia.IdentificacionDelSuscriptor = "CPF-01-0101-0101";
             Sesion.Instancia.TokenAutenticacionConfiguracion = null;
             var elCoordinador = new Evvelin.Firma.Fva.Cliente.UI.Configuracion.Accesibilidad.Coordinador();

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using Evvelin.Firma.Fva.Cliente.UI;
 using Evvelin.Firma.Fva.Cliente.UI.FirmarDocumentos;
@@ -14,13 +13,10 @@ namespace Tests.Agente
     /// </summary>
     public class FirmaTests
     {
-        static readonly string Carpeta = Environment.GetEnvironmentVariable("TARJETA_DIR") ?? "/tmp/tarjeta-evvelin";
 
         public FirmaTests()
         {
-            if (Environment.GetEnvironmentVariable("SOFTHSM2_CONF") == null)
-                Environment.SetEnvironmentVariable("SOFTHSM2_CONF", Path.Combine(Carpeta, "softhsm2.conf"));
-            Sesion.Instancia.CertificadoDeFirma = new X509Certificate2(Path.Combine(Carpeta, "firma.pem"));
+            Sesion.Instancia.CertificadoDeFirma = Suplentes.Certificado("firma");
             Sesion.Instancia.IdentificacionDelSuscriptor = "01-0101-0101";
         }
 

@@ -1,9 +1,8 @@
 using System;
+using System.IO;
 using System.Configuration;
 using System.Drawing;
-using System.IO;
 using System.Net;
-using System.Security.Cryptography.X509Certificates;
 using Evvelin.Firma.Fva.Cliente.UI;
 using Xunit;
 
@@ -15,13 +14,10 @@ namespace Tests.Agente
     /// </summary>
     public class RegistroMovilTests
     {
-        static readonly string Carpeta = Environment.GetEnvironmentVariable("TARJETA_DIR") ?? "/tmp/tarjeta-evvelin";
 
         public RegistroMovilTests()
         {
-            if (Environment.GetEnvironmentVariable("SOFTHSM2_CONF") == null)
-                Environment.SetEnvironmentVariable("SOFTHSM2_CONF", Path.Combine(Carpeta, "softhsm2.conf"));
-            Sesion.Instancia.CertificadoDeFirma = new X509Certificate2(Path.Combine(Carpeta, "firma.pem"));
+            Sesion.Instancia.CertificadoDeFirma = Suplentes.Certificado("firma");
             Sesion.Instancia.IdentificacionDelSuscriptor = "01-0101-0101";
         }
 

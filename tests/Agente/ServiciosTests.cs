@@ -19,9 +19,7 @@ namespace Tests.Agente
     // Against the stand-in server (stubs/Servidor, started by .ci/test) and the software card's CA.
     public class ServiciosTests
     {
-        static X509Certificate2 DeLaTarjeta(string elArchivo) =>
-            new X509Certificate2(Path.Combine(Environment.GetEnvironmentVariable("TARJETA_DIR") ?? "/tmp/tarjeta-evvelin", elArchivo));
-        static readonly string LaFirma = Convert.ToBase64String(DeLaTarjeta("firma.pem").RawData);
+        static readonly string LaFirma = Convert.ToBase64String(Suplentes.Certificado("firma").RawData);
         const string Ana = "01-0101-0101";
 
         Aut.DatosParaConsultarConApiKey LaConsulta(string elToken) => new Aut.DatosParaConsultarConApiKey
@@ -112,7 +110,7 @@ namespace Tests.Agente
         [Fact]
         public void ElCertificadoDeLaCaQuedaInstaladoEnElAlmacenDelUsuario()
         {
-            var laCa = DeLaTarjeta("ca.pem");
+            var laCa = Suplentes.Certificado("ca");
             new InstaladorDeCertificados().InstaleCertificadosDeFirmaDeCodigoSiEsNecesario();
             var losCertificados = new Gaudi.Coordinador().ObtengaLosCerticadosAInstalar().CertificadosAInstalar;
             var elAInstalar = losCertificados.Find(c => new X509Certificate2(Convert.FromBase64String(c.Certificado)).Thumbprint == laCa.Thumbprint);
@@ -125,7 +123,7 @@ namespace Tests.Agente
         [Fact]
         public void ElCertificadoDeAutenticacionDeLaTarjetaEsValido()
         {
-            Sesion.Instancia.CertificadoDeAutenticacion = DeLaTarjeta("autenticacion.pem");
+            Sesion.Instancia.CertificadoDeAutenticacion = Suplentes.Certificado("autenticacion");
             var elResultado = new Gaudi.Coordinador().ValideElCertificadoDeAutenticacion();
             Assert.True(elResultado.FueExitosa);
             Assert.Equal(Gaudi.RespuestaConsultasGaudi.CodigoDeError.SinErrores, elResultado.CodigoDeError);
@@ -159,7 +157,7 @@ namespace Tests.Agente
 
         static void ConsulteConElServidorDetenido()
         {
-            Sesion.Instancia.CertificadoDeAutenticacion = DeLaTarjeta("autenticacion.pem");
+            Sesion.Instancia.CertificadoDeAutenticacion = Suplentes.Certificado("autenticacion");
             var elCoordinador = new Gaudi.Coordinador();
             AppDomain.CurrentDomain.SetData("resultado", $"{elCoordinador.ObtengaElAnioActual().FueExitoso} "
                 + $"{elCoordinador.ValideElCertificadoDeAutenticacion().FueExitosa} {elCoordinador.ObtengaLosCerticadosAInstalar().FueExitoso}");

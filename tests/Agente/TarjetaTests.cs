@@ -1,8 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
 using Evvelin.Firma.Fva.Cliente.UI;
 using Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11;
 using Net.Pkcs11Interop.Common;
@@ -16,20 +14,17 @@ namespace Tests.Agente
     /// </summary>
     public class TarjetaTests
     {
-        static readonly string Carpeta = Environment.GetEnvironmentVariable("TARJETA_DIR") ?? "/tmp/tarjeta-evvelin";
 
         public TarjetaTests()
         {
-            if (Environment.GetEnvironmentVariable("SOFTHSM2_CONF") == null)
-                Environment.SetEnvironmentVariable("SOFTHSM2_CONF", Path.Combine(Carpeta, "softhsm2.conf"));
+            Suplentes.UseLaTarjeta();
         }
 
-        static X509Certificate2 Certificado(string nombre) => new X509Certificate2(Path.Combine(Carpeta, nombre + ".pem"));
 
         [Fact]
         public void FirmaElHashConLaLlaveDelCertificadoDeFirma()
         {
-            Sesion.Instancia.CertificadoDeFirma = Certificado("firma");
+            Sesion.Instancia.CertificadoDeFirma = Suplentes.Certificado("firma");
             byte[] elHash = SHA256.Create().ComputeHash(new byte[] { 1, 2, 3 });
 
             var laRespuesta = new FirmadorDigital().FirmeElHashSinSolicitarElPin(Convert.ToBase64String(elHash), "1234");
@@ -42,7 +37,7 @@ namespace Tests.Agente
         [Fact]
         public void RechazaUnPinIncorrecto()
         {
-            Sesion.Instancia.CertificadoDeFirma = Certificado("firma");
+            Sesion.Instancia.CertificadoDeFirma = Suplentes.Certificado("firma");
 
             var laRespuesta = new FirmadorDigital().FirmeElHashSinSolicitarElPin(Convert.ToBase64String(new byte[32]), "9999");
 
@@ -80,7 +75,7 @@ namespace Tests.Agente
                 laSesion.Logout();
             }
             var losCertificados = Invocador.Instancia.ObtengaLosCertificados(laTarjeta).Select(c => c.X509Certificado.Thumbprint);
-            Assert.Equal(new[] { Certificado("autenticacion").Thumbprint, Certificado("firma").Thumbprint }.OrderBy(t => t), losCertificados.OrderBy(t => t));
+            Assert.Equal(new[] { Suplentes.Certificado("autenticacion").Thumbprint, Suplentes.Certificado("firma").Thumbprint }.OrderBy(t => t), losCertificados.OrderBy(t => t));
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using System.Security.Cryptography.X509Certificates;
 using Evvelin.Firma.Fva.Cliente.UI;
 using Evvelin.Firma.Fva.Cliente.UI.Comun;
 using Evvelin.Firma.Fva.Cliente.UI.Comun.Opciones;
@@ -17,11 +16,8 @@ namespace Tests.Agente
         [Fact]
         public void UnDocumentoFirmadoMuestraASuFirmanteYUnoSinFirmarNoTieneFirmas()
         {
-            string laCarpeta = Environment.GetEnvironmentVariable("TARJETA_DIR") ?? "/tmp/tarjeta-evvelin";
-            if (Environment.GetEnvironmentVariable("SOFTHSM2_CONF") == null)
-                Environment.SetEnvironmentVariable("SOFTHSM2_CONF", Path.Combine(laCarpeta, "softhsm2.conf"));
             Sesion.Instancia.Estado = EstadoDeConexion.Conectado;
-            Sesion.Instancia.CertificadoDeFirma = new X509Certificate2(Path.Combine(laCarpeta, "firma.pem"));
+            Sesion.Instancia.CertificadoDeFirma = Suplentes.Certificado("firma");
             Sesion.Instancia.IdentificacionDelSuscriptor = "01-0101-0101";
             string elOriginal = Path.GetTempFileName(), elFirmado = Path.GetTempFileName();
             File.WriteAllBytes(elOriginal, Encoding.ASCII.GetBytes("%PDF-1.4\n" + Guid.NewGuid() + "\n%%EOF\n"));
