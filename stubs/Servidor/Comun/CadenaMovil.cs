@@ -43,8 +43,7 @@ public static class CadenaMovil
         Rutas.Agregue(elServicio, "ObtengaElNuevoQr", d => RenueveElQr(d, elProposito));
     }
 
-    static Token Sesion(JsonNode d, string elProposito) =>
-        Sesiones.Valide(Json.Cadena(d, "Token"), Json.Cadena(d, "Identificacion"), elProposito);
+    static Token Sesion(JsonNode d, string elProposito) => Sesiones.Valide(d, elProposito);
 
     /// <summary>Registration lists the devices not yet registered; the unlock lists the registered ones.</summary>
     static List<Dispositivo> Dispositivos(string laIdentificacion, string elProposito)

@@ -74,6 +74,10 @@ public static class Sesiones
         return elToken;
     }
 
+    /// <summary>The token a request carries in its Token and Identificacion fields, as Valide checks it.</summary>
+    public static Token Valide(System.Text.Json.Nodes.JsonNode losDatos, string elProposito) =>
+        Valide(Json.Cadena(losDatos, "Token"), Json.Cadena(losDatos, "Identificacion"), elProposito);
+
     public static Token Busque(string elValor) => elValor != null && losTokens.TryGetValue(elValor, out var t) ? t : null;
 
     public static Reto CreeElReto(string elProposito, string laIdentificacion, X509Certificate2 elCertificado)

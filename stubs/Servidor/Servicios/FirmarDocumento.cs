@@ -72,7 +72,7 @@ public static class FirmarDocumento
             ElToken(d) == null ? new JsonObject { ["FueExitosa"] = false } : Consulte(d));
     }
 
-    static Token ElToken(JsonNode d) => Sesiones.Valide(Json.Cadena(d, "Token"), Json.Cadena(d, "Identificacion"), "movil");
+    static Token ElToken(JsonNode d) => Sesiones.Valide(d, "movil");
 
     static Solicitud Busque(JsonNode d) => lasSolicitudes.TryGetValue(Json.Entero(d, "IdSolicitud"), out var s) ? s : null;
 

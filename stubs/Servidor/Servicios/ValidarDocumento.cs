@@ -34,7 +34,7 @@ public static class ValidarDocumento
             ElToken(d) == null ? new JsonObject { ["FueExitosa"] = false } : Valide(d));
     }
 
-    static Token ElToken(JsonNode d) => Sesiones.Valide(Json.Cadena(d, "Token"), Json.Cadena(d, "Identificacion"), "movil");
+    static Token ElToken(JsonNode d) => Sesiones.Valide(d, "movil");
 
     static JsonObject Detalle(bool seEvalua, int estado, string respuesta) =>
         new() { ["SeEvalua"] = seEvalua, ["EstadoRespuesta"] = estado, ["Respuesta"] = respuesta };
