@@ -26,6 +26,12 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         NotificacionToastReconectar NotificacionToastReconectar;
         protected Thread elHiloDeLaNotificacion;
         public IVista laVista;
+        /// <summary>
+        /// A control made on the UI thread together with the tray. Under Mono the tray, the console
+        /// and the notices may only be touched on that thread, so the updates that come from the
+        /// hub's, the login's and other threads are handed to it.
+        /// </summary>
+        Control laInterfaz;
 
         private ActualizadorDeTray()
         {
@@ -52,6 +58,30 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         public void EstablezcaElTray( NotifyIcon elTray)
         {
             this.elTray = elTray;
+            this.laInterfaz = new Control();
+            this.laInterfaz.CreateControl();
+        }
+
+        /// <summary>
+        /// From a thread other than the UI thread, runs the action on the UI thread, waits for it
+        /// and answers true; on the UI thread it answers false and the caller does the work itself.
+        /// </summary>
+        bool LoPasoAlHiloDeLaInterfaz(Action laAccion)
+        {
+            if (this.laInterfaz == null || !this.laInterfaz.InvokeRequired)
+            {
+                return false;
+            }
+            this.laInterfaz.Invoke(laAccion);
+            return true;
+        }
+
+        /// <summary>
+        /// Queues the action on the UI thread, without waiting for it.
+        /// </summary>
+        public void EjecuteEnLaInterfaz(Action laAccion)
+        {
+            this.laInterfaz.BeginInvoke(laAccion);
         }
 
         /// <summary>
@@ -60,6 +90,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         /// </summary>
         public void ManejeElCambioDeEstado( EstadoDeConexion elEstadoAnterior,  EstadoDeConexion elNuevoEstado,  TipoDeDesconexion tipoDeDesconexion)
         {
+            if (LoPasoAlHiloDeLaInterfaz(() => ManejeElCambioDeEstado(elEstadoAnterior, elNuevoEstado, tipoDeDesconexion))) return;
 
             if (elNuevoEstado == EstadoDeConexion.Desconectado)
             {
@@ -77,6 +108,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         public void NotifiqueEstadoConectado()
         {
+            if (LoPasoAlHiloDeLaInterfaz(() => NotifiqueEstadoConectado())) return;
             ActualiceElMenuPorConexion();
             // The tooltip is limited by Windows to about 63 characters, and setting a longer text
             // throws, so keep these literals short.
@@ -99,6 +131,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         public void NotifiqueEstadoDesconectado(TipoDeDesconexion tipoDeDesconexion)
         {
+            if (LoPasoAlHiloDeLaInterfaz(() => NotifiqueEstadoDesconectado(tipoDeDesconexion))) return;
             // The menu is reset to the disconnected layout on every call, even when the session
             // was not connected.
             ActualiceElMenuPorDesconexion();
@@ -145,6 +178,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         public void ActualiceElTrayPorRequisitosFaltantes(IVista laVista)
         {
+            if (LoPasoAlHiloDeLaInterfaz(() => ActualiceElTrayPorRequisitosFaltantes(laVista))) return;
             AsigneElTextoInformativo("Agente GAUDI (Problemas de conexión)");
             DeshabiliteLaOpcion("Conectar");
             CambieElIconoAError();
@@ -154,6 +188,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         public void ActualiceElTrayPorErrorAlConectar(IVista laVista)
         {
+            if (LoPasoAlHiloDeLaInterfaz(() => ActualiceElTrayPorErrorAlConectar(laVista))) return;
             AsigneElTextoInformativo("Agente GAUDI (Problemas de conexión)");
             CambieElIconoAError() ;
             AgregueLaOpcionReintentarSiNoExiste(laVista, false);
@@ -162,6 +197,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         public void ActualiceElTrayPorRequisitosCorregidos()
         {
+            if (LoPasoAlHiloDeLaInterfaz(() => ActualiceElTrayPorRequisitosCorregidos())) return;
             // Undoes the error layout by removing Retry and re-enabling Connect.
             ElimineLaOpcionDeReintentar();
             CambieElIconoADesconectado();
@@ -170,16 +206,19 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         public void HabiliteLaOpcionReintentar()
         {
+            if (LoPasoAlHiloDeLaInterfaz(() => HabiliteLaOpcionReintentar())) return;
             HabiliteLaOpcion("Reintentar");
         }
 
         public void DesHabiliteLaOpcionConsola()
         {
+            if (LoPasoAlHiloDeLaInterfaz(() => DesHabiliteLaOpcionConsola())) return;
             DeshabiliteLaOpcion("Consola");
         }
 
         public void HabiliteLaOpcionConsola()
         {
+            if (LoPasoAlHiloDeLaInterfaz(() => HabiliteLaOpcionConsola())) return;
             HabiliteLaOpcion("Consola");
         }
 
@@ -270,7 +309,8 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         }
 
         /// <summary>
-        /// Runs on its own thread, and ShowDialog blocks that thread until the toast closes.
+        /// Runs on the UI thread, as every caller does; the toast shows without blocking it and
+        /// closes itself.
         /// </summary>
         void MuestreLaNotificacionToastThread( string elDetalle)
         {
@@ -278,7 +318,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             this.NotificacionToast.AccessibleName = "Agente GAUDI";
             this.NotificacionToast.AccessibleDescription = elDetalle;
             this.NotificacionToast.RTInformacion.Text = elDetalle;
-            this.NotificacionToast.ShowDialog();
+            this.NotificacionToast.Show();
             
         }
 
@@ -288,28 +328,21 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             this.NotificacionToastReconectar.AccessibleName = "Agente GAUDI";
             this.NotificacionToastReconectar.AccessibleDescription = elDetalle;
             this.NotificacionToastReconectar.RTInformacion.Text = elDetalle;
-            this.NotificacionToastReconectar.ShowDialog();
+            this.NotificacionToastReconectar.Show();
             
         }
 
         /// <summary>
-        /// Each toast gets a new thread, and the field keeps only the latest one, so earlier toasts
-        /// can stay open at the same time.
+        /// Each toast is a form of its own, so earlier toasts can stay open at the same time.
         /// </summary>
         void MuestreLaNotificacionToast( string elDetalle)
         {
-            // Conversions.ToString turns the boxed object argument back into a string, and gives
-            // an empty string for null.
-            this.elHiloDeLaNotificacion = new Thread(new ParameterizedThreadStart((a0) =>
-    this.MuestreLaNotificacionToastThread(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(a0))));
-            this.elHiloDeLaNotificacion.Start(elDetalle);
+            this.MuestreLaNotificacionToastThread(elDetalle);
         }
 
         void MuestreLaNotificacionToastConBotonReconectar( string elDetalle)
         {
-            this.elHiloDeLaNotificacion = new Thread(new ParameterizedThreadStart((a0) =>
-    this.MuestreLaNotificacionToastConBotonReconectarThread(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(a0))));
-            this.elHiloDeLaNotificacion.Start(elDetalle);
+            this.MuestreLaNotificacionToastConBotonReconectarThread(elDetalle);
         }
 
         void AsigneElTextoInformativo( string elTexto)
@@ -356,6 +389,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         /// </summary>
         public void ActualiceElMenuPorCambioDeEstado( EstadoDeConexion elNuevoEstado)
         {
+            if (LoPasoAlHiloDeLaInterfaz(() => ActualiceElMenuPorCambioDeEstado(elNuevoEstado))) return;
             if (elNuevoEstado == EstadoDeConexion.Conectado)
             {
                 ActualiceElMenuPorConexion();
@@ -476,6 +510,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         public void ElimineLaOpcionReintentarSiExiste()
         {
+            if (LoPasoAlHiloDeLaInterfaz(() => ElimineLaOpcionReintentarSiExiste())) return;
             if (elTray.ContextMenu.MenuItems.ContainsKey("Reintentar"))
             {
                 ElimineLaOpcionDeReintentar();

@@ -253,21 +253,21 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
     /// <summary>
     /// The reason is recorded before stopping, so the Disconnected notification raised by Stop
-    /// carries it to the view.
+    /// carries it to the view. Stop runs on a pool thread, not on the hub's receive thread.
     /// </summary>
     private void DesconecteLaSesionPorNuevoInicio()
     {
       string elMensaje = ConstructorDeMensajes.ObtengaElMensajeDeDesconexionPorNuevoInicio();
       this.tipoDeDesconexion.mensajeDesconexion = elMensaje;
       this.tipoDeDesconexion.tipoDeDesconexion = TipoDeDesconexionEnum.desconexionPorNuevoInicio;
-      this.Desconecte();
+      Task.Run(() => this.Desconecte());
     }
     private void DesconecteLaSesionPorInactividad()
     {
       var elMensaje = ConstructorDeMensajes.ObtengaElMensajeDeDesconexionPorInactividad();
       this.tipoDeDesconexion.mensajeDesconexion = elMensaje;
       this.tipoDeDesconexion.tipoDeDesconexion = TipoDeDesconexionEnum.desconexionPorInactividad;
-      this.Desconecte();
+      Task.Run(() => this.Desconecte());
     }
  
     private void Firme(SolicitudDeFirma laSolicitudDeFirma)

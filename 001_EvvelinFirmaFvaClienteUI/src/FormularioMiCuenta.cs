@@ -37,7 +37,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             var losDatos = "Nombre: " + laSesion.NombreDelSuscriptor + Environment.NewLine
                 + "Identificación: " + laSesion.IdentificacionDelSuscriptor + Environment.NewLine
                 + "Conexión: " + (laSesion.ModoDeConexion == ModoDeConexion.Tarjeta ? "Tarjeta" : "Móvil");
-            if (laSesion.CertificadoDeAutenticacion != null)
+            if (laSesion.ModoDeConexion == ModoDeConexion.Tarjeta && laSesion.CertificadoDeAutenticacion != null)
             {
                 losDatos += Environment.NewLine + Environment.NewLine
                     + "Certificado de autenticación: " + InformacionDelCertificado.ObtengaElNombre(laSesion.CertificadoDeAutenticacion) + Environment.NewLine

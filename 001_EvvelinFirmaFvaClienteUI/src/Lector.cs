@@ -32,7 +32,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             }
         }
 
-        public void DetengaElMonitoreoDeTarjetas() { }
+        public void DetengaElMonitoreoDeTarjetas()
+        {
+            elInvocador.StopCardEvents();
+        }
 
         public void MonitoreeLasTarjetas()
         {

@@ -62,6 +62,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             {
                 FormularioConsola.laInstancia.ActualicePorCambioDeEstado(EstadoDeConexion.Desconectado);
                 ActualizadorDeTray.Instancia().ActualiceElMenuPorCambioDeEstado(EstadoDeConexion.Desconectado);
+                Sesion.Instancia.ModoDeConexion = ModoDeConexion.Ninguno;
                 // The token is deleted only after the console and tray show the disconnected
                 // state.
                 EliminadorToken.ElimineElTokenDeAutenticacion();

@@ -1,6 +1,9 @@
 using System;
 using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
 using Evvelin.Firma.Fva.Cliente.UI;
+using Evvelin.Firma.Fva.Cliente.UI.Comun;
 using Evvelin.Firma.Fva.Cliente.UI.Tray.Opciones;
 using Xunit;
 using Aut = Evvelin.Firma.Fva.Cliente.UI.Autenticacion;
@@ -28,10 +31,17 @@ namespace Tests.Agente
             Mapeador.MapeeLosDatosDelToken(laRespuesta.TokenDeAutenticacion);
             Assert.Equal(laSolicitud.Token, Sesion.Instancia.TokenAutenticacion);
             Assert.True(ValidacionToken.ObtengaSiElTokenEstaActivo());
-            // Past its expiry the token no longer counts (ValidacionToken then logs out).
+            // Past its expiry the token no longer counts: ValidacionToken's watcher logs out, as the Desconectar
+            // option does, so that Conectar offers the login options again.
+            _ = FormularioConsola.laInstancia.Handle;
+            new CreadorDeUI().CreeElUI(new Evvelin.Firma.Fva.Cliente.UI.Sesiones.Vistas.Aplicacion.Vista());
+            Sesion.Instancia.ModoDeConexion = ModoDeConexion.Movil;
+            ValidacionToken.CierreSesionCuandoElTokenNoEsteActivoThread();
             Sesion.Instancia.FechaExpiracionToken = DateTime.Now.AddSeconds(-1);
             Assert.False(ValidacionToken.ObtengaSiElTokenEstaActivo());
-            Sesion.Instancia.TokenAutenticacion = null;
+            for (int i = 0; i < 100 && Sesion.Instancia.TokenAutenticacion != null; i++) { Application.DoEvents(); Thread.Sleep(50); }
+            Assert.Null(Sesion.Instancia.TokenAutenticacion);
+            Assert.Equal(ModoDeConexion.Ninguno, Sesion.Instancia.ModoDeConexion);
         }
     }
 }

@@ -37,13 +37,12 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Sesiones.Vistas.Infraestructura
         }
 
         /// <summary>
-        /// The dialog runs on its own thread so ShowDialog does not block the caller while the
-        /// notice is open.
+        /// The dialog runs on the UI thread, queued there, so ShowDialog does not block the caller
+        /// while the notice is open.
         /// </summary>
         public void ComuniqueElMensajeDeFirmaNoRealizada()
         {
-            elHiloDeLaNotificacion = new Thread(() => ComuniqueElMensajeDeFirmaNoRealizadaThread());
-            elHiloDeLaNotificacion.Start();
+            elActualizadorDeTray.EjecuteEnLaInterfaz(ComuniqueElMensajeDeFirmaNoRealizadaThread);
         }
 
         public void ComuniqueElMensajeDeFirmaNoRealizadaThread()
@@ -53,7 +52,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Sesiones.Vistas.Infraestructura
 
         /// <summary>
         /// The tray gets both states and the disconnect type, while the console form is only told
-        /// the new state.
+        /// the new state. Both run on the UI thread.
         /// </summary>
         public void NotifiqueCambioDeEstado(EstadoDeConexion elEstadoAnterior, EstadoDeConexion elNuevoEstado, TipoDeDesconexion tipoDeDesconexion)
         {
