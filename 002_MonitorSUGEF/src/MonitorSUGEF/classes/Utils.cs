@@ -1856,7 +1856,7 @@ namespace MonitorSUGEF.classes
                     }
 				}
 
-                Process.Start(clientConfiguration.RutaFirmador + $"\\{firmadorName}");
+                Process.Start(Path.Combine(clientConfiguration.RutaFirmador, firmadorName));
 
                 Thread.Sleep(5000);
 			}
@@ -1890,7 +1890,7 @@ namespace MonitorSUGEF.classes
 						if (!String.IsNullOrEmpty(item.ProcessName))
 						{
 							//Busca el firmador y verifica que esté iniciado
-							if (((clientConfiguration.RutaFirmador + $"\\{firmadorName}").ToUpper()) == item.MainModule.FileName.ToUpper())
+							if ((Path.Combine(clientConfiguration.RutaFirmador, firmadorName).ToUpper()) == item.MainModule.FileName.ToUpper())
 							{
 								success = true;
 								break;
@@ -1907,7 +1907,7 @@ namespace MonitorSUGEF.classes
 				{
 					try
 					{
-						Process.Start(clientConfiguration.RutaFirmador + $"\\{firmadorName}");
+						Process.Start(Path.Combine(clientConfiguration.RutaFirmador, firmadorName));
 						success = true;
 					}
 					catch (Exception es)
