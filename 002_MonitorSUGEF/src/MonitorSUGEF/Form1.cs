@@ -383,7 +383,7 @@ namespace MonitorSUGEF
                     System.Threading.Thread.Sleep(5000);
                 }
             }
-            return null;
+            return Task.FromResult<String>(null);
         }
 
         private async Task MantenerSesionAsync(int timerId)
