@@ -46,14 +46,15 @@ namespace MonitorSUGEF.classes
 
         public Task UpdateConfigurationFromApiAsync()
         {
-            ConfigurationManager.RefreshSection("appSettings");
             CargarValores();
             return Task.CompletedTask;
         }
 
         private void CargarValores()
         {
-            var s = ConfigurationManager.AppSettings;
+            // Del archivo mismo: en Mono, RefreshSection no vuelve a leer ConfigurationManager.AppSettings.
+            var s = new System.Collections.Specialized.NameValueCollection();
+            foreach (KeyValueConfigurationElement e in ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings) s[e.Key] = e.Value;
             ID = int.TryParse(s["ID"], out var id) ? id : 0;
             Plataforma = s["Plataforma"];
             CICLONVersion = s["CICLONVersion"];
