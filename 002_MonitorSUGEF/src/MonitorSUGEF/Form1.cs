@@ -524,6 +524,8 @@ namespace MonitorSUGEF
         {
             lblCargando.Visible = true;
             tableLayoutPanelConfiguration.Visible = false;
+            // Las dos primeras filas del diseñador son de porcentaje y sin espacio sobrante quedan en 0 px.
+            tableLayoutPanelConfiguration.RowStyles[0].SizeType = tableLayoutPanelConfiguration.RowStyles[1].SizeType = SizeType.AutoSize;
             PropertyInfo[] _properties = typeof(ConfigurationClient).GetProperties();
             foreach (PropertyInfo property in _properties)
             {
@@ -540,6 +542,7 @@ namespace MonitorSUGEF
                 // Add controls to the TableLayoutPanel
                 tableLayoutPanelConfiguration.Controls.Add(_label);
                 tableLayoutPanelConfiguration.Controls.Add(_textBox);
+                tableLayoutPanelConfiguration.SetColumnSpan(_textBox, 2);
             }
             lblCargando.Visible = false;
             tableLayoutPanelConfiguration.RowStyles.Add(new System.Windows.Forms.RowStyle(SizeType.Absolute, 60F));
