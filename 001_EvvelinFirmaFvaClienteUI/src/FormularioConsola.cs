@@ -1902,7 +1902,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             this.txtConexion.Location = new Point(616, 124);
             this.txtConexion.Name = "txtConexion";
             this.txtConexion.ReadOnly = true;
-            this.txtConexion.Size = new Size(144, 20);
+            this.txtConexion.Size = new Size(170, 20);
             this.txtConexion.TabIndex = 2;
             this.txtConexion.Text = "Desconectado";
             // 
