@@ -1,0 +1,22 @@
+using Evvelin.Firma.Fva.Cliente.UI;
+using Xunit;
+
+namespace Tests.Agente
+{
+    /// <summary>
+    /// The agent's fixed-size forms as Mono scales them by their font: with the fonts .ci/run installs
+    /// (stubs/fuentes) they keep their designed size, and their buttons stay inside it.
+    /// </summary>
+    public class VentanasTests
+    {
+        [Fact]
+        public void BorrarCertificadosMuestraSusBotonesDentroDeSuTamanoFijo()
+        {
+            using (var laVentana = new BorrarCertificados(null))
+            {
+                Assert.All(new[] { laVentana.btnAceptar, laVentana.btnCancelar }, b =>
+                    Assert.True(b.Right <= laVentana.MaximumSize.Width && b.Bottom <= laVentana.MaximumSize.Height, b.Name + " " + b.Bounds));
+            }
+        }
+    }
+}
