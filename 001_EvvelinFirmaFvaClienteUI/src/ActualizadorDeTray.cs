@@ -24,7 +24,6 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         public static ActualizadorDeTray laInstancia; 
         NotificacionToast NotificacionToast;
         NotificacionToastReconectar NotificacionToastReconectar;
-        protected Thread elHiloDeLaNotificacion;
         public IVista laVista;
         /// <summary>
         /// A control made on the UI thread together with the tray. Under Mono the tray, the console
@@ -35,7 +34,6 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         private ActualizadorDeTray()
         {
-            this.elHiloDeLaNotificacion = null;
         }        
 
         /// <summary>

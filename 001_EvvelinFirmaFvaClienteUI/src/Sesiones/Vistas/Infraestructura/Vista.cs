@@ -15,14 +15,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Sesiones.Vistas.Infraestructura
     public class Vista : Evvelin.Firma.Fva.Cliente.UI.Infraestructura.IVista
     {
         private ActualizadorDeTray elActualizadorDeTray;
-        /// <summary>
-        /// Holds only the most recently started notification thread; each new call overwrites it.
-        /// </summary>
-        protected System.Threading.Thread elHiloDeLaNotificacion;
 
         public Vista()
         {
-            this.elHiloDeLaNotificacion = null;
             elActualizadorDeTray = ActualizadorDeTray.Instancia();
         }
 
