@@ -517,8 +517,8 @@ namespace MonitorSUGEF
 
         /// <summary>
         /// Shows every public property of ConfigurationClient as a label and a text box, by
-        /// reflection. The controls are added each time the tab is opened or the configuration is
-        /// reloaded, without clearing the earlier ones.
+        /// reflection. Each time the tab is opened or the configuration is reloaded, the earlier
+        /// controls and the row added after them are removed first, so the list is shown once.
         /// </summary>
         private void MostrarConfiguracion()
         {
@@ -526,6 +526,8 @@ namespace MonitorSUGEF
             tableLayoutPanelConfiguration.Visible = false;
             // Las dos primeras filas del diseñador son de porcentaje y sin espacio sobrante quedan en 0 px.
             tableLayoutPanelConfiguration.RowStyles[0].SizeType = tableLayoutPanelConfiguration.RowStyles[1].SizeType = SizeType.AutoSize;
+            if (tableLayoutPanelConfiguration.Controls.Count > 0) tableLayoutPanelConfiguration.RowStyles.RemoveAt(tableLayoutPanelConfiguration.RowStyles.Count - 1);
+            while (tableLayoutPanelConfiguration.Controls.Count > 0) tableLayoutPanelConfiguration.Controls[0].Dispose();
             PropertyInfo[] _properties = typeof(ConfigurationClient).GetProperties();
             foreach (PropertyInfo property in _properties)
             {
