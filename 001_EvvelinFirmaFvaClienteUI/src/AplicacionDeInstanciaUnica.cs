@@ -36,6 +36,12 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         protected override void OnStartupNextInstance(StartupNextInstanceEventArgs eventArgs)
         {
+            // Under Mono the hand-over arrives on a thread of its own: the windows open on the UI thread.
+            if (FormularioConsola.laInstancia.InvokeRequired)
+            {
+                FormularioConsola.laInstancia.BeginInvoke(new Action(() => OnStartupNextInstance(eventArgs)));
+                return;
+            }
             var commandLine = eventArgs.CommandLine;
             // CommandLine holds only the arguments, without the executable. Counts other than 0
             // and 2 are ignored.

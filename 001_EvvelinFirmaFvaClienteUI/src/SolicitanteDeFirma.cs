@@ -109,11 +109,11 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             switch (laRespuestaDelFirmador.CodigoDeError)
             {
                 case CodigoDeError.PinIncorrecto:
+                    txtPin.Clear();
                     lblMensajeDeError.Text = laRespuestaDelFirmador.CantidadDeIntentosRestantes.HasValue
                         ? "PIN de tarjeta incorrecto. Número de intentos restantes: " + laRespuestaDelFirmador.CantidadDeIntentosRestantes
                         : "PIN de tarjeta incorrecto.";
                     txtPin.Enabled = true;
-                    txtPin.Clear();
                     txtPin.Focus();
                     break;
                 case CodigoDeError.PinBloqueado:

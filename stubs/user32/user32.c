@@ -272,6 +272,9 @@ int RegisterHotKey(intptr_t hwnd, int id, int modificadores, int vk)
     KeySym s = simbolo(vk);
     if (d && s != NoSymbol) {
         KeyCode k = XKeysymToKeycode(d, s);
+        /* As on Windows, keys another hotkey already holds are refused. */
+        for (int j = 0; j < MAX_TECLAS && k; j++)
+            if (las_teclas[j].usada && las_teclas[j].codigo == k && las_teclas[j].mascara == mascara_x(modificadores)) k = 0;
         for (int i = 0; i < MAX_TECLAS && k; i++) {
             if (las_teclas[i].usada) continue;
             las_teclas[i] = (struct tecla){ hwnd, id, modificadores & 0xF, vk, k, mascara_x(modificadores), 1 };

@@ -96,9 +96,27 @@ namespace Tests.Agente
             return null;
         }
 
+        /// <summary>The program's UI thread: the tray made as Aplicacion makes it, then its message loop.</summary>
+        static void InicieElHiloDeLaInterfaz()
+        {
+            var listo = new ManualResetEventSlim();
+            var elHilo = new Thread(() =>
+            {
+                new CreadorDeUI().CreeElUI(new Evvelin.Firma.Fva.Cliente.UI.Sesiones.Vistas.Aplicacion.Vista());
+                listo.Set();
+                Application.Run();
+            });
+            elHilo.SetApartmentState(ApartmentState.STA);
+            elHilo.IsBackground = true;
+            elHilo.Start();
+            listo.Wait();
+        }
+
         [Fact]
         public void UnaAutenticacionDelHubSeFirmaConLaTarjetaYSeDesconectaAlCerrarLaSesion()
         {
+            // The hub's requests open their window on the UI thread (ActualizadorDeTray).
+            InicieElHiloDeLaInterfaz();
             // The card as the login takes it (Sesiones.Inicio.Coordinador): its reader, certificates and serial.
             Tarjeta laTarjeta = Evvelin.Firma.Fva.Cliente.UI.Controladores.Lectores.Instancia().ListeLosLectoresConTarjeta()[0].Tarjeta;
             Sesion.Instancia.IdDelDelLector = laTarjeta.Lector;

@@ -44,5 +44,22 @@ namespace Tests.Agente
             Assert.True(elFirmado.Length > elOriginal.Length);
             Assert.Equal("%PDF-", Encoding.ASCII.GetString(elFirmado, 0, 5));
         }
+
+        [Fact]
+        public void UnPinIncorrectoEnLaSolicitudDeFirmaDelHubDejaVerSuMensaje()
+        {
+            var laSolicitud = new Evvelin.Firma.Fva.Cliente.UI.Comun.SolicitudDeFirma { IdDeLaSolicitud = 1, Codigo1 = "111", Codigo2 = "222", Codigo3 = "333",
+                HashAFirmarDocumento = Convert.ToBase64String(new byte[32]), HashAFirmarResumen = Convert.ToBase64String(new byte[32]), TimeoutEnSegundos = 120 };
+            using (var laVentana = new SolicitanteDeFirma(laSolicitud))
+            {
+                laVentana.Show();
+                laVentana.btnCodigo1.PerformClick();
+                laVentana.txtPin.Text = "9999";
+                laVentana.btnFirmar.PerformClick();
+
+                Assert.StartsWith("PIN de tarjeta incorrecto", laVentana.lblMensajeDeError.Text);
+                Assert.Equal(string.Empty, laVentana.txtPin.Text);
+            }
+        }
     }
 }

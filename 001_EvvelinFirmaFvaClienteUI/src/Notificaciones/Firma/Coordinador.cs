@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Threading;
 using Evvelin.Firma.Fva.Cliente.UI.Comun;
 using Evvelin.Firma.Fva.Cliente.UI.Configuracion;
 
@@ -24,14 +23,12 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Notificaciones.Firma
         }
 
         /// <summary>
-        /// The window runs its own modal loop on a new single-threaded apartment thread, so the hub
-        /// callback returns at once.
+        /// The window runs its modal loop on the UI thread, queued there, so the hub callback
+        /// returns at once.
         /// </summary>
         public void SoliciteLaFirma(SolicitudDeFirma laSolicitud)
         {
-            var elHilo = new Thread(() => MuestreLaVentana(laSolicitud));
-            elHilo.SetApartmentState(ApartmentState.STA);
-            elHilo.Start();
+            ActualizadorDeTray.Instancia().EjecuteEnLaInterfaz(() => MuestreLaVentana(laSolicitud));
         }
 
         private void MuestreLaVentana(SolicitudDeFirma laSolicitud)
