@@ -52,11 +52,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         /// </summary>
         private void HandleTimer(object sender, EventArgs e)
         {
-            // Detiene el timer y cierra el form; Dispose lo quita también cuando una ventana modal
-            // lo tiene deshabilitado, pues entonces Mono no atiende el Close.
+            // Detiene el timer, cierra y dispone el form; Dispose lo quita también cuando una ventana
+            // modal lo tiene deshabilitado, pues entonces Mono no atiende el Close.
             TiempoNotificacion.Stop();
-            Close();
-            Dispose();
+            Cierrese();
         }
 
         private void BtCerrar_Click(object sender, EventArgs e)

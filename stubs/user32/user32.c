@@ -211,6 +211,14 @@ static KeySym simbolo(int vk)
     return NoSymbol;
 }
 
+/* Whether a registered hotkey holds the key with these modifiers. */
+static int ocupada(KeyCode k, unsigned int m)
+{
+    for (int i = 0; i < MAX_TECLAS; i++)
+        if (las_teclas[i].usada && las_teclas[i].codigo == k && las_teclas[i].mascara == m) return 1;
+    return 0;
+}
+
 /* NumLock and CapsLock must not stop a hotkey, so each is grabbed with and without them. */
 static const unsigned int los_bloqueos[] = { 0, LockMask, Mod2Mask, LockMask | Mod2Mask };
 
@@ -273,8 +281,7 @@ int RegisterHotKey(intptr_t hwnd, int id, int modificadores, int vk)
     if (d && s != NoSymbol) {
         KeyCode k = XKeysymToKeycode(d, s);
         /* As on Windows, keys another hotkey already holds are refused. */
-        for (int j = 0; j < MAX_TECLAS && k; j++)
-            if (las_teclas[j].usada && las_teclas[j].codigo == k && las_teclas[j].mascara == mascara_x(modificadores)) k = 0;
+        if (k && ocupada(k, mascara_x(modificadores))) k = 0;
         for (int i = 0; i < MAX_TECLAS && k; i++) {
             if (las_teclas[i].usada) continue;
             las_teclas[i] = (struct tecla){ hwnd, id, modificadores & 0xF, vk, k, mascara_x(modificadores), 1 };
@@ -299,10 +306,7 @@ int UnregisterHotKey(intptr_t hwnd, int id)
         struct tecla *t = &las_teclas[i];
         if (t->usada && t->hwnd == hwnd && t->id == id) {
             t->usada = 0;
-            int otra = 0;
-            for (int j = 0; j < MAX_TECLAS; j++)
-                if (las_teclas[j].usada && las_teclas[j].codigo == t->codigo && las_teclas[j].mascara == t->mascara) otra = 1;
-            if (!otra) atrape(la_pantalla_de_teclas, t->codigo, t->mascara, 0);
+            if (!ocupada(t->codigo, t->mascara)) atrape(la_pantalla_de_teclas, t->codigo, t->mascara, 0);
             ok = 1;
         }
     }
