@@ -1,5 +1,8 @@
+using System.Configuration;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using MonitorSUGEF;
 using MonitorSUGEF.classes;
 using Xunit;
@@ -22,6 +25,27 @@ namespace Tests.Monitor
                 Assert.Equal(2 * typeof(ConfigurationClient).GetProperties().Length, tabla.Controls.Count);
                 Assert.Equal(filas, tabla.RowStyles.Count);
                 Assert.Equal("ID", tabla.Controls[0].Text);
+            }
+        }
+
+        [Fact]
+        public void RecargarLeeDeNuevoLaCadenaDeConexionDelArchivo()
+        {
+            var configuracion = ConfigurationClient.Instance;
+            string ruta = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath;
+            string original = File.ReadAllText(ruta);
+            var documento = XDocument.Parse(original);
+            documento.Root.Add(new XElement("connectionStrings", new XElement("add", new XAttribute("name", "CICLON"), new XAttribute("connectionString", "Data Source=127.0.0.1;Connect Timeout=9"))));
+            File.WriteAllText(ruta, documento.ToString());
+            try
+            {
+                configuracion.UpdateConfigurationFromApiAsync().Wait();
+                Assert.Equal("Data Source=127.0.0.1;Connect Timeout=9", configuracion.CICLONConnectionString);
+            }
+            finally
+            {
+                File.WriteAllText(ruta, original);
+                configuracion.UpdateConfigurationFromApiAsync().Wait();
             }
         }
     }

@@ -52,13 +52,14 @@ namespace MonitorSUGEF.classes
 
         private void CargarValores()
         {
-            // Del archivo mismo: en Mono, RefreshSection no vuelve a leer ConfigurationManager.AppSettings.
+            // Del archivo mismo: en Mono, RefreshSection no vuelve a leer ConfigurationManager.AppSettings ni ConnectionStrings.
+            var archivo = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             var s = new System.Collections.Specialized.NameValueCollection();
-            foreach (KeyValueConfigurationElement e in ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings) s[e.Key] = e.Value;
+            foreach (KeyValueConfigurationElement e in archivo.AppSettings.Settings) s[e.Key] = e.Value;
             ID = int.TryParse(s["ID"], out var id) ? id : 0;
             Plataforma = s["Plataforma"];
             CICLONVersion = s["CICLONVersion"];
-            CICLONConnectionString = ConfigurationManager.ConnectionStrings["CICLON"]?.ConnectionString;
+            CICLONConnectionString = archivo.ConnectionStrings.ConnectionStrings["CICLON"]?.ConnectionString;
             UseAPI = s["UseAPI"] == "true";
             EndPointRoot = s["EndPointRoot"];
             EndPointBase = s["EndPointBase"];
