@@ -82,6 +82,7 @@ public class FormularioBase : Form
 	{
 		if (elMensajeDeTeclaRapida.Msg == 133)
 		{
+			base.WndProc(ref elMensajeDeTeclaRapida);
 			WmNcPaint(ref elMensajeDeTeclaRapida);
 		}
 		else if (elMensajeDeTeclaRapida.Msg == 132)

@@ -367,7 +367,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         }
 
         /// <summary>
-        /// The Load, Closing and VisibleChanged handlers are hooked before InitializeComponent.
+        /// The Load, FormClosing and VisibleChanged handlers are hooked before InitializeComponent.
         /// debeMostrar is set only after it, so no dialog can open while the controls are still
         /// being built.
         /// </summary>
@@ -375,7 +375,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             : base()
         {
             this.Load += FormularioConsola_Load;
-            this.Closing += (object sender, CancelEventArgs e) => Formulario_Closing(sender, (FormClosingEventArgs)e);
+            this.FormClosing += Formulario_Closing;
             this.VisibleChanged += FormularioConsola_VisibleChanged;
             laCancelacionDeLaInstanciacion = false;
             this.InitializeComponent();

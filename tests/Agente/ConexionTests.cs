@@ -96,13 +96,26 @@ namespace Tests.Agente
             return null;
         }
 
-        /// <summary>The program's UI thread: the tray made as Aplicacion makes it, then its message loop.</summary>
+        static Control elHiloDeLaInterfaz;
+
+        /// <summary>
+        /// The program's UI thread: the tray made as Aplicacion makes it, then its message loop. One for all the
+        /// tests (under Mono two threads reading X events take each other's); a later test makes the tray there again.
+        /// </summary>
         static void InicieElHiloDeLaInterfaz()
         {
+            Action CreeElUI = () => new CreadorDeUI().CreeElUI(new Evvelin.Firma.Fva.Cliente.UI.Sesiones.Vistas.Aplicacion.Vista());
+            if (elHiloDeLaInterfaz != null)
+            {
+                elHiloDeLaInterfaz.Invoke(CreeElUI);
+                return;
+            }
             var listo = new ManualResetEventSlim();
             var elHilo = new Thread(() =>
             {
-                new CreadorDeUI().CreeElUI(new Evvelin.Firma.Fva.Cliente.UI.Sesiones.Vistas.Aplicacion.Vista());
+                CreeElUI();
+                elHiloDeLaInterfaz = new Control();
+                elHiloDeLaInterfaz.CreateControl();
                 listo.Set();
                 Application.Run();
             });
@@ -147,6 +160,34 @@ namespace Tests.Agente
             new Evvelin.Firma.Fva.Cliente.UI.Sesiones.Cierre.Coordinador().CierreSesion(laTarjeta.Lector);
             Assert.Equal(EstadoDeConexion.Desconectado, Sesion.Instancia.Estado);
             Assert.Equal(EstadoDeConexion.Desconectado, laVista.UltimoEstado);
+        }
+
+        [Fact]
+        public void DosSolicitudesAbiertasSeCierranCadaUnaDesdeElMovilYUnaRepetidaNoAbreOtraVentana()
+        {
+            InicieElHiloDeLaInterfaz();
+            var elLogo = new System.IO.MemoryStream();
+            new System.Drawing.Bitmap(1, 1).Save(elLogo, System.Drawing.Imaging.ImageFormat.Png);
+            SolicitudDeFirma Solicitud(int elId) => new SolicitudDeFirma { IdDeLaSolicitud = elId, Codigo1 = "111", Codigo2 = "222", Codigo3 = "333", TimeoutEnSegundos = 120,
+                RazonSocial = "ENTIDAD", IdentidadDeMarca = "MARCA", TextoVencimiento = string.Empty, LogoDeLaEntidad = Convert.ToBase64String(elLogo.ToArray()) };
+            var laAutenticacion = Evvelin.Firma.Fva.Cliente.UI.Notificaciones.Autentica.Coordinador.Instancia();
+            var laFirma = Evvelin.Firma.Fva.Cliente.UI.Notificaciones.Firma.Coordinador.Instancia();
+            laAutenticacion.SoliciteLaAutenticacion(Solicitud(9001));
+            laFirma.SoliciteLaFirma(Solicitud(9002));
+            // Sent again (Ctrl+Alt+S) while its window is open: that window comes forward, no second one opens.
+            laFirma.SoliciteLaFirma(Solicitud(9002));
+            var listo = new ManualResetEventSlim();
+            ActualizadorDeTray.Instancia().EjecuteEnLaInterfaz(() => listo.Set());
+            Espere(() => listo.IsSet ? "" : null);
+            Form[] Abiertas() => Application.OpenForms.Cast<Form>().Where(f => (f is SolicitanteDeAutenticacion || f is SolicitanteDeFirma) && !f.IsDisposed).ToArray();
+            Assert.NotNull(Espere(() => Abiertas().Length == 2 && Abiertas().All(f => f.Visible) ? "" : null));
+            Assert.Single(Abiertas().OfType<SolicitanteDeFirma>());
+
+            // The lower window, closed on the phone, goes while the upper one stays.
+            laAutenticacion.CierreLaVentanaSiEsNecesarioPorqueSeFirmoEnElMovil(9001);
+            Assert.NotNull(Espere(() => Abiertas().Length == 1 ? Abiertas()[0] as SolicitanteDeFirma : null));
+            laFirma.CierreLaVentanaSiEsNecesarioPorqueSeFirmoEnElMovil(9002);
+            Assert.NotNull(Espere(() => Abiertas().Length == 0 ? "" : null));
         }
     }
 }

@@ -23,8 +23,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Notificaciones.Autentica
         }
 
         /// <summary>
-        /// The window runs its modal loop on the UI thread, queued there, so the hub callback
-        /// returns at once.
+        /// The window is shown, without a modal loop, on the UI thread, queued there, so the hub
+        /// callback returns at once and each window closes by itself. A request whose window is
+        /// still open brings that window forward instead of opening another.
         /// </summary>
         public void SoliciteLaAutenticacion(SolicitudDeFirma laSolicitud)
         {
@@ -33,22 +34,25 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Notificaciones.Autentica
 
         private void MuestreLaVentana(SolicitudDeFirma laSolicitud)
         {
-            var laVentana = new SolicitanteDeAutenticacion(laSolicitud);
+            SolicitanteDeAutenticacion laVentana;
             lock (lasVentanas)
             {
+                if (lasVentanas.TryGetValue(laSolicitud.IdDeLaSolicitud, out laVentana) && !laVentana.IsDisposed)
+                {
+                    laVentana.Activate();
+                    return;
+                }
+                laVentana = new SolicitanteDeAutenticacion(laSolicitud);
                 lasVentanas[laSolicitud.IdDeLaSolicitud] = laVentana;
             }
-            try
-            {
-                laVentana.ShowDialog();
-            }
-            finally
+            laVentana.FormClosed += (sender, e) =>
             {
                 lock (lasVentanas)
                 {
                     lasVentanas.Remove(laSolicitud.IdDeLaSolicitud);
                 }
-            }
+            };
+            laVentana.Show();
         }
 
         public void CierreLaVentanaSiEsNecesarioPorqueSeFirmoEnElMovil(int elIdSolicitud)
