@@ -349,6 +349,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
                 rtbError.SelectionFont = laFuenteDeLaInformacion;
                 rtbError.SelectionAlignment = HorizontalAlignment.Center;
                 rtbError.AppendText("No es posible firmar el documento porque el formato del documento no es válido.");
+                rtbError.Visible = true;
                 btnSiguiente.Visible = false;
                 esValido = false;
                 rtbError.Select();

@@ -124,6 +124,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 			MaximumSize = new System.Drawing.Size(468, 194);
 			MinimumSize = new System.Drawing.Size(468, 194);
 			Name = "NotificacionDeComponenteDesactualizado";
+			StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			Text = "Agente GAUDI - Validación de firma";
 			TopMost = true;
 			((System.ComponentModel.ISupportInitialize)PictureBox2).EndInit();

@@ -140,6 +140,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 			MaximumSize = new Size(468, 195);
 			MinimumSize = new Size(468, 195);
 			Name = "NotificacionDeFirmaNoCompleta";
+			StartPosition = FormStartPosition.Manual;
 			Text = "Agente GAUDI - Validación de firma";
 			TopMost = true;
 			((System.ComponentModel.ISupportInitialize)PictureBox2).EndInit();

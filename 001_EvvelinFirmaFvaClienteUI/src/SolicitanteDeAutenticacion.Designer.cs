@@ -1359,6 +1359,7 @@ public class SolicitanteDeAutenticacion : FormularioBase, IFormulario
         MaximumSize = new Size(710, 530);
         this.MinimumSize = new Size(710, 530);
         Name = "SolicitanteDeAutenticacion";
+        StartPosition = FormStartPosition.Manual;
         Text = "Agente GAUDI - Solicitud de autenticación";
         base.TopMost = true;
         ((ISupportInitialize)pb_LogoEntidad).EndInit();

@@ -273,6 +273,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             MaximizeBox = false;
             MinimizeBox = false;
             Name = "SolicitanteDeFirma";
+            StartPosition = FormStartPosition.Manual;
             Text = "Agente GAUDI - Solicitud de firma";
             TopMost = true;
             ResumeLayout(false);

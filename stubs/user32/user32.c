@@ -262,6 +262,9 @@ static void *escuche(void *arg)
             for (int i = 0; i < MAX_TECLAS; i++)
                 if (las_teclas[i].usada && las_teclas[i].codigo == ev.xkey.keycode && las_teclas[i].mascara == m)
                     publique(d, &las_teclas[i]);
+            /* The grab ends at once, so the key-ups reach the focused window, as on Windows. */
+            XUngrabKeyboard(d, ev.xkey.time);
+            XFlush(d);
         }
         int fd = ConnectionNumber(d);
         pthread_mutex_unlock(&el_candado);

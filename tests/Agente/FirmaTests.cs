@@ -61,5 +61,21 @@ namespace Tests.Agente
                 Assert.Equal(string.Empty, laVentana.txtPin.Text);
             }
         }
+
+        [Fact]
+        public void UnDocumentoDeFormatoNoValidoMuestraSuMensaje()
+        {
+            string laRuta = Path.Combine(Path.GetTempPath(), "notas.txt");
+            File.WriteAllText(laRuta, "notas");
+            using (var elFormulario = new FormularioDeFirma(laRuta, 10))
+            {
+                elFormulario.Show();
+                System.Windows.Forms.Application.DoEvents();
+
+                Assert.True(elFormulario.rtbError.Visible);
+                Assert.Contains("formato del documento no es válido", elFormulario.rtbError.Text);
+                Assert.False(elFormulario.btnSiguiente.Visible);
+            }
+        }
     }
 }

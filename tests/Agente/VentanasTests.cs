@@ -11,7 +11,7 @@ namespace Tests.Agente
     /// <summary>
     /// The agent's fixed-size forms as Mono scales them by their font: with the fonts .ci/run installs
     /// (stubs/fuentes) they keep their designed size, and their buttons stay inside it. A toast under
-    /// a modal window, which Mono disables. And the console, shown again or closed by the window manager.
+    /// a modal window, which Mono disables. The hub's requests, placed at the corner. And the console, shown again or closed by the window manager.
     /// </summary>
     public class VentanasTests
     {
@@ -46,6 +46,25 @@ namespace Tests.Agente
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(50);
+            }
+        }
+
+        [Fact]
+        public void LasSolicitudesDelHubSeAbrenEnLaEsquina()
+        {
+            var elLogo = new System.IO.MemoryStream();
+            new Bitmap(1, 1).Save(elLogo, System.Drawing.Imaging.ImageFormat.Png);
+            var laSolicitud = new Evvelin.Firma.Fva.Cliente.UI.Comun.SolicitudDeFirma { RazonSocial = "ENTIDAD", IdentidadDeMarca = "MARCA", TextoVencimiento = string.Empty,
+                LogoDeLaEntidad = Convert.ToBase64String(elLogo.ToArray()), Codigo1 = "111", Codigo2 = "222", Codigo3 = "333", TimeoutEnSegundos = 120 };
+            foreach (Form laVentana in new Form[] { new SolicitanteDeFirma(laSolicitud), new SolicitanteDeAutenticacion(laSolicitud) })
+            {
+                using (laVentana)
+                {
+                    laVentana.Show();
+                    Procese();
+                    var elArea = Screen.GetWorkingArea(laVentana);
+                    Assert.Equal(new Point(elArea.Right - laVentana.Width, elArea.Bottom - laVentana.Height), laVentana.Location);
+                }
             }
         }
 
