@@ -166,16 +166,12 @@ namespace Tests.Agente
         public void DosSolicitudesAbiertasSeCierranCadaUnaDesdeElMovilYUnaRepetidaNoAbreOtraVentana()
         {
             InicieElHiloDeLaInterfaz();
-            var elLogo = new System.IO.MemoryStream();
-            new System.Drawing.Bitmap(1, 1).Save(elLogo, System.Drawing.Imaging.ImageFormat.Png);
-            SolicitudDeFirma Solicitud(int elId) => new SolicitudDeFirma { IdDeLaSolicitud = elId, Codigo1 = "111", Codigo2 = "222", Codigo3 = "333", TimeoutEnSegundos = 120,
-                RazonSocial = "ENTIDAD", IdentidadDeMarca = "MARCA", TextoVencimiento = string.Empty, LogoDeLaEntidad = Convert.ToBase64String(elLogo.ToArray()) };
             var laAutenticacion = Evvelin.Firma.Fva.Cliente.UI.Notificaciones.Autentica.Coordinador.Instancia();
             var laFirma = Evvelin.Firma.Fva.Cliente.UI.Notificaciones.Firma.Coordinador.Instancia();
-            laAutenticacion.SoliciteLaAutenticacion(Solicitud(9001));
-            laFirma.SoliciteLaFirma(Solicitud(9002));
+            laAutenticacion.SoliciteLaAutenticacion(Suplentes.Solicitud(9001));
+            laFirma.SoliciteLaFirma(Suplentes.Solicitud(9002));
             // Sent again (Ctrl+Alt+S) while its window is open: that window comes forward, no second one opens.
-            laFirma.SoliciteLaFirma(Solicitud(9002));
+            laFirma.SoliciteLaFirma(Suplentes.Solicitud(9002));
             var listo = new ManualResetEventSlim();
             ActualizadorDeTray.Instancia().EjecuteEnLaInterfaz(() => listo.Set());
             Espere(() => listo.IsSet ? "" : null);

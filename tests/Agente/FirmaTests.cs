@@ -48,9 +48,7 @@ namespace Tests.Agente
         [Fact]
         public void UnPinIncorrectoEnLaSolicitudDeFirmaDelHubDejaVerSuMensaje()
         {
-            var laSolicitud = new Evvelin.Firma.Fva.Cliente.UI.Comun.SolicitudDeFirma { IdDeLaSolicitud = 1, Codigo1 = "111", Codigo2 = "222", Codigo3 = "333",
-                HashAFirmarDocumento = Convert.ToBase64String(new byte[32]), HashAFirmarResumen = Convert.ToBase64String(new byte[32]), TimeoutEnSegundos = 120 };
-            using (var laVentana = new SolicitanteDeFirma(laSolicitud))
+            using (var laVentana = new SolicitanteDeFirma(Suplentes.Solicitud(1)))
             {
                 laVentana.Show();
                 laVentana.btnCodigo1.PerformClick();

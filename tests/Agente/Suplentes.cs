@@ -37,5 +37,15 @@ namespace Tests.Agente
                 return elMetodo == "GET" ? elCliente.DownloadString(laUrl) : elCliente.UploadString(laUrl, "");
             }
         }
+
+        /// <summary>A request as the hub sends it (Firme): three codes, the entity and its logo, the hashes to sign.</summary>
+        public static Evvelin.Firma.Fva.Cliente.UI.Comun.SolicitudDeFirma Solicitud(int elId)
+        {
+            var elLogo = new MemoryStream();
+            new System.Drawing.Bitmap(1, 1).Save(elLogo, System.Drawing.Imaging.ImageFormat.Png);
+            return new Evvelin.Firma.Fva.Cliente.UI.Comun.SolicitudDeFirma { IdDeLaSolicitud = elId, Codigo1 = "111", Codigo2 = "222", Codigo3 = "333", TimeoutEnSegundos = 120,
+                RazonSocial = "ENTIDAD", IdentidadDeMarca = "MARCA", TextoVencimiento = string.Empty, LogoDeLaEntidad = Convert.ToBase64String(elLogo.ToArray()),
+                HashAFirmarDocumento = Convert.ToBase64String(new byte[32]), HashAFirmarResumen = Convert.ToBase64String(new byte[32]) };
+        }
     }
 }

@@ -52,10 +52,7 @@ namespace Tests.Agente
         [Fact]
         public void LasSolicitudesDelHubSeAbrenEnLaEsquina()
         {
-            var elLogo = new System.IO.MemoryStream();
-            new Bitmap(1, 1).Save(elLogo, System.Drawing.Imaging.ImageFormat.Png);
-            var laSolicitud = new Evvelin.Firma.Fva.Cliente.UI.Comun.SolicitudDeFirma { RazonSocial = "ENTIDAD", IdentidadDeMarca = "MARCA", TextoVencimiento = string.Empty,
-                LogoDeLaEntidad = Convert.ToBase64String(elLogo.ToArray()), Codigo1 = "111", Codigo2 = "222", Codigo3 = "333", TimeoutEnSegundos = 120 };
+            var laSolicitud = Suplentes.Solicitud(1);
             foreach (Form laVentana in new Form[] { new SolicitanteDeFirma(laSolicitud), new SolicitanteDeAutenticacion(laSolicitud) })
             {
                 using (laVentana)
