@@ -81,9 +81,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         public string ObtengaLaRutaDelAccesoParaElCommand(string laAccion, string laRutaDondeSeEjecuta)
         {
             // "%1" is quoted so paths with spaces reach the program as a single argument. The
-            // action goes in the second argument, for example: ...\Firmador EVVELIN.exe "C:\a
+            // action goes in the second argument, for example: "...\Firmador EVVELIN.exe" "C:\a
             // b.pdf" "Firmar".
-            return $"{laRutaDondeSeEjecuta}\\Firmador EVVELIN.exe" + $" \"%1\" \"{laAccion}\"";
+            return $"\"{laRutaDondeSeEjecuta}\\Firmador EVVELIN.exe\"" + $" \"%1\" \"{laAccion}\"";
         }
     }
 }
