@@ -625,7 +625,14 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         private void FinaliceElProcesoParaCancelar(object sender, RunWorkerCompletedEventArgs e)
         {
-            // If DoWork threw, reading e.Result rethrows that error here.
+            // If DoWork threw, e.Error holds the error, and reading e.Result would rethrow it.
+            if (e.Error != null)
+            {
+                SeguimientoDelCliente.Escriba("Ocurrió un error al cancelar la autenticación", e.Error.ToString());
+                MuestreElResultadoObtenidoAlCancelar(false);
+                return;
+            }
+
             var laRespuestaAlCancelar = RuntimeHelpers.GetObjectValue(e.Result);
             MuestreElResultadoObtenidoAlCancelar(Conversions.ToBoolean(laRespuestaAlCancelar));
         }
@@ -661,6 +668,18 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         {
             // RunWorkerCompleted is raised on the UI thread when the worker was started from it,
             // so the handler can update controls.
+            if (e.Error != null)
+            {
+                SeguimientoDelCliente.Escriba("Ocurrió un error al consultar si se completo la firma en el móvil", e.Error.ToString());
+                if (!estaCancelando)
+                {
+                    losSegundosRestantesDeEsperaParaConsultar = elTiempoDeEsperaParaConsultarLaFirmaEnSegundos;
+                    ContadorConsultaFirma.Start();
+                }
+
+                return;
+            }
+
             var laRespuestaAlConsultar = RuntimeHelpers.GetObjectValue(e.Result);
             ManejeElResultadoObtenido((ResultadoConsulta)laRespuestaAlConsultar);
         }
