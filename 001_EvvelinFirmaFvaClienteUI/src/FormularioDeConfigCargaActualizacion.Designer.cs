@@ -178,7 +178,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 		private void FinaliceLaValidacion(object sender, RunWorkerCompletedEventArgs e)
 		{
 			object RespuestaEvento;
-			RespuestaEvento = e.Result;
+			RespuestaEvento = e.Error == null ? e.Result : false;
 			MuestreElResultadoObtenido(Convert.ToBoolean(RespuestaEvento));
 		}
 
