@@ -121,8 +121,19 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         private void FinaliceElListar(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Runs on the UI thread. If the background call threw, reading e.Result rethrows it
-            // wrapped in a TargetInvocationException, and no next screen opens.
+            // Runs on the UI thread. If the form was already closed, nothing more happens. If the
+            // background call threw, the form closes, no next screen opens and Formulario_Closing
+            // restores the console button.
+            if (IsDisposed || !Visible)
+            {
+                return;
+            }
+            if (e.Error != null)
+            {
+                Close();
+                Dispose();
+                return;
+            }
             object resultado = e.Result;
             MuestreElResultadoObtenido((RespuestaDesbloqueoPinMovil.DatosParaMostrar)resultado);
         }
