@@ -134,8 +134,14 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         private void FinaliceElListar(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Runs on the UI thread. If the background call threw, reading e.Result rethrows it
-            // wrapped in a TargetInvocationException, and no next screen opens.
+            // Runs on the UI thread. If the background call threw, e.Error holds the exception;
+            // the form then closes without opening a next screen.
+            if (e.Error != null)
+            {
+                Close();
+                Dispose();
+                return;
+            }
             object resultado = e.Result;
             MuestreElResultadoObtenido((RespuestaDesbloqueoPinMovil.RespuestaAlSolicitarFirma)resultado);
         }
