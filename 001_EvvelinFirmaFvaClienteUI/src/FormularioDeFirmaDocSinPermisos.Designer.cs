@@ -151,6 +151,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
                     base.Close();
                     base.Dispose();
                 });
+                return;
             }
 
             base.Close();
@@ -200,25 +201,25 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             switch (laExtension.ToLower())
             {
                 case ".pdf":
-                    text = $"PDF|{laExtension}";
+                    text = $"PDF|*{laExtension}";
                     break;
                 case ".docx":
-                    text = $"Documento de Word|{laExtension}";
+                    text = $"Documento de Word|*{laExtension}";
                     break;
                 case ".xlsx":
-                    text = $"Libro de Excel|{laExtension}";
+                    text = $"Libro de Excel|*{laExtension}";
                     break;
                 case ".pptx":
-                    text = $"Presentación de PowerPoint|{laExtension}";
+                    text = $"Presentación de PowerPoint|*{laExtension}";
                     break;
                 case ".ods":
-                    text = $"Hoja de cálculo de OpenDocument|{laExtension}";
+                    text = $"Hoja de cálculo de OpenDocument|*{laExtension}";
                     break;
                 case ".odp":
-                    text = $"Presentación de OpenDocument|{laExtension}";
+                    text = $"Presentación de OpenDocument|*{laExtension}";
                     break;
                 case ".odt":
-                    text = $"Texto de OpenDocument|{laExtension}";
+                    text = $"Texto de OpenDocument|*{laExtension}";
                     break;
                 default:
                     text = string.Empty;
