@@ -248,9 +248,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 			elProcesoDeConsultaSiSeCompleto = new BackgroundWorker();
 			InitializeComponent();
 			elCoordinador = new Coordinador();
-			// Whole hours are dropped before the minutes are taken. For 150 s, 2.5 rounds to even,
-			// giving 2 minutes, and 150 % 60 gives 30 seconds, so the label starts at 2:30.
-			losMinutosRestantes = (int)Math.Round((laRespuestaAlSolicitar.TiempoMaximoDeFirma % 3600) / 60d);
+			// Whole hours are dropped before the minutes are taken. For 150 s, the whole minutes
+			// are 2, and 150 % 60 gives 30 seconds, so the label starts at 2:30.
+			losMinutosRestantes = (int)Math.Floor((laRespuestaAlSolicitar.TiempoMaximoDeFirma % 3600) / 60d);
 			losSegundosRestantes = (laRespuestaAlSolicitar.TiempoMaximoDeFirma % 3600) % 60;
 			elIdSolicitud = laRespuestaAlSolicitar.IdSolicitud;
 			tieneFirmaMovil = laRespuestaAlSolicitar.TieneFirmaMovil;
@@ -270,6 +270,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 					Close();
 					Dispose();
 				}));
+				return;
 			}
 
 			Close();
