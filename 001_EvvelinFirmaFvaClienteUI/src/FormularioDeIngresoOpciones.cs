@@ -42,6 +42,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
                     Close();
                     Dispose();
                 }));
+                return;
             }
 
             Close();
