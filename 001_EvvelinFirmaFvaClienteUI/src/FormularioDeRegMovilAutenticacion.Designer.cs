@@ -251,7 +251,7 @@ public class FormularioDeRegMovilAutenticacion : FormularioBase, Comun.IFormular
         Closing += (sender, e) => Formulario_Closing(sender, (FormClosingEventArgs) e);
         InitializeComponent();
         elCoordinador = new RegistrarMovil.Coordinador();
-        losMinutosRestantes = checked((int) Math.Round(laRespuestaAlSolicitar.TiempoMaximoDeFirma % 3600 / 60.0));
+        losMinutosRestantes = checked((int) Math.Floor(laRespuestaAlSolicitar.TiempoMaximoDeFirma % 3600 / 60.0));
         losSegundosRestantes = laRespuestaAlSolicitar.TiempoMaximoDeFirma % 3600 % 60;
         elHashAFirmar = laRespuestaAlSolicitar.HashAFirmar;
         elIdSolicitud = laRespuestaAlSolicitar.IdSolicitud;
