@@ -309,6 +309,12 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         private void FinaliceLaValidacion(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                Close();
+                Dispose();
+                return;
+            }
             object resultado = e.Result;
             MuestreElResultadoObtenido((RegistrarMovil.RespuestaRegistroMovil.RespuestaAlSolicitar)resultado);
         }
