@@ -93,9 +93,16 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         private void FinaliceElListar(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                Close();
+                Dispose();
+                return;
+            }
+
             var elResultado = e.Result;
-            // Runs on the thread that called RunWorkerAsync, here the UI thread from Load. Reading
-            // e.Result rethrows any exception raised in the background work.
+            // Runs on the thread that called RunWorkerAsync, here the UI thread from Load. An
+            // exception raised in the background work was handled above, through e.Error.
             MuestreElResultadoObtenido((RespuestaRegistroMovil.DatosParaMostrar)elResultado);
         }
 
