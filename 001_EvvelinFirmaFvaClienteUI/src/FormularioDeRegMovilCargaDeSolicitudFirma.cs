@@ -102,9 +102,17 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         private void FinaliceElListar(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                debeHabilitarElBoton = false;
+                Close();
+                Dispose();
+                new FormularioDeRegMovilFirma().ShowDialog();
+                return;
+            }
             var elResultado = e.Result;
-            // Runs on the thread that called RunWorkerAsync, here the UI thread from Load. Reading
-            // e.Result rethrows any exception raised in the background work.
+            // Runs on the thread that called RunWorkerAsync, here the UI thread from Load. An
+            // exception raised in the background work was handled above, through e.Error.
             MuestreElResultadoObtenido((RespuestaRegistroMovil.RespuestaAlSolicitarFirma)elResultado);
         }
 
