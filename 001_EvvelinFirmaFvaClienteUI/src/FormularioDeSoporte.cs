@@ -63,6 +63,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             if (InvokeRequired)
             {
                 Invoke((Action)(() => CierreLaVentana()));
+                return;
             }
             CierreLaVentana();
         }
