@@ -277,12 +277,12 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             {
                 // Only the first of several dropped files is used.
                 string laRuta = ((string[])e.Data.GetData(DataFormats.FileDrop))[0];
-                laRutaDelArchivo = laRuta;
-                elDocumento = new FileInfo(laRutaDelArchivo);
-                // A dropped file with no extension is ignored without a message, though
-                // laRutaDelArchivo already holds its path.
+                elDocumento = new FileInfo(laRuta);
+                // A dropped file with no extension is ignored without a message, and the
+                // previous path stays in laRutaDelArchivo.
                 if (!string.IsNullOrWhiteSpace(elDocumento.Extension))
                 {
+                    laRutaDelArchivo = laRuta;
                     ValideElFormatoDelDocumento();
                     ValideElTamanoDelDocumento();
                     txtRutaDelDocumento.Text = laRutaDelArchivo;
