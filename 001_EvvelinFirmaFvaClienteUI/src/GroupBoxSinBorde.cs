@@ -22,14 +22,14 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         protected override void OnPaint(PaintEventArgs e)
         {
             Size tSize = TextRenderer.MeasureText(this.Text, this.Font);
-            Rectangle borderRect = e.ClipRectangle;
+            Rectangle borderRect = this.ClientRectangle;
             // Shifts the border top down by half the caption height so the line passes through the
             // text's middle, e.g. a 14-pixel caption moves it 7 pixels.
             borderRect.Y = checked((int)Math.Round(borderRect.Y + (tSize.Height / 2d)));
             // Shrinks the height by the same amount so the bottom edge stays put.
             borderRect.Height = checked((int)Math.Round(borderRect.Height - (tSize.Height / 2d)));
             ControlPaint.DrawBorder(e.Graphics, borderRect, this.borderColor, ButtonBorderStyle.Solid);
-            Rectangle textRect = e.ClipRectangle;
+            Rectangle textRect = this.ClientRectangle;
             textRect.X = checked(textRect.X + 6);
             textRect.Width = tSize.Width;
             textRect.Height = tSize.Height;
