@@ -37,6 +37,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             {
 
                 Invoke(new Action(() => { Close(); this.Dispose(); }));
+                return;
             }
             Close();
             this.Dispose();
