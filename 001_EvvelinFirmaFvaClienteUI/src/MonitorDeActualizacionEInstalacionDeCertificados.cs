@@ -30,6 +30,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             if (elHilo == null)
             {
                 elHilo = new Thread(MonitoreeLasActualizacionesYInstalacionDeCertificados);
+                elHilo.IsBackground = true;
                 elHilo.Start();
             }
         }
