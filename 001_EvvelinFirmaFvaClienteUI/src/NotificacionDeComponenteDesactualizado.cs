@@ -35,6 +35,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 					Close();
 					Dispose();
 				}));
+				return;
 			}
 			Close();
 			Dispose();
