@@ -34,6 +34,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 					Close();
 					Dispose();
 				}));
+				return;
 			}
 			Close();
 			Dispose();
