@@ -184,6 +184,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
                     Close();
                     Dispose();
                 }));
+                return;
             }
 
             Close();
