@@ -107,6 +107,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
                     Close();
                     Dispose();
                 }));
+                return;
             }
             Close();
             Dispose();
