@@ -85,7 +85,7 @@ public class CicHelper
                 }
                 Console.WriteLine("Clic en el botón de autenticación exitoso.");
             }
-            catch (NoSuchElementException ex)
+            catch (Exception ex) when (ex is NoSuchElementException || ex is WebDriverTimeoutException)
             {
                 if (ConfigurationClient.Instance.Debug)
                 {
