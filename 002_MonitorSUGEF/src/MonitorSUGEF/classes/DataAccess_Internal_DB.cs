@@ -399,7 +399,7 @@ namespace MonitorSUGEF.classes
                 cmd.Parameters.Add(new SqlParameter("@FechaInicio", SqlDbType.DateTime)).Value = DateFrom;
                 cmd.Parameters.Add(new SqlParameter("@FechaFinal", SqlDbType.DateTime)).Value = DateTo;
                 cmd.Connection = conn;
-                SqlDataReader r = cmd.ExecuteReader();
+                using SqlDataReader r = cmd.ExecuteReader();
 
                 // Procesar el resultado
                 List<LotesModel> ListLote = new List<LotesModel>();
@@ -1063,7 +1063,7 @@ namespace MonitorSUGEF.classes
                 cmd.Parameters.Add(new SqlParameter("@IdentificationDocumentExt", SqlDbType.NVarChar, 25)).Value = string.IsNullOrEmpty(request.IdentificationDocumentExt) ? "" : request.IdentificationDocumentExt;
                 cmd.Parameters.Add(new SqlParameter("@Status", SqlDbType.Int)).Value = request.Status;
                 cmd.Parameters.Add(new SqlParameter("@CustomerID", SqlDbType.BigInt)).Value = request.CustomerId;
-                cmd.Parameters.Add(new SqlParameter("@Signature", SqlDbType.Image)).Value = request.Signature;
+                cmd.Parameters.Add(new SqlParameter("@Signature", SqlDbType.Image)).Value = (object)request.Signature ?? DBNull.Value;
                 cmd.Parameters.Add(new SqlParameter("@TextoConsentimiento", SqlDbType.NVarChar, 4000)).Value = string.IsNullOrEmpty(request.TextoConsentimiento) ? "" : request.TextoConsentimiento;
                 if (request.PersoneriaJuridica != null)
                 {
@@ -1104,7 +1104,7 @@ namespace MonitorSUGEF.classes
                 }
                 cmd.Parameters.Add(new SqlParameter("@ApprovedBy", SqlDbType.BigInt)).Value = request.ApprovedBy;
                 cmd.Parameters.Add(new SqlParameter("@Processing", SqlDbType.Int)).Value = request.Processing;
-                cmd.Parameters.Add(new SqlParameter("@Resultado", SqlDbType.VarChar, 256)).Value = request.Resultado;
+                cmd.Parameters.Add(new SqlParameter("@Resultado", SqlDbType.VarChar, 256)).Value = (object)request.Resultado ?? DBNull.Value;
                 cmd.Parameters.Add(new SqlParameter("@id", SqlDbType.UniqueIdentifier)).Value = request.RequestID;
                 cmd.Connection = conn;
                 resultado = 0;
