@@ -1949,15 +1949,17 @@ namespace MonitorSUGEF.classes
 			byte[] idFrente, byte[] idReverso)
 		{
 			// Documento de identificación
-			if (idFrente != null)
+			if (idFrente != null || idReverso != null)
 			{
 				StringBuilder htmlCtrDeclJurada = new StringBuilder();
 
 				htmlCtrDeclJurada.Append("<html><body>");
 				htmlCtrDeclJurada.Append(DateTime.Now.ToString("dd/MM/yyyy"));
 				htmlCtrDeclJurada.Append(@"<div class=""card-body"" style=""margin-top:100px;margin-bottom:100px;margin-right:150px;margin-left:80px;"">");
-				htmlCtrDeclJurada.Append(@"<p style=""text-align:center;""><image src=""data:image/jpeg;base64," + Convert.ToBase64String(idFrente) + @""" style=""height:400px;""></p>");
-				htmlCtrDeclJurada.Append(@"<p style=""text-align:center;""><image src=""data:image/jpeg;base64," + Convert.ToBase64String(idReverso) + @""" style=""height:400px;""></p>");
+				if (idFrente != null)
+					htmlCtrDeclJurada.Append(@"<p style=""text-align:center;""><image src=""data:image/jpeg;base64," + Convert.ToBase64String(idFrente) + @""" style=""height:400px;""></p>");
+				if (idReverso != null)
+					htmlCtrDeclJurada.Append(@"<p style=""text-align:center;""><image src=""data:image/jpeg;base64," + Convert.ToBase64String(idReverso) + @""" style=""height:400px;""></p>");
 				htmlCtrDeclJurada.Append(@"</div>");
 				htmlCtrDeclJurada.Append("</body></html>");
 
