@@ -248,6 +248,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
                     Close();
                     base.Dispose();
                 }));
+                return;
             }
             Close();
             base.Dispose();

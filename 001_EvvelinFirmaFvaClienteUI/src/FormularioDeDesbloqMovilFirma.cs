@@ -93,6 +93,7 @@ public class FormularioDeDesbloqMovilFirma : FormularioBase, IFormulario
                     Close();   
                     Dispose();
                 }));
+            return;
         }
         Close();
         Dispose();

@@ -121,6 +121,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 					Close();
 					Dispose();
 				}));
+				return;
 			}
 
 			Close();

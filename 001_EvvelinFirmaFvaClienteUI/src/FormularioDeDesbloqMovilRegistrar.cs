@@ -168,6 +168,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             if (InvokeRequired)
             {
                 Invoke(new System.Action(() => { Close(); base.Dispose(); }));
+                return;
             }
             Close();
             base.Dispose();

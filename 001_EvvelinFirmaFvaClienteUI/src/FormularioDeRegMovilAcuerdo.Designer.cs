@@ -266,6 +266,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 					Close();
 					Dispose();
 				}));
+				return;
 			}
 			Close();
 			Dispose();

@@ -264,6 +264,7 @@ public class FormularioDeRegMovilAutenticacion : FormularioBase, Comun.IFormular
         if (InvokeRequired)
         {
             Invoke(new Action(() => { Close(); Dispose(); }));
+            return;
         }
         Close();
         Dispose();

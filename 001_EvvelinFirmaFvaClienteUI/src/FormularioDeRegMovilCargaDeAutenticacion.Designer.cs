@@ -23,6 +23,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
                 Close();
                     Dispose();
                 }));
+                return;
             }
             Close();
             Dispose();

@@ -39,6 +39,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
                     Close();
                     Dispose();
                 }));
+                return;
             }
 
             Close();

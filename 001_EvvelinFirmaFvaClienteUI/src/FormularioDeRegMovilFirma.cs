@@ -93,6 +93,7 @@ public class FormularioDeRegMovilFirma : FormularioBase, IFormulario
                     Close();   
                     Dispose();
                 }));
+            return;
         }
         Close();
         Dispose();

@@ -273,11 +273,14 @@ public class FormularioDeRegMovilListar : FormularioBase, Comun.IFormulario
     public void Cierrese()
     {
         if (InvokeRequired)
+        {
             Invoke((MethodInvoker)delegate
             {
                 Close();
                 Dispose();
             });
+            return;
+        }
         Close();
         Dispose();
     }

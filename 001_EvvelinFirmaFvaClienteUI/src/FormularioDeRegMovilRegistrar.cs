@@ -294,6 +294,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
                     Close();
                     Dispose();
                 }));
+                return;
             }
             Close();
             Dispose();

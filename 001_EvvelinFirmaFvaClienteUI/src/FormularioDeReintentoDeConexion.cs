@@ -112,6 +112,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
                     this.Close();
                     Dispose();
                 }));
+                return;
             }
 
             this.Close();

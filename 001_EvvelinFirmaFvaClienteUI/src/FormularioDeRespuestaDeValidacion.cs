@@ -136,11 +136,14 @@ namespace Evvelin.Firma.Fva.Cliente.UI
         public void Cierrese()
         {
             if (InvokeRequired)
+            {
                 Invoke(new Action(() =>
                 {
                     Close();
                     Dispose();
                 }));
+                return;
+            }
             Close();
             Dispose();
         }

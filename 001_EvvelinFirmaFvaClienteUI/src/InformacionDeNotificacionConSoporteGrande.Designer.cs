@@ -41,6 +41,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
                     this.Close();
                     this.Dispose();
                 }));
+                return;
             }
             this.Close();
             this.Dispose();

@@ -509,6 +509,7 @@ public class SolicitanteDeAutenticacion : FormularioBase, IFormulario
                 Close();
                 Dispose();
             }));
+            return;
         }
         Close();
         Dispose();
