@@ -39,7 +39,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             InitializeComponent();
             //Agregue cualquier inicialización después de la llamada a InitializeComponent()
             elCoordinador = new Evvelin.Firma.Fva.Cliente.UI.Configuracion.Accesibilidad.Coordinador();
-            losMinutosRestantes = Convert.ToInt32(Math.Round(Conversion.Int(laRespuestaAlSolicitar.TiempoMaximoDeFirma % 3600) / 60d));
+            losMinutosRestantes = Convert.ToInt32(Math.Floor(Conversion.Int(laRespuestaAlSolicitar.TiempoMaximoDeFirma % 3600) / 60d));
             losSegundosRestantes = (int)Math.Round(Conversion.Int(laRespuestaAlSolicitar.TiempoMaximoDeFirma % 3600) % 60d);
             elHashAFirmar = laRespuestaAlSolicitar.HashAFirmar;
             elIdSolicitud = laRespuestaAlSolicitar.IdSolicitud;

@@ -337,7 +337,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             Closing += (sender, e) => Formulario_Closing(sender, (FormClosingEventArgs)e);
             InitializeComponent();
             elCoordinador = new DesbloqueoPinMovil.Coordinador();
-            losMinutosRestantes = (int)Math.Round(unchecked(Math.Round((laRespuestaAlSolicitar.TiempoMaximoDeFirma % 3600) / (double)60)));
+            losMinutosRestantes = (int)Math.Round(unchecked(Math.Floor((laRespuestaAlSolicitar.TiempoMaximoDeFirma % 3600) / (double)60)));
             losSegundosRestantes = unchecked((int)((laRespuestaAlSolicitar.TiempoMaximoDeFirma % 3600) % 60));
             elHashAFirmar = laRespuestaAlSolicitar.HashAFirmar;
             elIdSolicitud = laRespuestaAlSolicitar.IdSolicitud;
