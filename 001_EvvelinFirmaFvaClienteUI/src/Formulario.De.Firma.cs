@@ -409,12 +409,12 @@ namespace Evvelin.Firma.Fva.Cliente.UI
                 // Only the first dropped file is used; any others are ignored.
                 string[] FileList = (string[])e.Data.GetData(DataFormats.FileDrop); 
                 var _rutaCompletaDocumento = FileList[0];
-                laRutaDelArchivo = _rutaCompletaDocumento;
-                elDocumento = new FileInfo(laRutaDelArchivo);
-                // A file without an extension is ignored silently: no error is shown and the form
-                // stays open.
+                elDocumento = new FileInfo(_rutaCompletaDocumento);
+                // A file without an extension is ignored silently: no error is shown, the form
+                // stays open and the previous path stays in laRutaDelArchivo.
                 if (!string.IsNullOrWhiteSpace(elDocumento.Extension))
                 {
+                    laRutaDelArchivo = _rutaCompletaDocumento;
                     ValideElFormatoDelDocumento();
                     ValideElTamanoDelDocumento();
                     if (esValido)
