@@ -167,7 +167,14 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             object sender,
             RunWorkerCompletedEventArgs e)
         {
-            // If DoWork threw, reading e.Result rethrows instead of returning a Respuesta.
+            // If DoWork threw, for example reading a document removed after it was chosen, the
+            // window closes and Formulario_Closing gives the validate button back.
+            if (e.Error != null)
+            {
+                Close();
+                Dispose();
+                return;
+            }
             object objectValue = RuntimeHelpers.GetObjectValue(e.Result);
             Respuesta laRespuestaDeValidacion = (Respuesta)objectValue;
             MuestreElResultadoObtenido(laRespuestaDeValidacion);

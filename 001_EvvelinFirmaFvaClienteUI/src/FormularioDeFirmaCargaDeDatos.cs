@@ -75,6 +75,12 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         private void FinaliceElProceso(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                Close();
+                Dispose();
+                return;
+            }
             var laRespuesta = (RespuestaDatosDelDocumento)e.Result;
             debeHabilitarElBoton = false;
             Close();

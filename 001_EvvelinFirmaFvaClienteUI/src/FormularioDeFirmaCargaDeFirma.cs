@@ -81,6 +81,12 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         private void FinaliceElProceso(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                Close();
+                Dispose();
+                return;
+            }
             debeHabilitarElBoton = false;
             Close();
             Dispose();
