@@ -75,5 +75,19 @@ namespace Tests.Agente
                 Assert.False(elFormulario.btnSiguiente.Visible);
             }
         }
+
+        [Fact]
+        public void LaCuentaRegresivaDeLaFirmaMovilEmpiezaEnLosMinutosCompletos()
+        {
+            Sesion.Instancia.NombreDelSuscriptor = "ANA PEREZ MORA";
+            var laRespuesta = new Evvelin.Firma.Fva.Cliente.UI.FirmarDocumentos.RespuestaFirma.RespuestaAlSolicitarIncluyendoMovilConToken { IdSolicitud = 1, TiempoMaximoDeFirma = 90 };
+            using (var elFormulario = new FormularioDeFirmaSolicitaFirmaConToken(laRespuesta, "contrato.pdf"))
+            {
+                elFormulario.Show();
+                for (int i = 0; i < 60 && elFormulario.lblContador.Text == string.Empty; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+
+                Assert.Equal("01:30", elFormulario.lblContador.Text);
+            }
+        }
     }
 }

@@ -17,5 +17,14 @@ namespace Tests.Monitor
             Assert.Contains("ENTIDAD DE PRUEBA S.A.", html);
             Assert.Contains("data:image/jpeg;base64,AQID", html);
         }
+
+        [Fact]
+        public void ElDocumentoDeIdentificacionSeArmaConSoloElFrente()
+        {
+            string html = Utils.CreateDocumentoIdentificacion(new byte[] { 1, 2, 3 }, null);
+
+            Assert.Contains("data:image/jpeg;base64,AQID", html);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(html, "<image"));
+        }
     }
 }
