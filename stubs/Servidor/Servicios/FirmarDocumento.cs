@@ -1,5 +1,5 @@
 // Stand-in (suplente) for another organisation's servers: service Evvelin.Firma.Fva.FirmarDocumento.Gaudi.Servicios
-// (agent: Infraestructura/Servicio/FirmarDocumentos/InfraestructuraFirmarDocumentos.ServicioConsultanteEnGaudi.cs).
+// (agent: Infraestructura/Servicio/FirmarDocumentos/Consultante.cs).
 //   ObtengaElTamanoMaximoParaFirmarDocumentos[ConToken] {ApiKey,{CertificadoDeFirma,Identificacion[,Token]}} -> int (MB, datos/parametros.json)
 //   MuestreLosDatosDelDocumento[ConToken] {ApiKey,DatosParaValidar:{CertificadoDeFirma,Identificacion,Documento(Base64)[,Token]}}
 //       -> {FueExitosa, Formato, Tamano, SiEsPdf, TipoDeFirma(1 PAdES,2 OOXML,3 ODF), TipoDeFormato(extension code:
