@@ -41,21 +41,21 @@ namespace Evvelin.Firma.Fva.Cliente.UI
                 // The delegates are rebuilt from the same methods, so -= on the old worker removes
                 // the handlers that were added earlier. Replacing the worker never leaves two sets
                 // of handlers attached.
-                global::System.ComponentModel.DoWorkEventHandler val = new global::System.ComponentModel.DoWorkEventHandler(InicieLaValidacion);
-                global::System.ComponentModel.RunWorkerCompletedEventHandler val2 = new global::System.ComponentModel.RunWorkerCompletedEventHandler(FinaliceLaValidacion);
+                global::System.ComponentModel.DoWorkEventHandler alTrabajar = new global::System.ComponentModel.DoWorkEventHandler(InicieLaValidacion);
+                global::System.ComponentModel.RunWorkerCompletedEventHandler alTerminar = new global::System.ComponentModel.RunWorkerCompletedEventHandler(FinaliceLaValidacion);
                 global::System.ComponentModel.BackgroundWorker backgroundWorker = _elProcesoDeValidacionDeDocumentos;
                 if (backgroundWorker != null)
                 {
-                    backgroundWorker.DoWork -= val;
-                    backgroundWorker.RunWorkerCompleted -= val2;
+                    backgroundWorker.DoWork -= alTrabajar;
+                    backgroundWorker.RunWorkerCompleted -= alTerminar;
                 }
 
                 _elProcesoDeValidacionDeDocumentos = value;
                 backgroundWorker = _elProcesoDeValidacionDeDocumentos;
                 if (backgroundWorker != null)
                 {
-                    backgroundWorker.DoWork += val;
-                    backgroundWorker.RunWorkerCompleted += val2;
+                    backgroundWorker.DoWork += alTrabajar;
+                    backgroundWorker.RunWorkerCompleted += alTerminar;
                 }
             }
         }

@@ -31,18 +31,18 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                DoWorkEventHandler val = InicieLaCarga;
-                RunWorkerCompletedEventHandler val2 = FinaliceLaCarga;
+                DoWorkEventHandler alTrabajar = InicieLaCarga;
+                RunWorkerCompletedEventHandler alTerminar = FinaliceLaCarga;
                 if (_elProcesoDeCarga != null)
                 {
-                    _elProcesoDeCarga.DoWork -= val;
-                    _elProcesoDeCarga.RunWorkerCompleted -= val2;
+                    _elProcesoDeCarga.DoWork -= alTrabajar;
+                    _elProcesoDeCarga.RunWorkerCompleted -= alTerminar;
                 }
                 _elProcesoDeCarga = value;
                 if (_elProcesoDeCarga != null)
                 {
-                    _elProcesoDeCarga.DoWork += val;
-                    _elProcesoDeCarga.RunWorkerCompleted += val2;
+                    _elProcesoDeCarga.DoWork += alTrabajar;
+                    _elProcesoDeCarga.RunWorkerCompleted += alTerminar;
                 }
             }
         }

@@ -324,18 +324,18 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler val = btnCancelar_Click;
+                EventHandler eventHandler = btnCancelar_Click;
                 var withEventsField = _btnCancelar;
                 if (withEventsField != null)
                 {
-                    withEventsField.Click -= val;
+                    withEventsField.Click -= eventHandler;
                 }
 
                 _btnCancelar = value;
                 withEventsField = _btnCancelar;
                 if (withEventsField != null)
                 {
-                    withEventsField.Click += val;
+                    withEventsField.Click += eventHandler;
                 }
             }
         }
@@ -351,18 +351,18 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler val = btnAceptar_Click;
+                EventHandler eventHandler = btnAceptar_Click;
                 var withEventsField = _btnAceptar;
                 if (withEventsField != null)
                 {
-                    withEventsField.Click -= val;
+                    withEventsField.Click -= eventHandler;
                 }
 
                 _btnAceptar = value;
                 withEventsField = _btnAceptar;
                 if (withEventsField != null)
                 {
-                    withEventsField.Click += val;
+                    withEventsField.Click += eventHandler;
                 }
             }
         }
