@@ -57,6 +57,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI {
         }
 
         private void FinaliceLaValidacion(object sender, RunWorkerCompletedEventArgs e) {
+            if (IsDisposed || !Visible) {
+                return;
+            }
             // If SoliciteLaAutenticacion threw, reading e.Result rethrows that error here, on the
             // UI thread.
             ResultadoAlSolicitarAutenticacionAgenteGaudi LaRespuestaDeLaSolicitud = (ResultadoAlSolicitarAutenticacionAgenteGaudi)e.Result;

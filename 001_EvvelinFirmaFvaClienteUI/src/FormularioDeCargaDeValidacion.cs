@@ -167,6 +167,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             object sender,
             RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed || !Visible)
+            {
+                return;
+            }
             // If DoWork threw, for example reading a document removed after it was chosen, the
             // window closes and Formulario_Closing gives the validate button back.
             if (e.Error != null)

@@ -177,6 +177,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 		}
 		private void FinaliceLaValidacion(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (IsDisposed || !Visible)
+			{
+				return;
+			}
 			object RespuestaEvento;
 			RespuestaEvento = e.Error == null ? e.Result : false;
 			MuestreElResultadoObtenido(Convert.ToBoolean(RespuestaEvento));

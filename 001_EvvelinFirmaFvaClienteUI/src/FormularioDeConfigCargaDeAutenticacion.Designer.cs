@@ -116,6 +116,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 		}
 		private void FinaliceLaValidacion(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (IsDisposed || !Visible)
+			{
+				return;
+			}
 			object RespuestaEvento;
 			RespuestaEvento = e.Result;
 			MuestreElResultadoObtenido((Evvelin.Firma.Fva.Cliente.UI.Configuracion.Accesibilidad.Respuesta.RespuestaAlSolicitar)RespuestaEvento);

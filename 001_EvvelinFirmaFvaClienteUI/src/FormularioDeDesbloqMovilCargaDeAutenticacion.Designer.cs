@@ -104,6 +104,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI {
 
         private void FinaliceLaValidacion(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed || !Visible)
+            {
+                return;
+            }
             var elResultado = e.Result;
             this.MuestreElResultadoObtenido((Evvelin.Firma.Fva.Cliente.UI.DesbloqueoPinMovil.RespuestaDesbloqueoPinMovil.RespuestaAlSolicitar)elResultado);
         }

@@ -100,6 +100,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI {
 
         private void FinaliceElListar(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed || !Visible)
+            {
+                return;
+            }
         var elResultado = e.Result;
             this.MuestreElResultadoObtenido((Evvelin.Firma.Fva.Cliente.UI.DesbloqueoPinMovil.RespuestaDesbloqueoPinMovil.RespuestaAlListar)elResultado);
         }

@@ -134,6 +134,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         private void FinaliceElListar(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed || !Visible)
+            {
+                return;
+            }
             // Runs on the UI thread. If the background call threw, e.Error holds the exception;
             // the form then closes without opening a next screen.
             if (e.Error != null)

@@ -211,6 +211,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 		/// </summary>
 		private void FinaliceElProceso(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (IsDisposed || !Visible)
+			{
+				return;
+			}
 			RespuestaAlCompletarSinGuardar laRespuesta = (RespuestaAlCompletarSinGuardar)RuntimeHelpers.GetObjectValue(e.Result);
 			MuestreElResultadoObtenido(laRespuesta);
 		}

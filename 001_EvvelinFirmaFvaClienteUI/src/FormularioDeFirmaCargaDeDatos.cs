@@ -75,6 +75,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         private void FinaliceElProceso(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed || !Visible)
+            {
+                return;
+            }
             if (e.Error != null)
             {
                 Close();

@@ -69,6 +69,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         private void FinaliceLaCarga(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed || !Visible)
+            {
+                return;
+            }
             int? elTamanoMaximo = (int?)e.Result;
             debeHabilitarElBoton = false;
             Close();

@@ -310,6 +310,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         private void FinaliceLaValidacion(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed || !Visible)
+            {
+                return;
+            }
             if (e.Error != null)
             {
                 Close();

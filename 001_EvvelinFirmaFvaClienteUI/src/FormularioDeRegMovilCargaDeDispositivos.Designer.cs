@@ -305,6 +305,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         private void FinaliceElListar(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed || !Visible)
+            {
+                return;
+            }
             object resultado = e.Result;
             MuestreElResultadoObtenido((RegistrarMovil.RespuestaRegistroMovil.RespuestaAlListar)resultado);
         }

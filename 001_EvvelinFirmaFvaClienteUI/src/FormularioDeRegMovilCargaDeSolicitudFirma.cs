@@ -103,6 +103,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         private void FinaliceElListar(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed || !Visible)
+            {
+                return;
+            }
             if (e.Error != null)
             {
                 debeHabilitarElBoton = false;

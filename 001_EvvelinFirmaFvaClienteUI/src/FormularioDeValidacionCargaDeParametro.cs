@@ -92,6 +92,10 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         private void FinaliceLaCarga(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed || !Visible)
+            {
+                return;
+            }
             int? elTamanoMaximo = (int?)e.Result;
             // La ventana de validación toma el botón de la consola; esta se cierra antes de abrirla.
             debeHabilitarElBoton = false;
