@@ -137,13 +137,12 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             // second notice or delete the token twice.
             if (Sesion.Instancia.Estado == EstadoDeConexion.Conectado)
             {
+                // Tooltip, icon and state follow the disconnect on both branches, shown or silent.
+                AsigneElTextoInformativo("Agente GAUDI ** (Desconectado)");
+                CambieElIconoADesconectado();
+                Sesion.Instancia.Estado = EstadoDeConexion.Desconectado;
                 if (Sesion.Instancia.DebeMostrarMesajeDeDesconectado)
                 {
-                    AsigneElTextoInformativo("Agente GAUDI ** (Desconectado)");
-                    CambieElIconoADesconectado();
-                    // The state is set to Desconectado only when the notice is shown; on the
-                    // silent branch Estado stays Conectado.
-                    Sesion.Instancia.Estado = EstadoDeConexion.Desconectado;
                     if (tipoDeDesconexion.tipoDeDesconexion == TipoDeDesconexionEnum.desconexionPorPerdidaDeConexion)
                     {
                         MuestreLaNotificacionToastConBotonReconectar(tipoDeDesconexion.mensajeDesconexion);

@@ -261,14 +261,15 @@ namespace Evvelin.Firma.Fva.Cliente.UI
             // Cleared before Close so that Formulario_Closing does not re-enable the console's
             // sign button while the next step is taking over.
             debeHabilitarElBoton = false;
-            Close();
-            Dispose();
             string laRazon = string.Empty;
             if (esPdf)
             {
-                // Only PDFs carry a reason; other formats pass an empty string.
+                // Only PDFs carry a reason; other formats pass an empty string. It is read before
+                // Dispose clears the combo box's selection.
                 laRazon = cmbRazon.SelectedItem.ToString();
             }
+            Close();
+            Dispose();
             new FormularioDeFirmaCargaDeFirma((Comun.Opciones.TipoDeFirma)(int)elTipoDeFirma, laRutaDelArchivo, (int)laExtensionDelArchivo, laRazon, elNombreDelDocumento).ShowDialog();
         }
         private void btnCerrar_Click(object sender, EventArgs e)

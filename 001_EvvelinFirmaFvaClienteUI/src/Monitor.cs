@@ -61,30 +61,26 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         private void MonitoreeLosPuertosUSB()
         {
-            try
+            // Polls every two seconds until DetengaElMonitoreo clears the flag; the flag is
+            // read from the polling thread without synchronisation.
+            while (seDebeMonitorear)
             {
-                // Polls every two seconds until DetengaElMonitoreo clears the flag; the flag is
-                // read from the polling thread without synchronisation.
-                while (seDebeMonitorear)
+                try
                 {
                     Thread.Sleep(TimeSpan.FromSeconds(2));
                     ManejeElEventoDetectado();
                 }
-            }
-            catch (SinLectoresException esle)
-            {
-                // With no readers present the session for the current reader is closed before
-                // polling resumes.
-                DesconecteDelHubSiEstaConectado();
-                // Polling restarts by recursion, so the log entry below is only written after that
-                // nested call returns.
-                MonitoreeLosPuertosUSB();
-                SeguimientoDelCliente.Escriba("Ocurrió un error en el monitoreo  de lectores.", esle.ToString());
-            }
-            catch (Exception e)
-            {
-                MonitoreeLosPuertosUSB();
-                SeguimientoDelCliente.Escriba("Ocurrió un error en el monitoreo  de lectores.", e.ToString());
+                catch (SinLectoresException esle)
+                {
+                    // With no readers present the session for the current reader is closed before
+                    // polling resumes on the next cycle.
+                    DesconecteDelHubSiEstaConectado();
+                    SeguimientoDelCliente.Escriba("Ocurrió un error en el monitoreo  de lectores.", esle.ToString());
+                }
+                catch (Exception e)
+                {
+                    SeguimientoDelCliente.Escriba("Ocurrió un error en el monitoreo  de lectores.", e.ToString());
+                }
             }
         }
 

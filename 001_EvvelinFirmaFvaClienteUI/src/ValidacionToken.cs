@@ -39,9 +39,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI
 
         public static void CierreSesionCuandoElTokenNoEsteActivoThread()
         {
-            // Polls on its own thread so the caller is not blocked while the token is still
-            // active.
-            new Thread(new ThreadStart(() => CierreSesionCuandoElTokenNoEsteActivo())).Start();
+            // Polls on its own background thread so the caller is not blocked while the token is
+            // still active, and the process can end before the token expires.
+            new Thread(new ThreadStart(() => CierreSesionCuandoElTokenNoEsteActivo())) { IsBackground = true }.Start();
         }
 
         private static void CierreSesionCuandoElTokenNoEsteActivo()

@@ -163,6 +163,20 @@ namespace Tests.Agente
         }
 
         [Fact]
+        public void UnaDesconexionSinAvisoTambienDejaLaSesionDesconectada()
+        {
+            InicieElHiloDeLaInterfaz();
+            // As the login leaves it when the card was pulled during its retries (Sesiones.Inicio.Coordinador).
+            Sesion.Instancia.Estado = EstadoDeConexion.Conectado;
+            Sesion.Instancia.DebeMostrarMesajeDeDesconectado = false;
+
+            Corra(() => ActualizadorDeTray.Instancia().NotifiqueEstadoDesconectado(new TipoDeDesconexion()));
+
+            Assert.Equal(EstadoDeConexion.Desconectado, Sesion.Instancia.Estado);
+            Assert.True(Sesion.Instancia.DebeMostrarMesajeDeDesconectado);
+        }
+
+        [Fact]
         public void DosSolicitudesAbiertasSeCierranCadaUnaDesdeElMovilYUnaRepetidaNoAbreOtraVentana()
         {
             InicieElHiloDeLaInterfaz();

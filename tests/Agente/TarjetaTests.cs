@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Security.Cryptography;
 using Evvelin.Firma.Fva.Cliente.UI;
 using Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11;
@@ -76,6 +79,43 @@ namespace Tests.Agente
             }
             var losCertificados = Invocador.Instancia.ObtengaLosCertificados(laTarjeta).Select(c => c.X509Certificado.Thumbprint);
             Assert.Equal(new[] { Suplentes.Certificado("autenticacion").Thumbprint, Suplentes.Certificado("firma").Thumbprint }.OrderBy(t => t), losCertificados.OrderBy(t => t));
+        }
+
+        [Fact]
+        public void UnCertificadoIlegibleAntesDeLosDelSuscriptorNoHaceBorrarLosDeConfianza()
+        {
+            ISlot laTarjeta = Invocador.Instancia.ListeLosLectoresConTarjeta().Single(s => s.GetTokenInfo().Label.Trim() == "EVVELIN");
+            using (ISession laSesion = laTarjeta.OpenSession(SessionType.ReadWrite))
+            {
+                laSesion.Login(CKU.CKU_USER, "1234");
+                IObjectHandle elIlegible = laSesion.CreateObject(new[] {
+                    laSesion.Factories.ObjectAttributeFactory.Create(CKA.CKA_CLASS, CKO.CKO_CERTIFICATE),
+                    laSesion.Factories.ObjectAttributeFactory.Create(CKA.CKA_CERTIFICATE_TYPE, CKC.CKC_X_509),
+                    laSesion.Factories.ObjectAttributeFactory.Create(CKA.CKA_TOKEN, true),
+                    laSesion.Factories.ObjectAttributeFactory.Create(CKA.CKA_SUBJECT, new byte[] { 0x30, 0 }),
+                    laSesion.Factories.ObjectAttributeFactory.Create(CKA.CKA_VALUE, new byte[] { 1, 2, 3 }) }.ToList());
+
+                // The card lists the unreadable certificate first.
+                Invocador.Instancia.BusqueLosObjetosNoValidosYProcedaABorrarlos((ISession)new SesionQueListaPrimero(laSesion, elIlegible).GetTransparentProxy());
+
+                Assert.Equal(6, Invocador.Instancia.BusqueTodosLosObjetosDeLaTarjeta(laSesion).Count);
+                laSesion.Logout();
+            }
+        }
+
+        /// <summary>The card's session, its searches answering with one object first.</summary>
+        class SesionQueListaPrimero : RealProxy
+        {
+            readonly ISession laSesion;
+            readonly IObjectHandle elPrimero;
+            public SesionQueListaPrimero(ISession laSesion, IObjectHandle elPrimero) : base(typeof(ISession)) { this.laSesion = laSesion; this.elPrimero = elPrimero; }
+            public override IMessage Invoke(IMessage elMensaje)
+            {
+                var laLlamada = (IMethodCallMessage)elMensaje;
+                object elResultado = laLlamada.MethodBase.Invoke(laSesion, laLlamada.Args);
+                if (elResultado is List<IObjectHandle> losObjetos) elResultado = losObjetos.OrderBy(o => o.ObjectId != elPrimero.ObjectId).ToList();
+                return new ReturnMessage(elResultado, null, 0, laLlamada.LogicalCallContext, laLlamada);
+            }
         }
     }
 }

@@ -130,7 +130,8 @@ namespace MonitorSUGEF
                 {
                     try
                     {
-                        _actualizo = CargarConfiguracion().Result;
+                        clientConfiguration.UpdateConfigurationFromApiAsync().Wait();
+                        _actualizo = true;
                     }
                     catch
                     {
@@ -253,7 +254,7 @@ namespace MonitorSUGEF
         /// <summary>
         /// Runs on a thread-pool thread for each timer tick. The timer is paused for the whole job
         /// so that a slow request cannot overlap the next tick of the same timer. It is restarted
-        /// with a fresh 10-second delay only after the job or the keep-alive step finishes.
+        /// with a fresh 10-second delay only after the job or the keep-alive step finishes or fails.
         /// </summary>
         private async void ConsultarCola(object state, int timerId)
         {
@@ -295,10 +296,17 @@ namespace MonitorSUGEF
                         AgregarTextoLog($"Encontrado trabajo {trabajo} en hilo {Thread.CurrentThread.ManagedThreadId} en el timer {timerId}");
                         Stopwatch _stopwatch = new Stopwatch();
                         _stopwatch.Start();
-                        await ProcesarTrabajoAsync(trabajo, timerId);
+                        try
+                        {
+                            await ProcesarTrabajoAsync(trabajo, timerId);
+                        }
+                        finally
+                        {
+                            // A job that threw is no longer running either.
+                            CantidadProcesosEnEjecucion--;
+                        }
                         _stopwatch.Stop();
                         AgregarTextoLog($"Finalizado trabajo {trabajo} en hilo {Thread.CurrentThread.ManagedThreadId} con duración de {_stopwatch.Elapsed.TotalSeconds} segundos en el timer {timerId}");
-                        CantidadProcesosEnEjecucion--;
                     }
                     ReiniciarTemporizador(thisTimer, timerId);
                 }
@@ -310,6 +318,10 @@ namespace MonitorSUGEF
             catch (Exception ex)
             {
                 AgregarTextoLog($"Error en ConsultarCola (Timer ID {timerId}): {ex.Message} - {ex.StackTrace}");
+                // The error is only logged: while monitoring, the paused timer is restarted so the
+                // worker takes the next request.
+                if (procesosActivos && timers.Count > timerId)
+                    ReiniciarTemporizador(timers[timerId], timerId);
             }
         }
 
@@ -424,7 +436,7 @@ namespace MonitorSUGEF
             if (_request != null)
             {
                 // A request returned in status 4 is raised as an error, and ConsultarCola's catch
-                // only logs it.
+                // logs it and restarts the timer.
                 if (_request.Status == 4)
                 { throw new Exception($"Request {_request.RequestID} se quedó en status 4"); }
             }
@@ -708,10 +720,11 @@ namespace MonitorSUGEF
                     e.Cancel = true;
                     return;
                 }
-                DetenerProceso();
-                DescargarFirma();
-                Utils.CerrarTodosDrivers();
             }
+            // Confirmed either way: the timers stop and the browser drivers close with the form.
+            DetenerProceso();
+            DescargarFirma();
+            Utils.CerrarTodosDrivers();
         }
 
         private void btnSelectFile_Click(object sender, EventArgs e)

@@ -450,7 +450,7 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
         {
             // The key objects are found by RSA modulus and public exponent, so the search returns
             // every object on the card that carries the same pair. A certificate without an RSA
-            // key throws here, and the caller's catch then ends its certificate loop.
+            // key throws here, and the caller's catch then skips that certificate.
             System.Security.Cryptography.RSAParameters miKey = ((System.Security.Cryptography.RSACryptoServiceProvider)elCertificado.PublicKey.Key).ExportParameters(false);
             List<IObjectAttribute> lolistaDeAtributosAConsultar = new List<IObjectAttribute>()
             {
@@ -476,11 +476,11 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
             {
                 List<IObjectHandle> laListaDeLoscertificados = this.BusqueTodosLosCertificadosEnLaTarjeta(laSesion);
                 Controladores.Tarjetas controladorDeTarjetas = new Controladores.Tarjetas();
-                // An exception while reading a certificate or its keys ends this loop. Objects of
-                // the certificates handled before it stay in losObjetosValidos.
-                try
+                // An exception while reading a certificate or its keys skips only that certificate;
+                // the ones after it are still checked.
+                foreach (IObjectHandle referenciaAlcertificado in laListaDeLoscertificados)
                 {
-                    foreach (IObjectHandle referenciaAlcertificado in laListaDeLoscertificados)
+                    try
                     {
                         Certificado elcertificado = this.ObtengaElCertificado(referenciaAlcertificado, laSesion);
                         if (controladorDeTarjetas.ElCertificadoEsDeConfianza(elcertificado.X509Certificado))
@@ -490,9 +490,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
                             losObjetosValidos.Add(referenciaAlcertificado);
                         }
                     }
-                }
-                catch
-                {
+                    catch
+                    {
+                    }
                 }
                 // All objects are listed while the session is still open. The comparison below
                 // uses only the ObjectId numbers, so it can run after the session is closed.
@@ -527,11 +527,11 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
             List<IObjectHandle> laListaDeLoscertificados = this.BusqueTodosLosCertificadosEnLaTarjeta(laSesion);
             Controladores.Tarjetas controladorDeTarjetas = new Controladores.Tarjetas();
             List<IObjectHandle> losObjetosValidos = new List<IObjectHandle>();
-            // An exception while reading a certificate or its keys ends this loop. What was added
-            // to losObjetosValidos and elBinarioDelCertificadoEliminado before it is kept.
-            try
+            // An exception while reading a certificate or its keys skips only that certificate;
+            // the ones after it still enter losObjetosValidos or elBinarioDelCertificadoEliminado.
+            foreach (IObjectHandle referenciaAlcertificado in laListaDeLoscertificados)
             {
-                foreach (IObjectHandle referenciaAlcertificado in laListaDeLoscertificados)
+                try
                 {
                     Certificado elcertificado = this.ObtengaElCertificado(referenciaAlcertificado, laSesion);
                     if (controladorDeTarjetas.ElCertificadoEsDeConfianza(elcertificado.X509Certificado))
@@ -549,9 +549,9 @@ namespace Evvelin.Firma.Fva.Cliente.UI.Interops.PKCS_11
                         Evvelin.Firma.Fva.Cliente.UI.Configuracion.SeguimientoDelCliente.Escriba("Se va a borrar un certificado no válido. " + $"Subject: {elcertificado.X509Certificado.Subject}", "");
                     }
                 }
-            }
-            catch
-            {
+                catch
+                {
+                }
             }
             // Deletion works by whitelist. Every object in this listing whose ObjectId is not in
             // losObjetosValidos is destroyed, whether it is an untrusted certificate, one of its

@@ -2037,7 +2037,7 @@ namespace MonitorSUGEF.classes
                 }
                 else
                 {
-                    cmd.Parameters.Add("@ArchivoIdentificacion", SqlDbType.Image).Value = ArchivoIdentificacion;
+                    cmd.Parameters.Add("@ArchivoIdentificacion", SqlDbType.Image).Value = Convert.FromBase64String(ArchivoIdentificacion);
                 }
                 if (string.IsNullOrEmpty(ArchivoConsentimiento))
                 {
@@ -2045,7 +2045,7 @@ namespace MonitorSUGEF.classes
                 }
                 else
                 {
-                    cmd.Parameters.Add("@ArchivoConsentimiento", SqlDbType.Image).Value = ArchivoConsentimiento;
+                    cmd.Parameters.Add("@ArchivoConsentimiento", SqlDbType.Image).Value = Convert.FromBase64String(ArchivoConsentimiento);
                 }
                 if (string.IsNullOrEmpty(ArchivoPersoneria))
                 {
@@ -2053,7 +2053,7 @@ namespace MonitorSUGEF.classes
                 }
                 else
                 {
-                    cmd.Parameters.Add("@ArchivoPersoneria", SqlDbType.Image).Value = ArchivoPersoneria;
+                    cmd.Parameters.Add("@ArchivoPersoneria", SqlDbType.Image).Value = Convert.FromBase64String(ArchivoPersoneria);
                 }
                 cmd.Connection = conn;
                 if (cmd.ExecuteNonQuery() <= 0)

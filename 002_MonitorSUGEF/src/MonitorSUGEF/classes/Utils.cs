@@ -196,7 +196,7 @@ namespace MonitorSUGEF.classes
 
 		public static void CerrarTodosDrivers()
 		{
-			for (int i = 0; i < 8; i++)
+			for (int i = 0; i < drivers.Length; i++)
 			{
 				if (drivers[i] != null)
 				{
@@ -1758,6 +1758,8 @@ namespace MonitorSUGEF.classes
             }
             catch (Exception ex)
             {
+                AddLog("Error ProcessFinalizarCIC - Utils. " + ex.Message, "Debug");
+                throw new Exception("Error ProcessFinalizarCIC - Utils.", ex);
             }
         }
 
